@@ -1,0 +1,243 @@
+using System;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.Text;
+using System.Windows.Forms;
+using System.Xml;
+using JalbevikTicketParsing;
+
+namespace IxvoTro.Forms
+{
+    public class FrmPrinterSettings : Form
+    {
+        private RadioButton rad_pos80;
+        private RadioButton rad_salaam;
+        private RadioButton rad_custompe;
+        private Button btnsavefingolden;
+        private Button btnClearPrinter;
+        private TextBox printerText;
+        private IContainer components = null;
+
+        public FrmPrinterSettings()
+        {
+            InitializeComponent();
+        }
+
+        private void btnClearPrinter_Click(object sender, EventArgs e)
+        {
+            PrintDialog dlg = new PrintDialog();
+            if (dlg.ShowDialog() == DialogResult.OK)
+            {
+                printerText.Text = dlg.PrinterSettings.PrinterName;
+            }
+        }
+
+        private void rad_custompe_CheckedChanged(object sender, EventArgs e)
+        {
+            if (rad_custompe.Checked)
+            {
+                printerText.Visible = true;
+                btnClearPrinter.Visible = true;
+                btnsavefingolden.Visible = true;
+                // Prompt only when no printer name is set yet.
+                if (printerText.Text == "")
+                {
+                    PrintDialog dlg = new PrintDialog();
+                    if (dlg.ShowDialog() == DialogResult.OK)
+                    {
+                        printerText.Text = dlg.PrinterSettings.PrinterName;
+                    }
+                }
+            }
+            else
+            {
+                printerText.Visible = false;
+                btnClearPrinter.Visible = false;
+                btnsavefingolden.Visible = false;
+            }
+
+        }
+
+        private void FrmPrinterSettings_Load(object sender, EventArgs e)
+        {
+            // The stored printer value works like this: an empty string means the default receipt
+            // printer, "SLK" means the special device, and any other value is an installed
+            // printer's name.
+            string printerintistr = FrmMain.Printer;
+
+            if (printerintistr == "")
+            {
+                rad_pos80.Checked = true;
+            }
+            else if (printerintistr == "SLK")
+            {
+                rad_salaam.Checked = true;
+            }
+            else
+            {
+                // Set the text before checking the radio button, so the CheckedChanged handler
+                // sees a name and does not open the print dialog.
+                printerText.Text = printerintistr;
+                rad_custompe.Checked = true;
+            }
+        }
+
+        private void btnsavefingolden_Click(object sender, EventArgs e)
+        {
+            string path = System.AppDomain.CurrentDomain.BaseDirectory;
+            if (path.EndsWith("\\"))
+            {
+
+            }
+            else
+            {
+                path += "\\";
+            }
+            XmlDocument XW = new XmlDocument();
+            // Keeps loading from resolving external DTDs or entities.
+            XW.XmlResolver = null;
+            string custpe = "";
+
+            // If no radio button is checked, the empty string (default printer) is saved.
+            if (rad_pos80.Checked)
+                custpe = "";
+            else if (rad_salaam.Checked)
+                custpe = "SLK";
+            else if (rad_custompe.Checked)
+            {
+                custpe = printerText.Text;
+            }
+            try
+            {
+                
+                // The file is only updated when ticket.xml already exists. If it is missing,
+                // nothing is written, FrmMain.Printer is unchanged, and the form still closes.
+                if (System.IO.File.Exists(path + "ticket.xml"))
+                {
+                    XW.Load(path + "ticket.xml");
+                    XmlNode MXNODE = XW.SelectSingleNode("/settings/printer");
+                    MXNODE.InnerText = custpe;
+                    // The in-memory setting changes before Save. If Save throws, the running app
+                    // uses the new printer while the file keeps the old one.
+                    FrmMain.Printer = custpe;
+
+                    XW.Save(path + "ticket.xml");
+                }
+                this.Close();
+            }
+            catch (Exception err)
+            {
+                DialogResult res = MessageBox.Show(err.Message);
+            }
+
+            // Runs whether the save succeeded or failed.
+            FrmMain.runTelegramPrint();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            ComponentResourceManager resources = new ComponentResourceManager(typeof(FrmPrinterSettings));
+            this.rad_pos80 = new RadioButton();
+            this.rad_salaam = new RadioButton();
+            this.rad_custompe = new RadioButton();
+            this.btnClearPrinter = new Button();
+            this.printerText = new TextBox();
+            this.btnsavefingolden = new Button();
+            this.SuspendLayout();
+            // 
+            // rad_pos80
+            // 
+            this.rad_pos80.AutoSize = true;
+            this.rad_pos80.Enabled = false;
+            this.rad_pos80.Location = new Point(113, 36);
+            this.rad_pos80.Name = "rad_pos80";
+            this.rad_pos80.Size = new Size(91, 17);
+            this.rad_pos80.TabIndex = 0;
+            this.rad_pos80.Text = StringTable.GetString(57462);
+            this.rad_pos80.UseVisualStyleBackColor = true;
+            // 
+            // rad_salaam
+            // 
+            this.rad_salaam.AutoSize = true;
+            this.rad_salaam.Location = new Point(112, 70);
+            this.rad_salaam.Name = "rad_salaam";
+            this.rad_salaam.Size = new Size(114, 17);
+            this.rad_salaam.TabIndex = 1;
+            this.rad_salaam.Text = StringTable.GetString(57514);
+            this.rad_salaam.UseVisualStyleBackColor = true;
+            // 
+            // rad_custompe
+            // 
+            this.rad_custompe.AutoSize = true;
+            this.rad_custompe.Location = new Point(112, 102);
+            this.rad_custompe.Name = "rad_custompe";
+            this.rad_custompe.Size = new Size(74, 17);
+            this.rad_custompe.TabIndex = 2;
+            this.rad_custompe.Text = StringTable.GetString(57578);
+            this.rad_custompe.UseVisualStyleBackColor = true;
+            this.rad_custompe.CheckedChanged += new EventHandler(this.rad_custompe_CheckedChanged);
+            // 
+            // btnClearPrinter
+            // 
+            this.btnClearPrinter.Location = new Point(72, 124);
+            this.btnClearPrinter.Name = "btnClearPrinter";
+            this.btnClearPrinter.Size = new Size(29, 23);
+            this.btnClearPrinter.TabIndex = 15;
+            this.btnClearPrinter.Text = StringTable.GetString(57601);
+            this.btnClearPrinter.UseVisualStyleBackColor = true;
+            this.btnClearPrinter.Visible = false;
+            this.btnClearPrinter.Click += new EventHandler(this.btnClearPrinter_Click);
+            // 
+            // printerText
+            // 
+            this.printerText.Location = new Point(103, 126);
+            this.printerText.Name = "printerText";
+            this.printerText.Size = new Size(139, 20);
+            this.printerText.TabIndex = 16;
+            this.printerText.Visible = false;
+            // 
+            // btnsavefingolden
+            // 
+            this.btnsavefingolden.Font = new Font(StringTable.GetString(80), 9.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            this.btnsavefingolden.Image = (Image)resources.GetObject(StringTable.GetString(56303));
+            this.btnsavefingolden.Location = new Point(113, 153);
+            this.btnsavefingolden.Margin = new Padding(4);
+            this.btnsavefingolden.Name = "btnsavefingolden";
+            this.btnsavefingolden.Size = new Size(97, 28);
+            this.btnsavefingolden.TabIndex = 14;
+            this.btnsavefingolden.Text = StringTable.GetString(55504);
+            this.btnsavefingolden.UseVisualStyleBackColor = true;
+            this.btnsavefingolden.Visible = false;
+            this.btnsavefingolden.Click += new EventHandler(this.btnsavefingolden_Click);
+            // 
+            // FrmPrinterSettings
+            // 
+            this.AutoScaleDimensions = new SizeF(6F, 13F);
+            this.AutoScaleMode = AutoScaleMode.Font;
+            this.ClientSize = new Size(342, 202);
+            this.Controls.Add(this.printerText);
+            this.Controls.Add(this.btnClearPrinter);
+            this.Controls.Add(this.btnsavefingolden);
+            this.Controls.Add(this.rad_custompe);
+            this.Controls.Add(this.rad_salaam);
+            this.Controls.Add(this.rad_pos80);
+            this.Icon = (Icon)resources.GetObject(StringTable.GetString(2758));
+            this.Name = "FrmPrinterSettings";
+            this.StartPosition = FormStartPosition.CenterScreen;
+            this.Text = StringTable.GetString(57645);
+            this.Load += new EventHandler(this.FrmPrinterSettings_Load);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace ApplicationService
+{
+    /// <summary>
+    /// Empty class with no members; nothing in this layer reads or creates it.
+    /// </summary>
+    public class ServiceRoot
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Core
+{
+    /// <summary>
+    /// Holds no members.
+    /// </summary>
+    public class Class1
+    {
+    }
+}

@@ -1,0 +1,55 @@
+using Core.Model;
+using System;
+using System.Diagnostics;
+using System.Drawing.Printing;
+using Tools.Logger;
+
+namespace Core.Domain
+{
+    public class PrintJob
+    {
+        /// <summary>
+        /// Hands the file to the shell's "Print" verb, so the application registered for that file
+        /// type does the printing.
+        /// </summary>
+        public void PrintFile(string fileLocalAddress)
+        {
+            try
+            {
+                var prtSetting = new PrinterSettings();
+                prtSetting.PrinterName = ConfigModel.PrinterName;
+
+                // Disposing here releases only the process handle; the print process keeps
+                // running.
+                using (var printjob = new Process())
+                {
+                    printjob.StartInfo.FileName = fileLocalAddress;
+                    printjob.StartInfo.UseShellExecute = true;
+                    printjob.StartInfo.CreateNoWindow = true;
+                    printjob.StartInfo.Arguments = "\"" + @prtSetting.PrinterName + "\"%l";
+                    printjob.StartInfo.Verb = "Print";
+                    // Start returns without waiting for printing to finish; failures inside the
+                    // printing application are not reported back here.
+                    printjob.Start();
+                }
+            }
+            catch (Exception e)
+            {
+                // Errors are logged and swallowed, so callers cannot tell whether printing
+                // started.
+                Log.WriteErrorLog("Ex in PrintFile " + e.Message, null, null, ConfigModel.LogDirectory, ConfigModel.AppMode);
+
+            }
+        }
+
+        public void PrintReport()
+        {
+
+        }
+
+        public void PrintText()
+        {
+
+        }
+    }
+}

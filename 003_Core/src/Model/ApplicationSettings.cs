@@ -1,0 +1,10 @@
+namespace Core.Model
+{
+    /// <summary>
+    /// Holds no members.
+    /// </summary>
+    public class ApplicationSettings
+    {
+        
+    }
+}

@@ -1,0 +1,9 @@
+namespace Infrastructure
+{
+    /// <summary>
+    /// Empty type with no members; nothing in these files reads or creates it.
+    /// </summary>
+    public class InfrastructureRoot
+    {
+    }
+}
