@@ -49,9 +49,8 @@ namespace Infrastructure.Repository
                 }
                 else
                 {
-                    // Lookup is case-sensitive: this reads lowercase officeCode, while
-                    // UpdateConfig writes OfficeCode.
-                    var officeCodenode = ConfigXml.SelectSingleNode("/Config/officeCode");
+                    // Lookup is case-sensitive: this reads OfficeCode, the node UpdateConfig writes.
+                    var officeCodenode = ConfigXml.SelectSingleNode("/Config/OfficeCode");
                     if (officeCodenode != null)
                         ConfigModel.OfficeCode = officeCodenode.InnerText;
                 }
@@ -62,9 +61,8 @@ namespace Infrastructure.Repository
                 }
                 else
                 {
-                    // Reads lowercase mobile, while UpdateConfig writes Mobile, so saved values
-                    // are not read back here.
-                    var mobilenode = ConfigXml.SelectSingleNode("/Config/mobile");
+                    // Reads Mobile, the node UpdateConfig writes, so saved values are read back.
+                    var mobilenode = ConfigXml.SelectSingleNode("/Config/Mobile");
                     if (mobilenode != null)
                         ConfigModel.Mobile = mobilenode.InnerText;
                 }
