@@ -1,0 +1,9 @@
+namespace Print
+{
+    /// <summary>
+    /// One rule of a RefundPolicy.
+    /// </summary>
+    public class RefundRule
+    {
+    }
+}
