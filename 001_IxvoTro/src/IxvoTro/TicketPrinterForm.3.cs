@@ -5,10 +5,7 @@ using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using Janus.Windows.GridEX;
-using FaComp;
 using Stimulsoft.Report;
-using ConnectionString;
-using FPS;
 
 namespace IxvoTro
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using FaComp;
 using FPSLibrary;
 
 namespace IxvoTro

@@ -7,8 +7,6 @@ using System.Data;
 using System.Windows.Forms;
 using System.Threading;
 using System.Globalization;
-using BizRT;
-using BizLinkCE;
 using IxvoTro;
 using JalbevikTicketParsing;
 using System.Security.Cryptography;

@@ -11,8 +11,14 @@ namespace RenvaVel
 
         public static Dictionary<string, long> Rates;
 
+        /// <summary>
+        /// Loads the currency rates, then the fare tables, then the extra flights.
+        /// </summary>
         public static void Init()
         {
+            InitRates();
+            InitPTF();
+            InitFlight();
         }
 
 

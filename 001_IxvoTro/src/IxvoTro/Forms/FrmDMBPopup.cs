@@ -259,7 +259,7 @@ namespace IxvoTro.Forms
                     Ticket.PhoneNumber = FrmMain.CellPhone;
                 }
                 Ticket.SendTelegram = true;
-                Print.Telegram.sendinfo(Ticket);
+                global::Print.Telegram.sendinfo(Ticket);
             }
 
             TravelAgent.isPrint = 2;
