@@ -17,7 +17,7 @@ namespace IxvoTro
         public static string Printer = "";
         public static string CellPhone = "";
         /// <summary>The program's folder, ending with a separator.</summary>
-        public static string CURRENTDIR = AppDomain.CurrentDomain.BaseDirectory;
+        public static string CURRENTDIR = TravelAgent.ProgramFolder;
 
         private static PrintJobService printJobService;
         private static FrmMain mainWindow;

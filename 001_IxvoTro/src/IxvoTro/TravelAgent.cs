@@ -29,10 +29,13 @@ namespace IxvoTro
         /// </summary>
         public static void SetSettings()
         {
-            FrmMain.CURRENTDIR = AppDomain.CurrentDomain.BaseDirectory;
+            FrmMain.CURRENTDIR = ProgramFolder;
             FrmMain.Printer = ReadNode(Path.Combine(FrmMain.CURRENTDIR, "ticket.xml"), "/settings/printer", FrmMain.Printer);
             FrmMain.CellPhone = ReadNode(Path.Combine(FrmMain.CURRENTDIR, "Telegram.xml"), "CELL", FrmMain.CellPhone);
         }
+
+        /// <summary>The program's folder, ending with a separator.</summary>
+        internal static string ProgramFolder => AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
 
         private static string ReadNode(string file, string xpath, string fallback)
         {

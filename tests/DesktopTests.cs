@@ -1,0 +1,228 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Core.Model;
+using Infrastructure.Repository;
+using IxvoTro;
+using IxvoTro.Forms;
+using RenvaVel;
+using Xunit;
+
+namespace Tests
+{
+    public class DesktopTests
+    {
+        private static readonly Color Red = Color.FromArgb(255, 192, 192);
+
+        private static TableLayoutPanel Row(TicketPrinterForm form, int index)
+        {
+            return (TableLayoutPanel)Ui.Field<FlowLayoutPanel>(form, "passengerPanel").Controls[index];
+        }
+
+        /// <summary>Stops the print-job service the main window runs, so it polls no other test's queue.</summary>
+        private static void StopMainService()
+        {
+            var service = (ApplicationService.PrintJobAppService.PrintJobService)typeof(FrmMain)
+                .GetField("printJobService", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null);
+            service?.Stop();
+        }
+
+        [Fact]
+        public void Passenger_rows_are_checked_and_the_print_stops_with_a_message()
+        {
+            File.Delete(AutoItX3Lib.AutoItX3Class.LogFile);
+            var last = FrmMain.rt;
+            Ui.Run(() =>
+            {
+                var form = new TicketPrinterForm();
+                form.Show();
+                Ui.Field<ComboBox>(form, "airlineComboBox").SelectedIndex = 1;
+                Ui.Call(form, "OnKeyDown", form, new KeyEventArgs(Keys.Add));
+                Assert.Equal(2, Ui.Field<FlowLayoutPanel>(form, "passengerPanel").Controls.Count);
+
+                var nationalCode = (TextBox)Row(form, 0).Controls[11];
+                nationalCode.Text = "1234567890";
+                Ui.Call(form, "ValidateNationalCode", nationalCode, EventArgs.Empty);
+                Assert.Equal(Red, nationalCode.BackColor);
+                nationalCode.Text = "0012345679";
+                Ui.Call(form, "ValidateNationalCode", nationalCode, EventArgs.Empty);
+                Assert.Equal(Color.LightGreen, nationalCode.BackColor);
+
+                var mobile = Ui.Field<TextBox>(form, "cellPhoneTextBox");
+                mobile.Text = "0912";
+                Ui.Call(form, "ValidateMobile");
+                Assert.Equal(Red, mobile.BackColor);
+                mobile.Text = "61234567890";
+                Ui.Call(form, "ValidateMobile");
+                Assert.Equal(Color.White, mobile.BackColor);
+
+                // BuildReservation strips StringTable string 1022 from the date, and that string
+                // reads empty here, so the print stops with the error in a message box.
+                string shown = null;
+                Ui.CloseNext("MessageBoxForm", box => shown = Ui.Texts(box));
+                Ui.Field<Button>(form, "addPassengerButton").PerformClick();
+
+                Assert.Contains("String cannot be of zero length", shown);
+                Assert.False(form.IsDisposed);
+                form.Close();
+            });
+            Assert.Same(last, FrmMain.rt);
+            Assert.False(File.Exists(AutoItX3Lib.AutoItX3Class.LogFile));
+        }
+
+        [Fact]
+        public void Reservation_text_is_typed_into_the_terminal_line_by_line()
+        {
+            File.Delete(AutoItX3Lib.AutoItX3Class.LogFile);
+
+            typeof(TicketPrinterForm).GetMethod("TypeTicketText", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(null, new object[] { "NI-0012345679-Rezaei-Ali\r\n\r\n+6661234567890\r\n" });
+
+            Assert.Equal(new[]
+            {
+                "WinActivate Copy & Paste.exe", "ControlFocus Copy & Paste.exe ListBox1", "Send {HOME}", "Send {ENTER}",
+                "Send NI-0012345679-Rezaei-Ali", "Send {-}", "Send {ENTER}",
+                "Send +6661234567890", "Send {-}", "Send {ENTER}",
+            }, File.ReadAllLines(AutoItX3Lib.AutoItX3Class.LogFile));
+        }
+
+        [Fact]
+        public void Last_reservation_reloads()
+        {
+            var last = new TicketRecord { AirlineCode = "خص", CellPhone = "61112223344" };
+            last.Passengers.Add(new Passenger { Name = "Reza", Family = "Ahmadi", NationalCode = "0012345679", Birthdate = "" });
+            last.Passengers.Add(new Passenger { Name = "Mina", Family = "Sadeghi", NationalCode = "0084575948", Birthdate = "" });
+            FrmMain.rt = last;
+            Ui.Run(() =>
+            {
+                var form = new TicketPrinterForm();
+                form.Show();
+                Ui.Field<Button>(form, "exportButton").PerformClick();
+
+                Assert.Equal(2, Ui.Field<FlowLayoutPanel>(form, "passengerPanel").Controls.Count);
+                Assert.Equal("Reza", Row(form, 0).Controls[9].Text);
+                Assert.Equal("Ahmadi", Row(form, 0).Controls[10].Text);
+                Assert.Equal("Mina", Row(form, 1).Controls[9].Text);
+                Assert.Equal("61112223344", Ui.Field<TextBox>(form, "cellPhoneTextBox").Text);
+                form.Close();
+            });
+        }
+
+        [Fact]
+        public void Ticket_popup_shows_coupons_and_sends_to_the_messenger()
+        {
+            var coupons = new List<Print.Coupon>
+            {
+                new Print.Coupon { From = "THR", To = "MHD", AirlineCode = "IR", FlightNumber = "452", FromDateString = "05MAR15", FromTimeString = "23:30" },
+                new Print.Coupon { From = "MHD", To = "KIH", AirlineCode = "EP", FlightNumber = "871", FromDateString = "07MAR15", FromTimeString = "10:00" },
+            };
+            using (var stub = new StubServer())
+            {
+                ConfigModel.PrintApiUrl = stub.Url;
+                Ui.Run(() =>
+                {
+                    var ticket = new Print.TicketDetails { PhoneNumber = "09125556677" };
+                    var popup = new FrmDMBPopup(coupons, "1393/12/14", "0962100000001", "Ali Rezaei", "ABC123", "", true, _ticket: ticket);
+                    popup.Show();
+                    Assert.Equal("تهران", Ui.Field<Label>(popup, "Segment1Label_1").Text);
+                    Assert.Equal("ایران ایر- ترمینال2", Ui.Field<Label>(popup, "Segment1Label_3").Text);
+                    Assert.Equal("کیش", Ui.Field<Label>(popup, "Segment2Label_2").Text);
+                    Assert.Equal("1393/12/16", Ui.Field<Label>(popup, "Segment2Label_6").Text);
+
+                    Ui.Field<Button>(popup, "btnSendTelegram").PerformClick();
+
+                    Assert.Equal(2, TravelAgent.isPrint);
+                    Assert.True(popup.IsDisposed);
+                });
+                string kept = File.ReadAllText(stub.Server.MessagesFile);
+                Assert.Contains("Ali Rezaei", kept);
+                Assert.Contains("09125556677", kept);
+            }
+        }
+
+        [Fact]
+        public void Ticket_print_renders_name_and_phone()
+        {
+            string previewed = null;
+            Stimulsoft.Report.StiReport report = null;
+            Ui.Run(() =>
+            {
+                Ui.CloseNext("Report", preview => previewed = preview.Controls[0].Text);
+                report = new IxvoTro.Print().PrintTickets(new Print.TicketDetails { PaxName = "مریم کریمی", PhoneNumber = "09351112222" });
+            });
+            Assert.Contains("نام مسافر: مریم کریمی", report.RenderedText);
+            Assert.Contains("09351112222", previewed);
+        }
+
+        [Fact]
+        public void Printer_and_messenger_settings_are_saved_and_read_back()
+        {
+            using (var stub = new StubServer())
+            {
+                Ui.Run(() =>
+                {
+                    var printer = new FrmPrinterSettings();
+                    printer.Show();
+                    Ui.Field<TextBox>(printer, "printerText").Text = "Ticket-Printer";
+                    Ui.Field<RadioButton>(printer, "rad_custompe").Checked = true;
+                    Ui.Field<Button>(printer, "btnsavefingolden").PerformClick();
+
+                    var messenger = new telegramTell();
+                    messenger.Show();
+                    Ui.Field<TextBox>(messenger, "txtCell").Text = "09127778899";
+                    Ui.Call(messenger, "checkCellTell_Click", messenger, EventArgs.Empty);
+                });
+                StopMainService();
+                FrmMain.Printer = "";
+                FrmMain.CellPhone = "";
+
+                TravelAgent.SetSettings();
+
+                Assert.Equal("Ticket-Printer", FrmMain.Printer);
+                Assert.Equal("09127778899", FrmMain.CellPhone);
+            }
+        }
+
+        [Fact]
+        public void Print_job_service_of_the_main_window_raises_the_saved_file_notice()
+        {
+            using (var stub = new StubServer())
+            {
+                ConfigModel.OfficeCode = "THR042";
+                ConfigRepository.UpdateConfig();
+                ConfigModel.NextCheckTimeInSeccond = 1;
+                FrmMain.CellPhone = "09121112233";
+                stub.Enqueue("SAVE", "notice-" + Guid.NewGuid().ToString("N") + ".txt", "saved ticket");
+                Ui.Run(() =>
+                {
+                    var main = new FrmMain();
+                    main.Show();
+                    var status = main.Controls.OfType<StatusStrip>().Single().Items[0];
+                    Assert.True(Ui.PumpUntil(() => status.Text == "فایل جدید ذخیره شد"));
+                    main.Close();
+                });
+                StopMainService();
+            }
+        }
+
+        [Fact]
+        public void Fare_tables_load_into_flights_with_converted_fares()
+        {
+            // As start.sh does: Mono reads C:\PEGEND\<name> from C:/PEGEND/, while File.Exists
+            // looks for the literal name.
+            foreach (string table in Directory.GetFiles("C:/PEGEND"))
+                System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("ln", "-sf " + table + @" ""C:\PEGEND\" + Path.GetFileName(table) + @"""") { UseShellExecute = false }).WaitForExit();
+
+            PftManager.Init();
+
+            var tehranMashhad = PftManager.Flights.Single(f => f.Rout == "THR-MHD" && f.Class == "Y");
+            Assert.Equal(120 * 500000L, tehranMashhad.Fare);
+            Assert.Equal("YM", tehranMashhad.AllowedClassList);
+            Assert.Equal(4, PftManager.Flights.Count(f => f.Airline == "IR"));
+            Assert.Contains(PftManager.Flights, f => f.Airline == "EP" && f.Rout == "MHD-KIH" && f.FareReturn == 80000000L);
+        }
+    }
+}
