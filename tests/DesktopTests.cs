@@ -209,6 +209,41 @@ namespace Tests
         }
 
         [Fact]
+        public void Copied_text_with_the_key_opens_passenger_entry()
+        {
+            Ui.Run(() =>
+            {
+                Clipboard.SetText("nothing to book");
+                var watcher = new FrmClipboardWatcher("RP/");
+                Clipboard.SetText("booked elsewhere");
+                watcher.CheckClipboard();
+                Assert.Empty(Application.OpenForms.OfType<TicketPrinterForm>());
+
+                Clipboard.SetText("RP/THR1A0980/ 1.REZAEI/ALI MR");
+                watcher.CheckClipboard();
+
+                var opened = Assert.Single(Application.OpenForms.OfType<TicketPrinterForm>());
+                opened.Close();
+                watcher.Dispose();
+            });
+        }
+
+        [Fact]
+        public void Report_list_gives_the_picked_report_name()
+        {
+            Ui.Run(() =>
+            {
+                var search = new FrmSearch();
+                search.Show();
+                var grid = Ui.Field<DataGridView>(search, "dataGridView1");
+
+                Ui.Call(search, "dataGridView1_KeyDown", grid, new KeyEventArgs(Keys.Return));
+
+                Assert.Equal("ReserveepaymentInBankOffice", search.SelectedText);
+            });
+        }
+
+        [Fact]
         public void Fare_tables_load_into_flights_with_converted_fares()
         {
             // As start.sh does: Mono reads C:\PEGEND\<name> from C:/PEGEND/, while File.Exists

@@ -34,7 +34,8 @@ namespace IxvoTro.Forms
             lsttbl.Add("BoxPrintInfo");
             lsttbl.Add("ContainerPrintInfo");
             
-            dataGridView1.DataSource = lsttbl;
+            // Bound as objects with a Name column: a bound list of strings would show each string's Length.
+            dataGridView1.DataSource = lsttbl.ConvertAll(name => new { Name = name });
         }
 
         private void dataGridView1_KeyDown(object sender, KeyEventArgs e)
