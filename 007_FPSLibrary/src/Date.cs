@@ -93,6 +93,15 @@ namespace FPSLibrary
             return Write(date, to);
         }
 
+        /// <summary>How many times the pattern's character at start repeats from there, e.g. 4 for "yyyy".</summary>
+        private static int RunLength(string pattern, int start)
+        {
+            int length = 1;
+            while (start + length < pattern.Length && pattern[start + length] == pattern[start])
+                length++;
+            return length;
+        }
+
         private static bool TryRead(string text, DateFormat format, out DateTime date)
         {
             date = DateTime.MinValue;
@@ -106,13 +115,12 @@ namespace FPSLibrary
                 text = "0" + text;
             if (text.Length != pattern.Length)
                 return false;
+            Calendar calendar = CalendarOf(format);
             int year = 0, month = 0, day = 0;
             for (int i = 0; i < pattern.Length;)
             {
                 char part = pattern[i];
-                int length = 1;
-                while (i + length < pattern.Length && pattern[i + length] == part)
-                    length++;
+                int length = RunLength(pattern, i);
                 string field = text.Substring(i, length);
                 int value;
                 if (part == '/')
@@ -123,7 +131,7 @@ namespace FPSLibrary
                 else if (!int.TryParse(field, NumberStyles.None, CultureInfo.InvariantCulture, out value))
                     return false;
                 else if (part == 'y')
-                    year = length == 2 ? CalendarOf(format).ToFourDigitYear(value) : value;
+                    year = length == 2 ? calendar.ToFourDigitYear(value) : value;
                 else if (part == 'M')
                     month = value;
                 else
@@ -132,7 +140,7 @@ namespace FPSLibrary
             }
             try
             {
-                date = CalendarOf(format).ToDateTime(year, month, day, 0, 0, 0, 0);
+                date = calendar.ToDateTime(year, month, day, 0, 0, 0, 0);
                 return true;
             }
             catch (ArgumentOutOfRangeException)
@@ -149,9 +157,7 @@ namespace FPSLibrary
             for (int i = 0; i < pattern.Length;)
             {
                 char part = pattern[i];
-                int length = 1;
-                while (i + length < pattern.Length && pattern[i + length] == part)
-                    length++;
+                int length = RunLength(pattern, i);
                 if (part == 'y')
                     text.Append((length == 2 ? calendar.GetYear(date) % 100 : calendar.GetYear(date)).ToString("D" + length, CultureInfo.InvariantCulture));
                 else if (part == 'M')
