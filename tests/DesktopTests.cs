@@ -158,6 +158,25 @@ namespace Tests
         }
 
         [Fact]
+        public void Rows_of_every_toolbar_button_take_an_airline_pick()
+        {
+            Ui.Run(() =>
+            {
+                var form = new TicketPrinterForm();
+                form.Show();
+                foreach (string button in new[] { "printToolStripButton", "clearToolStripButton", "viewToolStripButton" })
+                    Ui.Field<ToolStripButton>(form, button).PerformClick();
+
+                Ui.Field<ComboBox>(form, "airlineComboBox").SelectedIndex = 1;
+
+                var added = Row(form, Ui.Field<FlowLayoutPanel>(form, "passengerPanel").Controls.Count - 1);
+                Assert.False(added.Controls[14].Visible);
+                Assert.False(added.Controls[15].Visible);
+                form.Close();
+            });
+        }
+
+        [Fact]
         public void Printer_and_messenger_settings_are_saved_and_read_back()
         {
             using (var stub = new StubServer())

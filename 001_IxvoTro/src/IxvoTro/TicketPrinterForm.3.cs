@@ -71,6 +71,8 @@ namespace IxvoTro
 			tableLayoutPanel.Controls.Add(textBox3, 4, 1);
 			tableLayoutPanel.Controls.Add(textBox4, 5, 1);
 			tableLayoutPanel.Controls.Add(maskedTextBox, 6, 1);
+			tableLayoutPanel.Controls.Add(new Label { Visible = false }, 7, 0);
+			tableLayoutPanel.Controls.Add(new TextBox { Visible = false }, 7, 1);
 			tableLayoutPanel.Location = new Point(2, 104);
 			tableLayoutPanel.Margin = new Padding(4);
 			tableLayoutPanel.Name = "flowLayoutPanel1";
