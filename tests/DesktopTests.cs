@@ -144,16 +144,31 @@ namespace Tests
         }
 
         [Fact]
-        public void Ticket_print_renders_name_and_phone()
+        public void Ticket_entry_prints_the_name_typed_in_the_popup()
         {
+            FrmMain.rt = new TicketRecord { CellPhone = "09351112222" };
             string previewed = null;
-            Stimulsoft.Report.StiReport report = null;
             Ui.Run(() =>
             {
+                var main = new FrmMain();
+                var ticketEntry = ((ToolStripMenuItem)main.MainMenuStrip.Items[0]).DropDownItems[3];
+
+                // An earlier Print leaves isPrint at 0; a popup closed without a choice prints nothing.
+                TravelAgent.isPrint = 0;
                 Ui.CloseNext("Report", preview => previewed = preview.Controls[0].Text);
-                report = new IxvoTro.Print().PrintTickets(new Print.TicketDetails { PaxName = "مریم کریمی", PhoneNumber = "09351112222" });
+                Ui.CloseNext("FrmDMBPopup", popup => { });
+                ticketEntry.PerformClick();
+                Assert.Null(previewed);
+
+                Ui.CloseNext("FrmDMBPopup", popup =>
+                {
+                    Ui.Field<TextBox>(popup, "txtPaxName").Text = "Reza Karimi";
+                    Ui.Field<Button>(popup, "btnPrint").PerformClick();
+                });
+                ticketEntry.PerformClick();
+                main.Dispose();
             });
-            Assert.Contains("نام مسافر: مریم کریمی", report.RenderedText);
+            Assert.Contains("نام مسافر: Reza Karimi", previewed);
             Assert.Contains("09351112222", previewed);
         }
 

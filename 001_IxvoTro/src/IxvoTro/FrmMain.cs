@@ -107,7 +107,7 @@ namespace IxvoTro
         }
 
         /// <summary>
-        /// The ticket popup for the last reservation; prints the ticket when Print was chosen.
+        /// The ticket popup for the last reservation; prints the ticket under the name it gives when Print was chosen.
         /// </summary>
         private void ShowTicket()
         {
@@ -115,13 +115,15 @@ namespace IxvoTro
             {
                 Passenger passenger = rt.Passengers.Count > 0 ? rt.Passengers[0] : new Passenger();
                 var ticket = new global::Print.TicketDetails { PaxName = (passenger.Name + " " + passenger.Family).Trim(), PhoneNumber = rt.CellPhone };
+                TravelAgent.isPrint = -1;
                 using (var popup = new FrmDMBPopup(rt.Coupons, FPSLibrary.Date.HejriLongFormat(DateTime.Today), rt.PNR, ticket.PaxName, rt.PNR, string.Empty, !passenger.IsForeign, _ticket: ticket))
                 {
                     popup.ShowDialog();
-                }
-                if (TravelAgent.isPrint == 0)
-                {
-                    new Print().PrintTickets(ticket);
+                    if (TravelAgent.isPrint == 0)
+                    {
+                        ticket.PaxName = popup.PaxNameFarsi;
+                        new Print().PrintTickets(ticket);
+                    }
                 }
             }
             catch (Exception ex)
