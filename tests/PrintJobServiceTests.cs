@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Concurrent;
 using System.IO;
+using System.Text;
 using System.Threading;
 using ApplicationService.DCSPrinterAppService;
 using ApplicationService.DCSPrinterAppService.Dto;
@@ -42,6 +44,40 @@ namespace Tests
                 string log = stub.Log();
                 Assert.Contains("start print file", log);
                 Assert.Contains("end print file", log);
+
+                // Saving over a longer file leaves none of its old bytes.
+                Assert.True(new FileRepository().SaveFile(new MemoryStream(Encoding.UTF8.GetBytes("short")), Path.Combine(personal, "Jalbevik", saveName)));
+                Assert.Equal("short", File.ReadAllText(Path.Combine(personal, "Jalbevik", saveName)));
+            }
+        }
+
+        [Fact]
+        public void Polling_goes_on_after_a_failed_download_a_bad_job_and_a_zero_delay()
+        {
+            var replies = new ConcurrentQueue<string>();
+            using (var api = new FakeApi(request => request.Url.AbsolutePath.EndsWith("/PrintJob") ? (replies.TryDequeue(out string reply) ? reply : "[]") : null))
+            {
+                // A file the server cannot give, then a job with no address, each with no delay.
+                replies.Enqueue("[{\"JobType\":\"SAVE\",\"DataType\":\"FILE\",\"Data\":\"" + api.Url + "files/SAVE/missing-" + Guid.NewGuid().ToString("N") + ".txt\",\"NextCheckTimeInSecond\":0}]");
+                replies.Enqueue("[{\"JobType\":\"SAVE\",\"DataType\":\"FILE\",\"Data\":\"\",\"NextCheckTimeInSecond\":0}]");
+                ConfigModel.PrintApiUrl = api.Url + "api";
+                ConfigModel.LogDirectory = Path.GetTempPath();
+                ConfigRepository.UpdateConfig();
+                ConfigModel.NextCheckTimeInSeccond = 1;
+                var service = new PrintJobService("OFF1", "09120000000", "TestPrinter");
+                bool saved = false;
+                service.OnSavedFile += () => saved = true;
+                service.Start();
+                try
+                {
+                    Assert.True(SpinWait.SpinUntil(() => api.Requests >= 5, TimeSpan.FromSeconds(20)));
+                }
+                finally
+                {
+                    service.Stop();
+                }
+                Assert.False(saved);
+                Assert.Equal(1, ConfigModel.NextCheckTimeInSeccond);
             }
         }
 

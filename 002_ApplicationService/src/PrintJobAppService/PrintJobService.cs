@@ -62,10 +62,10 @@ namespace ApplicationService.PrintJobAppService
         /// <param name="state"></param>
         public void StartJob(object state)
         {
+            Stopwatch sw = new Stopwatch();
+            sw.Start();
             try
             {
-                Stopwatch sw = new Stopwatch();
-                sw.Start();
                 List<PrintJobResultModel> printJobModels = GetPrintJob();
                 if (printJobModels!=null)
                 {
@@ -74,14 +74,15 @@ namespace ApplicationService.PrintJobAppService
                     {
                         Log.WriteErrorLog("Print job count =  " + printJobModels.Count, null, null, ConfigModel.LogDirectory, ConfigModel.AppMode);
                     }
-                    // Counts FILE and SAVE jobs in this run, so OnSavedFile fires at most once per
-                    // run.
+                    // Counts FILE and SAVE jobs saved in this run, so OnSavedFile fires at most
+                    // once per run.
                     fileCounter = 0;
                     foreach (PrintJobResultModel pjrm in printJobModels)
                     {
                         // The server sets the next delay, and the last job in the list wins. A
-                        // zero here leaves polling disabled by the check in GetPrintJob.
-                        ConfigModel.NextCheckTimeInSeccond = pjrm.NextCheckTimeInSecond;
+                        // zero keeps the delay already set, as GetPrintJob refuses to poll at zero.
+                        if (pjrm.NextCheckTimeInSecond > 0)
+                            ConfigModel.NextCheckTimeInSeccond = pjrm.NextCheckTimeInSecond;
                        
                         if (pjrm.JobType.ToUpper() == "PRINT")
                         {
@@ -89,12 +90,13 @@ namespace ApplicationService.PrintJobAppService
                         }
                         else if (pjrm.JobType.ToUpper() == "FILE" || pjrm.JobType.ToUpper() == "SAVE")
                         {
-                            fileCounter++;
                             FileRepository fr = new FileRepository();
 
                             string filePath = fr.CheckFile(pjrm);
+                            if (!string.IsNullOrEmpty(filePath))
+                                fileCounter++;
                             // Throws for a relative or empty Data, which aborts the rest of the
-                            // batch, skips OnSavedFile and skips re-arming the timer.
+                            // batch and skips OnSavedFile.
                             Uri myUri = new Uri(pjrm.Data);
                             string result = Path.GetFileName(myUri.LocalPath);
                         }
@@ -104,10 +106,14 @@ namespace ApplicationService.PrintJobAppService
                         OnSavedFile?.Invoke();
                     }
                 }
-                // recall
-                _timer.Change(Math.Max(0L, ConfigModel.NextCheckTimeInSeccond * 1000 - sw.ElapsedMilliseconds), -1L);
             }
             catch (Exception e) { Log.WriteErrorLog("Ex in StartJob " + e.Message, null, null, ConfigModel.LogDirectory, ConfigModel.AppMode); }
+            finally
+            {
+                // recall, also after a run that threw; after Stop the timer is disposed
+                try { _timer.Change(Math.Max(0L, ConfigModel.NextCheckTimeInSeccond * 1000 - sw.ElapsedMilliseconds), -1L); }
+                catch (ObjectDisposedException) { }
+            }
         }
         /// <summary>
         /// Must be called before StartJob runs, because StartJob and Stop both use _timer.

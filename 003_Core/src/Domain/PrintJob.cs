@@ -9,8 +9,8 @@ namespace Core.Domain
     public class PrintJob
     {
         /// <summary>
-        /// Hands the file to the shell's "Print" verb, so the application registered for that file
-        /// type does the printing.
+        /// Hands the file and the configured printer to the shell's "PrintTo" verb, so the
+        /// application registered for that file type prints it on that printer.
         /// </summary>
         public void PrintFile(string fileLocalAddress)
         {
@@ -26,8 +26,8 @@ namespace Core.Domain
                     printjob.StartInfo.FileName = fileLocalAddress;
                     printjob.StartInfo.UseShellExecute = true;
                     printjob.StartInfo.CreateNoWindow = true;
-                    printjob.StartInfo.Arguments = "\"" + @prtSetting.PrinterName + "\"%l";
-                    printjob.StartInfo.Verb = "Print";
+                    printjob.StartInfo.Arguments = "\"" + @prtSetting.PrinterName + "\"";
+                    printjob.StartInfo.Verb = "PrintTo";
                     // Start returns without waiting for printing to finish; failures inside the
                     // printing application are not reported back here.
                     printjob.Start();

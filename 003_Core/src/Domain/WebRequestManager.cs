@@ -60,10 +60,9 @@ namespace Core.Domain
             {
                 // Progress is written through the error log, so it appears among the errors.
                 Log.WriteErrorLog("start download file ", null, null, Model.ConfigModel.LogDirectory, Model.ConfigModel.AppMode);
-                var webClient = new WebClient();
-                // Overwrites an existing file at localAddress; a failed download may leave a
-                // partial file.
-                webClient.DownloadFile(url, localAddress);
+                // Overwrites an existing file at localAddress; a failed download deletes it.
+                using (var webClient = new WebClient())
+                    webClient.DownloadFile(url, localAddress);
                 Log.WriteErrorLog("end  download file ", null, null, Model.ConfigModel.LogDirectory, Model.ConfigModel.AppMode);
             }
             catch (WebException wex)

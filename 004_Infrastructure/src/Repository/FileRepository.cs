@@ -72,8 +72,10 @@ namespace Infrastructure.Repository
                 // the same name is not fetched again.
                 if (!File.Exists(filePath))
                 {
-                    // The returned stream is not used here.
+                    // The returned stream is not used here; a failed download leaves no file.
                     DownloadFile(pjrm.Data, filePath);
+                    if (!File.Exists(filePath))
+                        filePath = string.Empty;
                 }
             }
             catch (Exception ex)
@@ -111,9 +113,8 @@ namespace Infrastructure.Repository
 
 
                     buffer = ms.ToArray();
-                    // OpenWrite does not truncate, so a shorter file leaves old trailing bytes in
-                    // place.
-                    var fs = File.OpenWrite(filePathAndName);
+                    // Create truncates an existing file, so no old trailing bytes stay.
+                    var fs = File.Create(filePathAndName);
                     ms.WriteTo(fs);
 
                     fs.Flush();
