@@ -24,6 +24,11 @@ namespace Tests
 
             coupon.AirlineCode = "Y9"; // before its 2015-03-11 move
             Assert.Equal("کیش ایر- ترمینال4", coupon.AirlineName);
+
+            var raw = new Coupon { FromDateString = "05MAR15" };
+            raw.FromTimeString = "2330";
+            Assert.Equal("23:30", raw.FromTimeString);
+            Assert.Equal("1393/12/14", raw.FromHejriDate);
         }
 
         [Fact]
@@ -44,6 +49,12 @@ namespace Tests
             var down = new JsonHttpClient("http://127.0.0.1:1").Request<int>("/Check", HttpMethode.POST, new { });
             Assert.Null(down.StatusCode);
             Assert.Equal(0, down.Data);
+
+            using (var echo = new FakeApi(request => Newtonsoft.Json.JsonConvert.SerializeObject(request.QueryString["office"] + "|" + request.QueryString["mobile"])))
+            {
+                var query = new System.Collections.Generic.Dictionary<string, object> { { "office", "THR & MHD=1" }, { "mobile", "+98 912" } };
+                Assert.Equal("THR & MHD=1|+98 912", new JsonHttpClient(echo.Url).Request<string>("Echo", HttpMethode.GET, null, query).Data);
+            }
         }
 
         [Theory]

@@ -410,16 +410,15 @@ namespace Print
                 try
                 {
                     System.Globalization.CultureInfo provider = System.Globalization.CultureInfo.InvariantCulture;
-                    // "H:mm" needs a colon, so a four-digit raw time such as "0930" fails to parse
-                    // here and FromDate is left as it was; only values already containing a colon
-                    // set FromDate.
+                    // "H:mm" needs a colon, so the time is read through the getter, which gives a
+                    // four-digit raw time such as "0930" as "09:30".
                     string format = "dd MMM yyyy H:mm";
                     provider = new System.Globalization.CultureInfo("en-US");
                     // FromDateString is expected as ddMMMyy, e.g. "05MAR15" becomes "05 MAR 2015";
                     // shorter input throws inside the try and FromDate stays unchanged. The year
                     // is always placed in the 2000s.
                     string fromdate = FromDateString.Substring(0, 2) + " " + FromDateString.Substring(2, 3) + " 20" + FromDateString.Substring(5);
-                    FromDate = DateTime.ParseExact(fromdate + " " + fromTime, format, provider);
+                    FromDate = DateTime.ParseExact(fromdate + " " + FromTimeString, format, provider);
                 }
                 catch (Exception) { }
             }

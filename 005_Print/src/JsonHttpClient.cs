@@ -102,10 +102,10 @@ namespace Print
                     bool flag2 = num == 0;
                     if (flag2) {
                         stringBuilder.Append("?");
-                        stringBuilder.Append(current.Key + "=" + current.Value);
+                        stringBuilder.Append(current.Key + "=" + Uri.EscapeDataString(Convert.ToString(current.Value)));
                     } else {
                         stringBuilder.Append("&");
-                        stringBuilder.Append(current.Key + "=" + current.Value);
+                        stringBuilder.Append(current.Key + "=" + Uri.EscapeDataString(Convert.ToString(current.Value)));
                     }
                     num++;
                 }
@@ -120,6 +120,9 @@ namespace Print
                 WebRequest webRequest = WebRequest.Create(requestUri);
                 webRequest.Timeout = JsonHttpClient.TimeOut;
                 webRequest.ContentType = this.ContentType;
+                ((HttpWebRequest)webRequest).Accept = this.AcceptType;
+                if (this.AcceptEncoding != null)
+                    webRequest.Headers[HttpRequestHeader.AcceptEncoding] = this.AcceptEncoding;
                 // The enum member name becomes the HTTP verb text, so the member names must match
                 // the verbs exactly.
                 webRequest.Method = Enum.GetName(typeof(HttpMethode), Methode);
