@@ -74,19 +74,33 @@ namespace Tests
         }
 
         [Fact]
-        public void Reservation_text_is_typed_into_the_terminal_line_by_line()
+        public void Reservation_text_is_typed_into_the_open_terminal_line_by_line()
         {
             File.Delete(AutoItX3Lib.AutoItX3Class.LogFile);
+            var flags = System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic;
+            object[] text = { "NI-0012345679-Rezaei-Ali\r\n\r\n+6661234567890\r\n" };
 
-            typeof(TicketPrinterForm).GetMethod("TypeTicketText", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)
-                .Invoke(null, new object[] { "NI-0012345679-Rezaei-Ali\r\n\r\n+6661234567890\r\n" });
+            Ui.Run(() =>
+            {
+                typeof(TicketPrinterForm).GetMethod("TypeTicketText", flags).Invoke(null, text);
+                Assert.False(File.Exists(AutoItX3Lib.AutoItX3Class.LogFile));
 
+                using (var terminal = new Form { Text = "Copy & Paste.exe" })
+                {
+                    terminal.Show();
+                    typeof(TicketPrinterForm).GetMethod("TypeTicketText", flags).Invoke(null, text);
+                    typeof(TicketPrinterForm).GetMethod("TypeIntoFormFields", flags).Invoke(null, text);
+                }
+            });
+
+            string[] typed = File.ReadAllLines(AutoItX3Lib.AutoItX3Class.LogFile);
             Assert.Equal(new[]
             {
                 "WinActivate Copy & Paste.exe", "ControlFocus Copy & Paste.exe ListBox1", "Send {HOME}", "Send {ENTER}",
                 "Send NI-0012345679-Rezaei-Ali", "Send {-}", "Send {ENTER}",
                 "Send +6661234567890", "Send {-}", "Send {ENTER}",
-            }, File.ReadAllLines(AutoItX3Lib.AutoItX3Class.LogFile));
+            }, typed.Take(10));
+            Assert.Contains("ControlClick Copy & Paste.exe ListBox2 left 1", typed);
         }
 
         [Fact]
@@ -95,6 +109,7 @@ namespace Tests
             var last = new TicketRecord { AirlineCode = "خص", CellPhone = "61112223344" };
             last.Passengers.Add(new Passenger { Name = "Reza", Family = "Ahmadi", NationalCode = "0012345679", Birthdate = "" });
             last.Passengers.Add(new Passenger { Name = "Mina", Family = "Sadeghi", NationalCode = "0084575948", Birthdate = "" });
+            last.Passengers.Add(new Passenger { Name = "John", Family = "Smith", IsForeign = true, Birthdate = "" });
             FrmMain.rt = last;
             Ui.Run(() =>
             {
@@ -102,11 +117,20 @@ namespace Tests
                 form.Show();
                 Ui.Field<Button>(form, "exportButton").PerformClick();
 
-                Assert.Equal(2, Ui.Field<FlowLayoutPanel>(form, "passengerPanel").Controls.Count);
+                Assert.Equal(3, Ui.Field<FlowLayoutPanel>(form, "passengerPanel").Controls.Count);
                 Assert.Equal("Reza", Row(form, 0).Controls[9].Text);
                 Assert.Equal("Ahmadi", Row(form, 0).Controls[10].Text);
                 Assert.Equal("Mina", Row(form, 1).Controls[9].Text);
+                Assert.Equal("John", Row(form, 2).Controls[9].Text);
+                Assert.Equal("Smith", Row(form, 2).Controls[10].Text);
                 Assert.Equal("61112223344", Ui.Field<TextBox>(form, "cellPhoneTextBox").Text);
+
+                // Leaving a reloaded row's time box.
+                Ui.Call(form, "ValidateDateLeave", Row(form, 0).Controls[13], EventArgs.Empty);
+
+                // The layout leaves every control of the foreign row in its own cell.
+                foreach (Control control in Row(form, 2).Controls)
+                    Assert.Equal(Row(form, 2).GetCellPosition(control), Row(form, 2).GetPositionFromControl(control));
                 form.Close();
             });
         }
@@ -188,6 +212,61 @@ namespace Tests
                 Assert.False(added.Controls[14].Visible);
                 Assert.False(added.Controls[15].Visible);
                 form.Close();
+            });
+        }
+
+        [Fact]
+        public void Row_delete_icon_removes_its_own_row_and_type_changes_show_the_parent_box()
+        {
+            Ui.Run(() =>
+            {
+                var form = new TicketPrinterForm();
+                form.Show();
+                var rows = Ui.Field<FlowLayoutPanel>(form, "passengerPanel").Controls;
+
+                // The third type with no airline chosen, then the child type of a foreign row for
+                // the airline whose rows take a parent number.
+                ((ComboBox)Row(form, 0).Controls[8]).SelectedIndex = 2;
+                ((ComboBox)Row(form, 0).Controls[8]).SelectedIndex = 0;
+                Ui.Field<ComboBox>(form, "airlineComboBox").Text = "تهران آسمان";
+                Ui.Field<ToolStripButton>(form, "clearToolStripButton").PerformClick();
+                ((ComboBox)Row(form, 1).Controls[8]).SelectedIndex = 2;
+                Assert.True(Row(form, 1).Controls[21].Visible);
+                Assert.Equal("1", Row(form, 1).Controls[21].Text);
+                Assert.Equal("None", Row(form, 1).Controls[15].Text);
+
+                Ui.Click(Row(form, 0).Controls[0]);
+                Assert.Single(rows);
+                Assert.Equal(22, Row(form, 0).Controls.Count);
+
+                Ui.Field<ToolStripButton>(form, "printToolStripButton").PerformClick();
+                Ui.Field<ToolStripButton>(form, "printToolStripButton").PerformClick();
+                Ui.Click(Row(form, 1).Controls[0]);
+                Ui.Click(Row(form, 1).Controls[0]);
+                Assert.Single(rows);
+                form.Close();
+            });
+        }
+
+        [Fact]
+        public void Child_line_is_labelled_as_a_child_and_ages_count_whole_months()
+        {
+            Ui.Run(() =>
+            {
+                var form = new TicketPrinterForm();
+                int year = DateTime.Now.Year;
+                Assert.Equal(1, Ui.Call(form, "MonthsBetween", "20/01/" + year, "03/10"));
+                Assert.Equal(2, Ui.Call(form, "MonthsBetween", "10/01/" + year, "03/10"));
+
+                var child = new Passenger { AgeType = Passenger.AgeTypeEnum.Child, IsForeign = true, Birthdate = "17/05/" + (year - 5), ID = 2 };
+                Assert.StartsWith("کودک   IR-ID", (string)Ui.Call(form, "BuildChildLine", child, "IR", ""));
+
+                // A cancelled date picker leaves the date that was there.
+                var birthDate = new TextBox { Text = "1998/05/17" };
+                Ui.CloseNext("FrmDateBox", picker => { });
+                Ui.Call(form, "PickEnglishDate", birthDate, EventArgs.Empty);
+                Assert.Equal("1998/05/17", birthDate.Text);
+                form.Dispose();
             });
         }
 
@@ -292,6 +371,7 @@ namespace Tests
             Assert.Equal("YM", tehranMashhad.AllowedClassList);
             Assert.Equal(4, PftManager.Flights.Count(f => f.Airline == "IR"));
             Assert.Contains(PftManager.Flights, f => f.Airline == "EP" && f.Rout == "MHD-KIH" && f.FareReturn == 80000000L);
+
         }
     }
 }

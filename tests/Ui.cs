@@ -73,14 +73,20 @@ namespace Tests
             timer.Start();
         }
 
+        /// <summary>Raises a control's Click, as a mouse click on it does.</summary>
+        public static void Click(Control control)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
+        }
+
         public static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
         }
 
-        public static void Call(object owner, string method, params object[] args)
+        public static object Call(object owner, string method, params object[] args)
         {
-            owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).Invoke(owner, args);
+            return owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).Invoke(owner, args);
         }
 
         /// <summary>Every text a form holds in its own string fields (a message box's message).</summary>

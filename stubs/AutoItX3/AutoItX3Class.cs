@@ -1,8 +1,10 @@
-// Stand-in for AutoItX3Lib (AutoIt's desktop automation, a Windows COM library): no window of the
-// reservation terminal exists here, so WinExists answers 0, and what would be activated, focused,
-// clicked or typed is appended to AutoItX3.log in the working directory, one line per call.
+// Stand-in for AutoItX3Lib (AutoIt's desktop automation, a Windows COM library): the reservation
+// terminal is not here, so WinExists sees only this program's own open windows, and what would be
+// activated, focused, clicked or typed is appended to AutoItX3.log in the working directory, one
+// line per call.
 using System;
 using System.IO;
+using System.Windows.Forms;
 
 namespace AutoItX3Lib
 {
@@ -20,8 +22,14 @@ namespace AutoItX3Lib
             return 1;
         }
 
+        /// <summary>1 when an open window of this program has a title starting with title, else 0.</summary>
         public int WinExists(string title, string text)
         {
+            foreach (Form form in Application.OpenForms)
+            {
+                if (form.Visible && form.Text.StartsWith(title))
+                    return 1;
+            }
             return 0;
         }
 

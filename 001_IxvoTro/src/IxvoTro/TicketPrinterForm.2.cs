@@ -136,7 +136,6 @@ namespace IxvoTro
             PicBoxMinus.TabIndex = 1;
             PicBoxMinus.TabStop = false;
             PicBoxMinus.Tag = i;
-            PicBoxMinus.Click += new EventHandler(RemovePassengerRow);
             //
             //timeT2
             //
@@ -153,6 +152,8 @@ namespace IxvoTro
             timeT2.GotFocus += new EventHandler(SelectAllText);
             timeT2.Leave += new EventHandler(ValidateDateLeave);
             timeT2.Enabled = true;
+            // ValidateDateLeave finds the row by this Tag.
+            timeT2.Tag = i;
             if (!string.IsNullOrEmpty(fortransinout))
             {
                 // A supplied fortransinout value replaces the 0000 default in the masked box.
@@ -296,6 +297,7 @@ namespace IxvoTro
             CartNum.Leave += new EventHandler(ValidateNationalCode);
             // Focusing this box writes the row's name fields to the status bar.
             CartNum.GotFocus += new EventHandler(ShowRowStatus);
+            CartNum.Tag = i;
             CartNum.KeyPress += new KeyPressEventHandler(BlockNonDigitKeys);
             if (!string.IsNullOrEmpty(type))
             {

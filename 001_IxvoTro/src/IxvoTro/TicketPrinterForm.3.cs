@@ -138,7 +138,7 @@ namespace IxvoTro
 			CultureInfo[] cultures = CultureInfo.GetCultures(CultureTypes.SpecificCultures);
 			foreach (CultureInfo cultureInfo in cultures)
 			{
-				RegionInfo regionInfo = new RegionInfo(cultureInfo.LCID);
+				RegionInfo regionInfo = new RegionInfo(cultureInfo.Name);
 				// For example, "IRN - Iran".
 				string item = regionInfo.ThreeLetterISORegionName + " - " + regionInfo.EnglishName;
 				if (!list.Contains(item))

@@ -137,10 +137,10 @@ namespace IxvoTro
             tbl.Controls.Add(txtMonth, 6, 1);
             tbl.Controls.Add(lblPasNo, 1, 2);
             tbl.Controls.Add(cmbCountry, 1, 3);
-            tbl.Controls.Add(lblContryPas, 2, 2);
-            tbl.Controls.Add(cmbCapPass, 2, 3);
-            tbl.Controls.Add(lblFlight, 3, 2);
-            tbl.Controls.Add(txtDay, 3, 3);
+            tbl.Controls.Add(lblContryPas, 3, 2);
+            tbl.Controls.Add(cmbCapPass, 3, 3);
+            tbl.Controls.Add(lblFlight, 4, 2);
+            tbl.Controls.Add(txtDay, 4, 3);
             tbl.Controls.Add(lblerror, 7, 0);
             tbl.Controls.Add(txtError, 7, 1);
             tbl.SetColumnSpan(cmbCountry, 2);
@@ -315,6 +315,7 @@ namespace IxvoTro
             // gets CapitalizeFirstLetter on every text change.
             txtFlight.TextChanged +=new EventHandler(this.CapitalizeFirstLetter);
             txtFlight.KeyPress +=new KeyPressEventHandler(this.NameBoxKeyPress);
+            txtFlight.Text = LName;
 
             txtNationality.Dock = DockStyle.Fill;
             txtNationality.Font = new System.Drawing.Font("Arial Unicode MS", 11.25F, ((System.Drawing.FontStyle)(System.Drawing.FontStyle.Regular)), System.Drawing.GraphicsUnit.Point, ((byte)(178)));
@@ -380,7 +381,7 @@ namespace IxvoTro
             // and only the first is kept. Entries have the form "USA.   United States".
             foreach (CultureInfo ci in CultureInfo.GetCultures(CultureTypes.SpecificCultures))
             {
-                RegionInfo region = new RegionInfo(ci.LCID);
+                RegionInfo region = new RegionInfo(ci.Name);
                 string ss = region.ThreeLetterISORegionName.ToString() + ".   " + region.EnglishName.ToString();
                 if (!allCountrys.Contains(ss))
                 {

@@ -54,10 +54,9 @@ namespace IxvoTro
         {
             foreach (TableLayoutPanel passenger in passengerPanel.Controls)
             {
-                // The first 20728 row ends the search with false. A qualifying row found before it
-                // breaks out and returns true.
+                // 20728 rows are skipped; a qualifying row breaks out and returns true.
                 if (passenger.Controls[8].Text == StringTable.GetString(20728))
-                    return false;
+                    continue;
                 ComboBox _ageType = (ComboBox)passenger.Controls[8];
                 if (!_ageType.Text.Trim().StartsWith(StringTable.GetString(21265)) && airlineComboBox.Text.Trim().StartsWith(StringTable.GetString(4536)))
                 {
@@ -127,18 +126,11 @@ namespace IxvoTro
 
         private void RemovePassengerRow(object sender, EventArgs e)
         {
-            infantCount2 += 1;
             string _pas = sender.GetType().GetProperty("Tag").GetValue(sender, null).ToString();
             foreach (TableLayoutPanel passenger in passengerPanel.Controls)
             {
                 if (passenger.Controls[0].Tag.ToString() == _pas)
                 {
-                    if (passenger.Controls[8].Text != StringTable.GetString(20728))
-                    {
-                        if (passenger.Controls.Count < 17 & infantCount2 % 2 == 0)
-                            return;
-                    }
-
                     // Only 20728 rows lower infantCount when removed.
                     if (passenger.Controls[8].Text == StringTable.GetString(20728))
                     {
@@ -201,12 +193,11 @@ namespace IxvoTro
             }
             else
             {
-                // If the picker is cancelled, the field is overwritten with today's date,
-                // formatted with a fixed culture. The Persian picker below leaves the text
-                // untouched on cancel.
-                DateTime date = DateTime.Now;
-                _enDate = date.ToString(StringTable.GetString(13039), CultureInfo.CreateSpecificCulture(StringTable.GetString(21131)));
+                // If the picker is cancelled, the field keeps its text, as with the Persian picker
+                // below.
+                _enDate = _oldDate;
             }
+            Dob.Dispose();
 
             sender.GetType().GetProperty("Text").SetValue(sender, _enDate, null);
             dateButton.Focus();
@@ -232,6 +223,7 @@ namespace IxvoTro
                 _persDate = Dob.SelectedPersianDate;
                 sender.GetType().GetProperty("Text").SetValue(sender, _persDate, null);
             }
+            Dob.Dispose();
         }
 
         private void AddAdultRow(object sender, EventArgs e)

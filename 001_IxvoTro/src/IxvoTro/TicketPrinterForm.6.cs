@@ -24,7 +24,7 @@ namespace IxvoTro
             {
                 errorMessages += "تاریخ تولد مسافر زیر اشتباه میباشد .\r\n";
             }
-            result += "بزرگسال   " + AL + "-ID\r\n" + Date.DateFormater(child.Birthdate.Substring(2), Date.DateFormat.MD, Date.DateFormat.MDY) + "-" + child.ID.ToString() + "\r\n";
+            result += "کودک   " + AL + "-ID\r\n" + Date.DateFormater(child.Birthdate.Substring(2), Date.DateFormat.MD, Date.DateFormat.MDY) + "-" + child.ID.ToString() + "\r\n";
             return result;
         }
 
@@ -292,7 +292,7 @@ namespace IxvoTro
             AutoItX3Class ax = new AutoItX3Class();
             // Mode 4 is AutoIt's advanced window title matching.
             int i = ax.AutoItSetOption("WinTitleMatchMode", 4);
-            if (ax.WinExists("Copy & Paste.exe", "") == 0)
+            if (ax.WinExists("Copy & Paste.exe", "") != 0)
             {
                 ax.WinActivate("Copy & Paste.exe", "");
                 ax.ControlFocus("Copy & Paste.exe", "", "ListBox1");
@@ -318,7 +318,7 @@ namespace IxvoTro
         {
             AutoItX3Class ax = new AutoItX3Class();
             int i = ax.AutoItSetOption("WinTitleMatchMode", 4);
-            if (ax.WinExists("Copy & Paste.exe", "") == 0)
+            if (ax.WinExists("Copy & Paste.exe", "") != 0)
             {
                 ax.WinActivate("Copy & Paste.exe", "");
                 int clr = ax.ControlClick("Copy & Paste.exe", "",

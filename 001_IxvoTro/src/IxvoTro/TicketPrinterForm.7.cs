@@ -120,12 +120,9 @@ namespace IxvoTro
             }
 
             int c1 = ((endDate.Year - startDate.Year) * 12) + endDate.Month - startDate.Month;
-            // The day correction runs only when the two months are equal. From 20/01/2020 to
-            // 10/03/2020 the result stays 2.
-            if (((endDate.Month - startDate.Month) == 0))
-            {
-                c1 += (endDate.Day - startDate.Day) >= 0 ? 0 : -1;
-            }
+            // An end day before the start day leaves the last month unfinished. From 20/01/2020 to
+            // 10/03/2020 the result is 1.
+            c1 += (endDate.Day - startDate.Day) >= 0 ? 0 : -1;
 
             return c1;
         }
@@ -212,8 +209,10 @@ namespace IxvoTro
                 for (int j = 0; j < 9; j++)
                 {
                     int num;
-                    // If TryParse fails, num is 0, so a non-digit counts as zero.
+                    // A non-digit makes the code invalid.
                     bool v = int.TryParse(nationalCode.Substring(j, 1), out num);
+                    if (!v)
+                        return false;
                     num2 += num * (10 - j);
                 }
 
@@ -464,11 +463,11 @@ namespace IxvoTro
                 if (lst.SelectedIndex == 0)
                 {
                     // Remembers the 1-based position of the latest row whose type index is 0.
-                    // Later rows with index 2 show it in Controls[15].
+                    // Later rows with index 2 show it in Controls[15], or [21] on larger rows.
                     childrenCounter = counter;
                 }
 
-                if ((lst.SelectedIndex == 2 && airlineComboBox.Text.Substring(0, 2) == "تهران") ? autoFillCheckBox.Checked : false)
+                if ((lst.SelectedIndex == 2 && airlineComboBox.Text.StartsWith("تهران")) ? autoFillCheckBox.Checked : false)
                 {
                     if (childrenCounter != 0)
                     {
@@ -487,7 +486,7 @@ namespace IxvoTro
                     {
                         l1.Controls[20].Visible = true;
                         l1.Controls[21].Visible = true;
-                        l1.Controls[15].Text = familyCHDnumber;
+                        l1.Controls[21].Text = familyCHDnumber;
                     }
                 }
                 else
