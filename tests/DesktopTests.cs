@@ -155,6 +155,12 @@ namespace Tests
                     Assert.Equal("ایران ایر- ترمینال2", Ui.Field<Label>(popup, "Segment1Label_3").Text);
                     Assert.Equal("کیش", Ui.Field<Label>(popup, "Segment2Label_2").Text);
                     Assert.Equal("1393/12/16", Ui.Field<Label>(popup, "Segment2Label_6").Text);
+                    Assert.True(Ui.Field<PictureBox>(popup, "pictureBox2").Visible);
+                    using (var foreign = new FrmDMBPopup(coupons, "1393/12/14", "0962100000001", "Ali Rezaei", "ABC123", "", false))
+                    {
+                        foreign.Show();
+                        Assert.False(Ui.Field<PictureBox>(foreign, "pictureBox2").Visible);
+                    }
 
                     Ui.Field<Button>(popup, "btnSendTelegram").PerformClick();
 
@@ -271,6 +277,33 @@ namespace Tests
         }
 
         [Fact]
+        public void About_box_opens_when_the_program_was_started_from_another_folder()
+        {
+            // The box starts a clipboard watcher with the key it reads; a key no text holds keeps
+            // that watcher out of the other tests.
+            string keyFile = Path.Combine(FrmMain.CURRENTDIR, "Resources", "Cursor.txt");
+            string key = File.ReadAllText(keyFile);
+            string folder = Environment.CurrentDirectory;
+            File.WriteAllText(keyFile, Guid.NewGuid().ToString());
+            Environment.CurrentDirectory = Path.GetTempPath();
+            try
+            {
+                Ui.Run(() =>
+                {
+                    var about = new FrmAboutUs_Back();
+                    about.Show();
+                    Assert.True(about.Visible);
+                    about.Close();
+                });
+            }
+            finally
+            {
+                Environment.CurrentDirectory = folder;
+                File.WriteAllText(keyFile, key);
+            }
+        }
+
+        [Fact]
         public void Printer_and_messenger_settings_are_saved_and_read_back()
         {
             using (var stub = new StubServer())
@@ -282,11 +315,27 @@ namespace Tests
                     Ui.Field<TextBox>(printer, "printerText").Text = "Ticket-Printer";
                     Ui.Field<RadioButton>(printer, "rad_custompe").Checked = true;
                     Ui.Field<Button>(printer, "btnsavefingolden").PerformClick();
+                    Assert.Equal("Ticket-Printer", FrmMain.Printer);
 
+                    // The special device, picked instead of that printer, is saved too.
+                    var device = new FrmPrinterSettings();
+                    device.Show();
+                    Ui.Field<RadioButton>(device, "rad_salaam").Checked = true;
+                    Assert.True(Ui.Field<Button>(device, "btnsavefingolden").Visible);
+                    Ui.Field<Button>(device, "btnsavefingolden").PerformClick();
+
+                    // The confirm image turns down a number that is no mobile, then keeps a valid one.
                     var messenger = new telegramTell();
                     messenger.Show();
-                    Ui.Field<TextBox>(messenger, "txtCell").Text = "09127778899";
-                    Ui.Call(messenger, "checkCellTell_Click", messenger, EventArgs.Empty);
+                    var cell = Ui.Field<TextBox>(messenger, "txtCell");
+                    cell.Text = "0912";
+                    string refused = null;
+                    Ui.CloseNext("MessageBoxForm", box => refused = Ui.Texts(box));
+                    Ui.Click(Ui.Field<PictureBox>(messenger, "checkCellTell"));
+                    Assert.Contains("لطفا موبایل معتبر وارد فرمایید", refused);
+                    Assert.NotEqual("0912", FrmMain.CellPhone);
+                    cell.Text = "09127778899";
+                    Ui.Click(Ui.Field<PictureBox>(messenger, "checkCellTell"));
                 });
                 StopMainService();
                 FrmMain.Printer = "";
@@ -294,7 +343,7 @@ namespace Tests
 
                 TravelAgent.SetSettings();
 
-                Assert.Equal("Ticket-Printer", FrmMain.Printer);
+                Assert.Equal("SLK", FrmMain.Printer);
                 Assert.Equal("09127778899", FrmMain.CellPhone);
             }
         }

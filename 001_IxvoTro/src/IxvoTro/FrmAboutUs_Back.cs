@@ -46,9 +46,8 @@ namespace IxvoTro
 
 		private void Form1_Load(object sender, System.EventArgs e)
 		{
-            // GetFullPath resolves against the current working directory, not the executable's
-            // folder. Starting from elsewhere makes ReadAllText below throw for a missing file.
-            var pathToMe = System.IO.Path.GetFullPath("Resources");
+            // Resources lies in the program's folder, wherever the program was started from.
+            var pathToMe = System.IO.Path.Combine(FrmMain.CURRENTDIR, "Resources");
             string cursorKeySrc = System.IO.File.ReadAllText(pathToMe + @"\Cursor.txt");
 
             FrmClipboardWatcher frmClipboardWatcher = new FrmClipboardWatcher(FPSLibrary.Systems.getKey(cursorKeySrc));

@@ -28,6 +28,7 @@ namespace IxvoTro
                 osReport.SetReport(stiReport);
                 // This call blocks until the preview window closes.
                 DialogResult In = osReport.ShowDialog();
+                osReport.Dispose();
                 stiReport.CompiledReport.BusinessObjectsStore.Clear();
             }
             catch (Exception)

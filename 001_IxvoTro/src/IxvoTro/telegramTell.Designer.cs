@@ -52,7 +52,7 @@ namespace IxvoTro
             this.checkCellTell.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
             this.checkCellTell.TabIndex = 2;
             this.checkCellTell.TabStop = false;
-            this.checkCellTell.Click += new System.EventHandler(this.checkCellTell_Click);
+            this.checkCellTell.Click += new System.EventHandler(this.pbOK_Click);
             this.checkCellTell.MouseDown += new System.Windows.Forms.MouseEventHandler(this.checkCellTell_MouseDown);
             this.checkCellTell.MouseLeave += new System.EventHandler(this.checkCellTell_MouseLeave);
             this.checkCellTell.MouseHover += new System.EventHandler(this.checkCellTell_MouseHover);

@@ -15,6 +15,9 @@ namespace IxvoTro
 
             txtCell.Text = FrmMain.CellPhone;
         }
+        /// <summary>
+        /// The confirm image and Enter in txtCell arrive here.
+        /// </summary>
         private void pbOK_Click(object sender, EventArgs e)
         {
             // A valid number is exactly 11 characters starting with "09", e.g. "09123456789".
@@ -97,7 +100,7 @@ namespace IxvoTro
         }
 
         /// <summary>
-        /// Same steps as pbOK_Click but with no format check. Enter in txtCell also arrives here.
+        /// Same steps as pbOK_Click but with no format check.
         /// </summary>
         private void checkCellTell_Click(object sender, EventArgs e)
         {
@@ -161,7 +164,7 @@ namespace IxvoTro
         {
             if (e.KeyCode == Keys.Enter)
             {
-                checkCellTell_Click(sender, e);
+                pbOK_Click(sender, e);
             }
         }
         private void txtCell_TextChanged(object sender, EventArgs e)

@@ -44,7 +44,7 @@ namespace IxvoTro.Forms
                     break;
             }
 
-            // pictureBox2 is only ever switched on here, never hidden.
+            // pictureBox2 starts hidden and is shown for a domestic ticket.
             if (isDom)
             {
                 pictureBox2.Visible = true;
@@ -254,8 +254,8 @@ namespace IxvoTro.Forms
                 // is used afterwards, even if that is empty.
                 if (string.IsNullOrEmpty(Ticket.PhoneNumber))
                 {
-                    telegramTell TelegramTell = new telegramTell();
-                    TelegramTell.ShowDialog();
+                    using (telegramTell TelegramTell = new telegramTell())
+                        TelegramTell.ShowDialog();
                     Ticket.PhoneNumber = FrmMain.CellPhone;
                 }
                 Ticket.SendTelegram = true;
@@ -494,6 +494,7 @@ namespace IxvoTro.Forms
             pictureBox2.Location = new Point(415, 256);
             pictureBox2.Name = "pictureBox2";
             pictureBox2.Size = new Size(164, 81);
+            pictureBox2.Visible = false;
             pictureBox2.TabIndex = 54;
             pictureBox2.TabStop = false;
 

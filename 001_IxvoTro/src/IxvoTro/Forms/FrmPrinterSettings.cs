@@ -54,7 +54,8 @@ namespace IxvoTro.Forms
             {
                 printerText.Visible = false;
                 btnClearPrinter.Visible = false;
-                btnsavefingolden.Visible = false;
+                // The other choices are saved with the same button.
+                btnsavefingolden.Visible = true;
             }
 
         }
@@ -217,7 +218,7 @@ namespace IxvoTro.Forms
             this.btnsavefingolden.TabIndex = 14;
             this.btnsavefingolden.Text = StringTable.GetString(55504);
             this.btnsavefingolden.UseVisualStyleBackColor = true;
-            this.btnsavefingolden.Visible = false;
+            this.btnsavefingolden.Visible = true;
             this.btnsavefingolden.Click += new EventHandler(this.btnsavefingolden_Click);
             // 
             // FrmPrinterSettings
