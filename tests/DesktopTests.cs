@@ -421,6 +421,31 @@ namespace Tests
             Assert.Equal(4, PftManager.Flights.Count(f => f.Airline == "IR"));
             Assert.Contains(PftManager.Flights, f => f.Airline == "EP" && f.Rout == "MHD-KIH" && f.FareReturn == 80000000L);
 
+            // Seasons hold for flights of any year, across the year's end too.
+            int next = DateTime.Today.Year + 1;
+            Assert.True(new Season { From = "01Dec", To = "15Feb" }.IsApplicable(new DateTime(next, 1, 10)));
+            Assert.False(new Season { From = "01Dec", To = "15Feb" }.IsApplicable(new DateTime(next, 3, 10)));
+            Assert.True(new Season { From = "05Mar", To = "20Jun" }.IsApplicable(new DateTime(next, 4, 1)));
+
+            // An availability line read where month names are not English; its first three characters
+            // go with the hidden prefixes, which read empty.
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("ar-SA");
+            try
+            {
+                var flight = new ReservationService.Flight("   1  IR 452   Y9 B4 M4   TH05MAR THRMHD 2330   0115   320 0");
+                Assert.Equal(new[] { 3, 5, 23, 30 }, new[] { flight.LeaveDateTime.Month, flight.LeaveDateTime.Day, flight.LeaveDateTime.Hour, flight.LeaveDateTime.Minute });
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+
+            // Without PTF.xml the extra flights still load.
+            File.Delete(@"C:\PEGEND\PTF.xml");
+            PftManager.Flights = null;
+            PftManager.Init();
+            Assert.Equal("EP", Assert.Single(PftManager.Flights).Airline);
         }
     }
 }

@@ -139,6 +139,7 @@ namespace System.Data.SqlServerCe
         public SqlCeCommand GetInsertCommand() => new SqlCeCommand(inner.GetInsertCommand());
         public SqlCeCommand GetDeleteCommand() => new SqlCeCommand(inner.GetDeleteCommand());
         public SqlCeCommand GetUpdateCommand() => new SqlCeCommand(inner.GetUpdateCommand());
+        public void RefreshSchema() => inner.RefreshSchema();
         public void Dispose() => inner.Dispose();
     }
 }

@@ -27,8 +27,8 @@ namespace JalbevikTicketParsing
             string latinPart, charName, latinChar;
             bool canJoin;
             string previousChar, nextChar;
-            // wasJoin is set before the part loop and never reset inside it, so the join state
-            // left by one part's last letter carries into the next part.
+            // wasJoin is reset for each part, so one part's last letter does not decide the next
+            // part's joins.
             var wasJoin = false;
 
             // This runs before the split, so the replacement reaches every part.
@@ -61,6 +61,7 @@ namespace JalbevikTicketParsing
                 var result = string.Empty;
                 previousChar = string.Empty;
                 nextChar = string.Empty;
+                wasJoin = false;
 
                 text = dtErrors.Rows[i][StringTable.GetString(979)].ToString();
                 // String 1019 is also the separator placed between output parts, so it is removed
@@ -96,10 +97,9 @@ namespace JalbevikTicketParsing
                         if (isCorrectPatteren)
                         {
                             ExistCharCount += 1;
-                            // Replace removes every occurrence of the pattern, not just the front
-                            // match. For example, "abab" with pattern "ab" becomes empty in one
-                            // round.
-                            remaining = remaining.Replace(pattern, "");
+                            // Only the matched occurrence is removed; "abab" with pattern "ab"
+                            // takes two rounds.
+                            remaining = remaining.Remove(remaining.IndexOf(pattern, StringComparison.Ordinal), pattern.Length);
                             result = result + latinPart + (remaining.StartsWith(StringTable.GetString(1019)) ? StringTable.GetString(1019) : StringTable.GetString(1019));
                         }
                         else
@@ -214,8 +214,8 @@ namespace JalbevikTicketParsing
         }
 
         /// <summary>
-        /// Null or empty input returns false without a query. Otherwise the query must return a row
-        /// whose first column is a bool.
+        /// Null or empty input returns false without a query. Otherwise a returned row's first
+        /// column must be a bool.
         /// </summary>
         static private bool IsJoinable(string character)
         {
@@ -226,7 +226,8 @@ namespace JalbevikTicketParsing
             // Single quotes are doubled because the character is spliced into the SQL text.
             using (var dataAccess = new DataAccessCe(StringTable.GetString(1090) + character.Replace("'", "''") + StringTable.GetString(481), CommandType.Text, false))
             {
-                return (bool)dataAccess.Table.Rows[0][0];
+                // A character with no row in the table does not join.
+                return dataAccess.RowCount > 0 && (bool)dataAccess.Table.Rows[0][0];
             }
         }
 

@@ -22,8 +22,7 @@ namespace JalbevikTicketParsing
             Regex Pax = new Regex(StringTable.GetString(0x2bb));
             Regex AL = new Regex(StringTable.GetString(0x361));
 
-            // Declared outside the loop and never reset, so a passenger whose name holds no title
-            // keeps the title found for an earlier passenger.
+            // Reset for each passenger, so a name with no title gets the default age type.
             string titl = string.Empty;
 
             if (Date1.IsMatch(source))
@@ -41,6 +40,7 @@ namespace JalbevikTicketParsing
                 foreach (Match m in Pax.Matches(source))
                 {
                     IxvoTro.Passenger pax = new IxvoTro.Passenger();
+                    titl = string.Empty;
 
                     pax.Family = m.Groups[StringTable.GetString(0x3c6)].Value.ToString().Trim();
                     pax.Name = m.Groups[StringTable.GetString(0x3d3)].Value.ToString().Trim();
@@ -49,12 +49,13 @@ namespace JalbevikTicketParsing
 
                     if (pax.Name.Contains(StringTable.GetString(0x3dc)) ||
                         pax.Name.Contains(StringTable.GetString(0x3e1)) ||
-                        pax.Name.Contains(StringTable.GetString(0x3e8)))
+                        pax.Name.Contains(StringTable.GetString(0x3e8)) ||
+                        pax.Name.Contains(StringTable.GetString(0x3ef)))
                     {
-                        // Takes the last three characters of Name as the title. Remove then cuts
-                        // from the first place that text occurs, dropping everything after it.
+                        // Takes the last three characters of Name as the title, and cuts the name
+                        // where that title begins at its end.
                         titl = pax.Name.Substring(pax.Name.Length - 3).Trim();
-                        pax.Name = pax.Name.Remove(pax.Name.IndexOf(titl));
+                        pax.Name = pax.Name.Remove(pax.Name.LastIndexOf(titl));
                     }
 
                     // Every parsed passenger is marked as not foreign.

@@ -27,12 +27,17 @@ namespace RenvaVel
         }
 
         /// <summary>
-        /// Appends to the list that InitPTF creates, so this must run after InitPTF.
+        /// Appends to the list that InitPTF creates, so this must run after InitPTF; without
+        /// PTF.xml it starts the list.
         /// </summary>
         private static void InitFlight()
         {
             if (File.Exists(@"C:\PEGEND\Flights.xml"))
             {
+                if (Flights == null)
+                {
+                    Flights = new List<PtfFlight>();
+                }
                 var lstF = Deserialize<List<PtfFlight>>(File.ReadAllText(@"C:\PEGEND\Flights.xml"));
                 foreach (var item in lstF)
                 {

@@ -28,9 +28,18 @@ namespace RenvaVel
                 return fd;
             }
         }
+        /// <summary>
+        /// The bounds are moved from this year to the flight's year, or to the year before when
+        /// the flight falls before the season's start, such as January in a season from December.
+        /// </summary>
         public bool IsApplicable(DateTime flightLeaveDate)
         {
-            return flightLeaveDate <= ToDateTime && flightLeaveDate >= FromDateTime;
+            int years = flightLeaveDate.Year - FromDateTime.Year;
+            if (flightLeaveDate < FromDateTime.AddYears(years))
+            {
+                years--;
+            }
+            return flightLeaveDate <= ToDateTime.AddYears(years) && flightLeaveDate >= FromDateTime.AddYears(years);
         }
     }
 }

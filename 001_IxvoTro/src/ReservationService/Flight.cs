@@ -130,7 +130,7 @@ namespace ReservationService
 			{
 				// The stored date has no year, so the current year is appended. A day that has
 				// already passed this year is moved to next year.
-				DateTime dateTime = DateTime.Parse(LeaveDate_ddMMM + DateTime.Now.Year);
+				DateTime dateTime = DateTime.Parse(LeaveDate_ddMMM + DateTime.Now.Year, System.Globalization.CultureInfo.InvariantCulture);
 				if (dateTime.CompareTo(DateTime.Today) < 0)
 				{
 					dateTime = dateTime.AddYears(1);
@@ -143,7 +143,7 @@ namespace ReservationService
 		{
 			get
 			{
-				DateTime dateTime = DateTime.Parse(LeaveDate_ddMMM + DateTime.Now.Year);
+				DateTime dateTime = DateTime.Parse(LeaveDate_ddMMM + DateTime.Now.Year, System.Globalization.CultureInfo.InvariantCulture);
 				if (dateTime.CompareTo(DateTime.Today) < 0)
 				{
 					dateTime = dateTime.AddYears(1);

@@ -113,20 +113,24 @@ namespace Jalbevik.Library
         }
 
         /// <summary>
-        /// Adds an output parameter and extra text to the builder's insert command, then reads the
-        /// new key back after Update. TryParse overwrites the -1 and sets returnedID to 0 when the
-        /// value does not parse.
+        /// Adds an output parameter and extra text to a fresh insert command from the builder, then
+        /// reads the new key back after Update. TryParse overwrites the -1 and sets returnedID to 0
+        /// when the value does not parse.
         /// </summary>
         public void update(string ID, out int returnedID)
         {
             returnedID = -1;
             SqlCeDataAdapter adapter = new SqlCeDataAdapter();
             SqlCeCommand command = new SqlCeCommand();
+            // The builder keeps the commands it made, so an earlier call's changes are dropped.
+            this._cmd.RefreshSchema();
             command = this._cmd.GetInsertCommand();
             SqlCeParameter parameter = command.Parameters.Add(JalbevikTicketParsing.StringTable.GetString(0x12b), SqlDbType.Int, 0, ID);
             parameter.Direction = ParameterDirection.Output;
             command.CommandText += JalbevikTicketParsing.StringTable.GetString(0x13e);
             adapter.InsertCommand = command;
+            adapter.UpdateCommand = this._cmd.GetUpdateCommand();
+            adapter.DeleteCommand = this._cmd.GetDeleteCommand();
             int num = adapter.Update(this._ds);
             int.TryParse(adapter.InsertCommand.Parameters[JalbevikTicketParsing.StringTable.GetString(0x12b)].Value.ToString(), out returnedID);
         }
