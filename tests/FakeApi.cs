@@ -1,6 +1,5 @@
 using System;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 
@@ -18,10 +17,7 @@ namespace Tests
 
         public FakeApi(Func<HttpListenerRequest, string> answer)
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            Url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
-            probe.Stop();
+            Url = "http://127.0.0.1:" + StubServer.FreePort() + "/";
             listener.Prefixes.Add(Url);
             listener.Start();
             new Thread(() =>

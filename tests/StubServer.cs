@@ -18,12 +18,19 @@ namespace Tests
         public readonly string Url;
         public readonly PrintApiServer Server;
 
-        public StubServer(int interval = 1)
+        /// <summary>A 127.0.0.1 port that nothing listens on.</summary>
+        public static int FreePort()
         {
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
+            return port;
+        }
+
+        public StubServer(int interval = 1)
+        {
+            int port = FreePort();
             Server = new PrintApiServer(port, Queue, interval);
             Server.Start();
             Url = "http://127.0.0.1:" + port + "/api";

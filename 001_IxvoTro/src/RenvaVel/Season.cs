@@ -34,12 +34,13 @@ namespace RenvaVel
         /// </summary>
         public bool IsApplicable(DateTime flightLeaveDate)
         {
-            int years = flightLeaveDate.Year - FromDateTime.Year;
-            if (flightLeaveDate < FromDateTime.AddYears(years))
+            DateTime from = FromDateTime;
+            int years = flightLeaveDate.Year - from.Year;
+            if (flightLeaveDate < from.AddYears(years))
             {
                 years--;
             }
-            return flightLeaveDate <= ToDateTime.AddYears(years) && flightLeaveDate >= FromDateTime.AddYears(years);
+            return flightLeaveDate <= ToDateTime.AddYears(years) && flightLeaveDate >= from.AddYears(years);
         }
     }
 }
