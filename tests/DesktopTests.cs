@@ -355,7 +355,7 @@ namespace Tests
             {
                 ConfigModel.OfficeCode = "THR042";
                 ConfigRepository.UpdateConfig();
-                ConfigModel.NextCheckTimeInSeccond = 1;
+                ConfigModel.NextCheckTimeInSecond = 1;
                 FrmMain.CellPhone = "09121112233";
                 stub.Enqueue("SAVE", "notice-" + Guid.NewGuid().ToString("N") + ".txt", "saved ticket");
                 Ui.Run(() =>

@@ -25,7 +25,7 @@ namespace Tests
                 string saveName = "save-" + Guid.NewGuid().ToString("N") + ".txt";
                 stub.Enqueue("PRINT", printName, "ticket to print");
                 stub.Enqueue("SAVE", saveName, "ticket to keep");
-                ConfigModel.NextCheckTimeInSeccond = 1;
+                ConfigModel.NextCheckTimeInSecond = 1;
                 var service = new PrintJobService("OFF1", "09120000000", "TestPrinter");
                 var saved = new ManualResetEventSlim();
                 service.OnSavedFile += () => saved.Set();
@@ -63,7 +63,7 @@ namespace Tests
                 ConfigModel.PrintApiUrl = api.Url + "api";
                 ConfigModel.LogDirectory = Path.GetTempPath();
                 ConfigRepository.UpdateConfig();
-                ConfigModel.NextCheckTimeInSeccond = 1;
+                ConfigModel.NextCheckTimeInSecond = 1;
                 var service = new PrintJobService("OFF1", "09120000000", "TestPrinter");
                 bool saved = false;
                 service.OnSavedFile += () => saved = true;
@@ -77,7 +77,7 @@ namespace Tests
                     service.Stop();
                 }
                 Assert.False(saved);
-                Assert.Equal(1, ConfigModel.NextCheckTimeInSeccond);
+                Assert.Equal(1, ConfigModel.NextCheckTimeInSecond);
             }
         }
 

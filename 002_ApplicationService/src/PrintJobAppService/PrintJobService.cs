@@ -29,9 +29,9 @@ namespace ApplicationService.PrintJobAppService
         {
             InitAppService iapp = new InitAppService();
             iapp.InitConfig(officeCode, mobile, printerName);
-            if (ConfigModel.NextCheckTimeInSeccond == 0)
+            if (ConfigModel.NextCheckTimeInSecond == 0)
             {
-                ConfigModel.NextCheckTimeInSeccond = 5;
+                ConfigModel.NextCheckTimeInSecond = 5;
             }
               ConfigRepository.UpdateConfig();
         }
@@ -45,13 +45,13 @@ namespace ApplicationService.PrintJobAppService
             PrintJobRepository pjr = new PrintJobRepository();
             List<PrintJobResultModel> pjrmList = new List<PrintJobResultModel>();
             if (!string.IsNullOrEmpty(ConfigModel.OfficeCode) && !string.IsNullOrEmpty(ConfigModel.Mobile) &&
-                !string.IsNullOrEmpty(ConfigModel.PrintApiUrl) && ConfigModel.NextCheckTimeInSeccond != 0)
+                !string.IsNullOrEmpty(ConfigModel.PrintApiUrl) && ConfigModel.NextCheckTimeInSecond != 0)
             {
                 pjrmList = pjr.CheckPrintJob();
             }
             else
             {
-                string message = $"Please Check Config file OfficeCode= {ConfigModel.OfficeCode} or mobile = {ConfigModel.Mobile} or apiAddress= {ConfigModel.PrintApiUrl} or checkTime ={ConfigModel.NextCheckTimeInSeccond}";
+                string message = $"Please Check Config file OfficeCode= {ConfigModel.OfficeCode} or mobile = {ConfigModel.Mobile} or apiAddress= {ConfigModel.PrintApiUrl} or checkTime ={ConfigModel.NextCheckTimeInSecond}";
                 Log.WriteErrorLog(message, null, null, ConfigModel.LogDirectory, ConfigModel.AppMode);
             }
             return pjrmList;
@@ -82,7 +82,7 @@ namespace ApplicationService.PrintJobAppService
                         // The server sets the next delay, and the last job in the list wins. A
                         // zero keeps the delay already set, as GetPrintJob refuses to poll at zero.
                         if (pjrm.NextCheckTimeInSecond > 0)
-                            ConfigModel.NextCheckTimeInSeccond = pjrm.NextCheckTimeInSecond;
+                            ConfigModel.NextCheckTimeInSecond = pjrm.NextCheckTimeInSecond;
                        
                         if (pjrm.JobType.ToUpper() == "PRINT")
                         {
@@ -111,7 +111,7 @@ namespace ApplicationService.PrintJobAppService
             finally
             {
                 // recall, also after a run that threw; after Stop the timer is disposed
-                try { _timer.Change(Math.Max(0L, ConfigModel.NextCheckTimeInSeccond * 1000 - sw.ElapsedMilliseconds), -1L); }
+                try { _timer.Change(Math.Max(0L, ConfigModel.NextCheckTimeInSecond * 1000 - sw.ElapsedMilliseconds), -1L); }
                 catch (ObjectDisposedException) { }
             }
         }
@@ -120,7 +120,7 @@ namespace ApplicationService.PrintJobAppService
         /// </summary>
         public void Start()
         {
-            _timer = new Timer(StartJob, null, ConfigModel.NextCheckTimeInSeccond * 1000, Timeout.Infinite);
+            _timer = new Timer(StartJob, null, ConfigModel.NextCheckTimeInSecond * 1000, Timeout.Infinite);
         }
         public void Stop()
         {

@@ -10,10 +10,7 @@ namespace Core.Model
         public static string Mobile { get; set; }
         public static long? UserId { get; set; }
         public static string PrintApiUrl { get; set; }
-        /// <summary>
-        /// The name keeps its spelling as written; renaming it changes every reference.
-        /// </summary>
-        public static int NextCheckTimeInSeccond { get; set; }
+        public static int NextCheckTimeInSecond { get; set; }
         public static string ComputerName { get; set; }
         public static string Username { get; set; }
         public static string Password { get; set; }
