@@ -21,8 +21,8 @@ namespace Infrastructure.Repository
         {
             try
             {
-                var XMLPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-                string ConfigPathFileName = Path.Combine(XMLPath, "Config.xml");
+                var ConfigFolder = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+                string ConfigPathFileName = Path.Combine(ConfigFolder, "Config.xml");
                 XmlDocument ConfigXml = new XmlDocument();
                 // With no resolver, external entities and DTDs referenced by the file are never
                 // fetched while loading.
@@ -132,9 +132,9 @@ namespace Infrastructure.Repository
         {
             try
             {
-                var XMLPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+                var ConfigFolder = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 
-                string ConfigPathFileName = Path.Combine(XMLPath, "Config.xml");
+                string ConfigPathFileName = Path.Combine(ConfigFolder, "Config.xml");
                 XmlDocument ConfigXml = new XmlDocument();
                 ConfigXml.XmlResolver = null;
                 ConfigXml.Load(ConfigPathFileName);
@@ -142,39 +142,39 @@ namespace Infrastructure.Repository
                 if (!String.IsNullOrEmpty(ConfigModel.ComputerName))
                 {
                     XmlNode node = ConfigXml.SelectSingleNode("/Config/ComputerName");
-                    node.InnerText = ConfigModel.ComputerName.ToString();
+                    node.InnerText = ConfigModel.ComputerName;
                 }
                 if (!String.IsNullOrEmpty(ConfigModel.PrintApiUrl))
                 {
                     XmlNode node = ConfigXml.SelectSingleNode("/Config/PrintApiUrl");
-                    node.InnerText = ConfigModel.PrintApiUrl.ToString();
+                    node.InnerText = ConfigModel.PrintApiUrl;
                 }
                 if (!String.IsNullOrEmpty(ConfigModel.Username))
                 {
                     XmlNode node = ConfigXml.SelectSingleNode("/Config/Username");
-                    node.InnerText = ConfigModel.Username.ToString();
+                    node.InnerText = ConfigModel.Username;
                 }
                 if (!String.IsNullOrEmpty(ConfigModel.OfficeCode))
                 {
                     XmlNode node = ConfigXml.SelectSingleNode("/Config/OfficeCode");
-                    node.InnerText = ConfigModel.OfficeCode.ToString();
+                    node.InnerText = ConfigModel.OfficeCode;
                 }
 
                 if (!String.IsNullOrEmpty(ConfigModel.Mobile))
                 {
                     XmlNode node = ConfigXml.SelectSingleNode("/Config/Mobile");
-                    node.InnerText = ConfigModel.Mobile.ToString();
+                    node.InnerText = ConfigModel.Mobile;
                 }
                 if (!String.IsNullOrEmpty(ConfigModel.LogDirectory))
                 {
                     XmlNode node = ConfigXml.SelectSingleNode("/Config/LogDirectory");
-                    node.InnerText = ConfigModel.LogDirectory.ToString();
+                    node.InnerText = ConfigModel.LogDirectory;
                 }
 
                 if (!String.IsNullOrEmpty(ConfigModel.PrinterName))
                 {
                     XmlNode node = ConfigXml.SelectSingleNode("/Config/PrinterName");
-                    node.InnerText = ConfigModel.PrinterName.ToString();
+                    node.InnerText = ConfigModel.PrinterName;
                 }
 
                 // Save happens only after every node is updated, so one missing node leaves the

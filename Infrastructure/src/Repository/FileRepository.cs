@@ -52,18 +52,18 @@ namespace Infrastructure.Repository
                 // folder.
                 if (pjrm.JobType.ToUpper() != "PRINT")
                 {
-                    pathBase = pathBase= Environment.GetFolderPath(Environment.SpecialFolder.Personal) ;
+                    pathBase = Environment.GetFolderPath(Environment.SpecialFolder.Personal) ;
                 }
                 else
                 {
-                    pathBase =  pathBase= Path.GetTempPath();
+                    pathBase = Path.GetTempPath();
                 }
 
 
                 string path = Path.Combine(pathBase, "Jalbevik");
                 if (!Directory.Exists(path))
                 {
-                    DirectoryInfo di = Directory.CreateDirectory(path);
+                    Directory.CreateDirectory(path);
                 }
 
                 filePath = path + "\\" + fileName;
@@ -98,9 +98,6 @@ namespace Infrastructure.Repository
             bool isSave = false;
             try
             {
-                Stream stream = null;
-                byte[] buffer = null;
-
                 using (MemoryStream ms = new MemoryStream())
                 {
                     int byteRead = 0;
@@ -112,7 +109,6 @@ namespace Infrastructure.Repository
                     } while (data.CanRead && byteRead > 0);
 
 
-                    buffer = ms.ToArray();
                     // Create truncates an existing file, so no old trailing bytes stay.
                     var fs = File.Create(filePathAndName);
                     ms.WriteTo(fs);

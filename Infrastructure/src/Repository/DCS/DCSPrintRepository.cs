@@ -19,8 +19,6 @@ namespace Infrastructure.Repository.DCS
             List<DCSPrintResultModel> result = new List<DCSPrintResultModel>();
             try
             {
-                string data = JsonConvert.SerializeObject(req.requestBody);
-                // Posts requestBody directly; the serialized string in data is not passed on.
                 string resStr = WebRequestHandler.Post(req.Url,req.requestBody,
                                                     ConfigModel.LogDirectory,ConfigModel.AppMode);
                 result= JsonConvert.DeserializeObject<List<DCSPrintResultModel>>(resStr);

@@ -26,11 +26,11 @@ namespace Infrastructure.Repository
                 pjrr.Password = ConfigModel.Password;
                 pjrr.OfficeCode = ConfigModel.OfficeCode;
                 pjrr.Mobile = ConfigModel.Mobile;
-                pjrr.MachineName = Environment.MachineName.ToString();
+                pjrr.MachineName = Environment.MachineName;
                 pjrr.WindowsVersion = Environment.OSVersion.ToString();
 
                 string url = ConfigModel.PrintApiUrl + "//PrintJob";
-                JToken js = (JToken)JsonConvert.SerializeObject(pjrr);
+                JToken js = JsonConvert.SerializeObject(pjrr);
                
                 string result = WebRequestManager.Post(url, js);
                 // A JSON null reply gives null here, not an empty list.
@@ -59,12 +59,12 @@ namespace Infrastructure.Repository
                 PrintJobRequestModel pjrr = new PrintJobRequestModel();
                 pjrr.Username = ConfigModel.Username;
                 pjrr.Password = ConfigModel.Password;
-                pjrr.MachineName = Environment.MachineName.ToString();
+                pjrr.MachineName = Environment.MachineName;
                 pjrr.WindowsVersion = Environment.OSVersion.ToString();
 
                 // Unlike CheckPrintJob, this request does not send office code or mobile.
                 string url = ConfigModel.PrintApiUrl + "//Check";
-                JToken js = (JToken)JsonConvert.SerializeObject(pjrr);
+                JToken js = JsonConvert.SerializeObject(pjrr);
 
                 string result = WebRequestManager.Post(url, js);
 
