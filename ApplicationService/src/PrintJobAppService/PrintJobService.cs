@@ -4,7 +4,6 @@ using System.IO;
 using System.Collections.Generic;
 using System.Threading;
 using Core.Domain;
-using Infrastructure;
 using Core.Model;
 using Infrastructure.Repository;
 using Tools.Logger;

@@ -14,20 +14,20 @@ namespace ApplicationService.DCSPrinterAppService
         public List<DCSPrintResultDto> GetPrintJobList(DCSPrintRequestDto reqDto)
         {
 
-            List<DCSPrintResultDto> dCSPrintResultDtos = new List<DCSPrintResultDto>();
-            DCSPrintRequestModel dCSPrintRequestModel = new DCSPrintRequestModel();
-            dCSPrintRequestModel.requestBody = new DCSMapper().MapReqDtoToReqModel(reqDto);
-            dCSPrintRequestModel.Url = reqDto.Url;
-            DCSPrintRepository dCSPrintRepository = new DCSPrintRepository();
-            List<DCSPrintResultModel> results = dCSPrintRepository.GetPrintJobList(dCSPrintRequestModel);
+            List<DCSPrintResultDto> resultDtos = new List<DCSPrintResultDto>();
+            DCSPrintRequestModel requestModel = new DCSPrintRequestModel();
+            requestModel.requestBody = new DCSMapper().MapReqDtoToReqModel(reqDto);
+            requestModel.Url = reqDto.Url;
+            DCSPrintRepository repository = new DCSPrintRepository();
+            List<DCSPrintResultModel> results = repository.GetPrintJobList(requestModel);
             if (results != null)
             {
                 foreach (DCSPrintResultModel result in results)
                 {
-                    dCSPrintResultDtos.Add(new DCSPrintResultDto { PrintType = result.PrintType, PrintData = result.PrintData });
+                    resultDtos.Add(new DCSPrintResultDto { PrintType = result.PrintType, PrintData = result.PrintData });
                 }
             }
-            return dCSPrintResultDtos;
+            return resultDtos;
         }
     }
 }
