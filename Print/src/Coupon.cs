@@ -409,11 +409,10 @@ namespace Print
                 fromTime = value;
                 try
                 {
-                    System.Globalization.CultureInfo provider = System.Globalization.CultureInfo.InvariantCulture;
                     // "H:mm" needs a colon, so the time is read through the getter, which gives a
                     // four-digit raw time such as "0930" as "09:30".
                     string format = "dd MMM yyyy H:mm";
-                    provider = new System.Globalization.CultureInfo("en-US");
+                    var provider = new System.Globalization.CultureInfo("en-US");
                     // FromDateString is expected as ddMMMyy, e.g. "05MAR15" becomes "05 MAR 2015";
                     // shorter input throws inside the try and FromDate stays unchanged. The year
                     // is always placed in the 2000s.

@@ -95,19 +95,17 @@ namespace Print
             StringBuilder stringBuilder = new StringBuilder();
             stringBuilder.Append(baseUrl);
             stringBuilder.Append(uri);
-            int num = 0;
-            bool flag = queryString != null;
-            if (flag) {
-                foreach (KeyValuePair<string, object> current in queryString) {
-                    bool flag2 = num == 0;
-                    if (flag2) {
+            int count = 0;
+            if (queryString != null) {
+                foreach (KeyValuePair<string, object> parameter in queryString) {
+                    if (count == 0) {
                         stringBuilder.Append("?");
-                        stringBuilder.Append(current.Key + "=" + Uri.EscapeDataString(Convert.ToString(current.Value)));
+                        stringBuilder.Append(parameter.Key + "=" + Uri.EscapeDataString(Convert.ToString(parameter.Value)));
                     } else {
                         stringBuilder.Append("&");
-                        stringBuilder.Append(current.Key + "=" + Uri.EscapeDataString(Convert.ToString(current.Value)));
+                        stringBuilder.Append(parameter.Key + "=" + Uri.EscapeDataString(Convert.ToString(parameter.Value)));
                     }
-                    num++;
+                    count++;
                 }
             }
             return stringBuilder.ToString();
@@ -126,20 +124,14 @@ namespace Print
                 // The enum member name becomes the HTTP verb text, so the member names must match
                 // the verbs exactly.
                 webRequest.Method = Enum.GetName(typeof(HttpMethode), Methode);
-                bool flag;
                 // A body is sent only for POST and PUT and only when it is not null; for other
                 // methods Bodydata is silently ignored.
-                if (Bodydata != null) {
-                    flag = HttpMethode.POST == Methode || HttpMethode.PUT == Methode;
-                } else {
-                    flag = false;
-                }
-                if (flag) {
+                if (Bodydata != null && (HttpMethode.POST == Methode || HttpMethode.PUT == Methode)) {
                     string value = JsonConvert.SerializeObject(Bodydata);
                     byte[] bytes = Encoding.UTF8.GetBytes(value);
                     // ContentLength must be set before the request stream is opened, otherwise the
                     // framework rejects the header change.
-                    webRequest.ContentLength = (long)bytes.Length;
+                    webRequest.ContentLength = bytes.Length;
                     using (Stream requestStream = webRequest.GetRequestStream()) {
                         requestStream.Write(bytes, 0, bytes.Length);
                         requestStream.Close();
@@ -152,8 +144,7 @@ namespace Print
                         // A successful response is always parsed as JSON into T; a body that does
                         // not match throws JsonException, which is not caught here.
                         T data = JsonConvert.DeserializeObject<T>(json);
-                        HttpResponse<T> httpResponse = new HttpResponse<T>(new HttpStatusCode?(((HttpWebResponse)response).StatusCode), ((HttpWebResponse)response).StatusDescription, string.Empty, data);
-                        result = httpResponse;
+                        result = new HttpResponse<T>(((HttpWebResponse)response).StatusCode, ((HttpWebResponse)response).StatusDescription, string.Empty, data);
                     }
                 }
             } catch (WebException ex) {
@@ -163,7 +154,7 @@ namespace Print
                     using (Stream stream = ((HttpWebResponse)ex.Response).GetResponseStream()) {
                         StreamReader streamReader = new StreamReader(stream);
                         string statusDescriptionServer = streamReader.ReadToEnd();
-                        result = new HttpResponse<T>(new HttpStatusCode?(((HttpWebResponse)ex.Response).StatusCode), ex.Message + " ( " + ((HttpWebResponse)ex.Response).StatusDescription + " ) ", statusDescriptionServer, default(T));
+                        result = new HttpResponse<T>(((HttpWebResponse)ex.Response).StatusCode, ex.Message + " ( " + ((HttpWebResponse)ex.Response).StatusDescription + " ) ", statusDescriptionServer, default(T));
                         return result;
                     }
                 }
