@@ -22,15 +22,11 @@ namespace RenvaVel
 		/// </summary>
 		private bool IsClassReserved(string className, List<ReservationService.Class> classes)
 		{
-			using (List<ReservationService.Class>.Enumerator enumerator = classes.GetEnumerator())
+			foreach (ReservationService.Class @class in classes)
 			{
-				while (enumerator.MoveNext())
+				if (@class.Name == className)
 				{
-					ReservationService.Class @class = enumerator.Current;
-					if (@class.Name == className)
-					{
-						return true;
-					}
+					return true;
 				}
 			}
 			return false;
@@ -49,62 +45,62 @@ namespace RenvaVel
 			dataTable.Columns.Add(new DataColumn(StringTable.GetString(54), typeof(long)));
 			// The code needs at least six characters, three for the origin and three for the final
 			// destination; shorter input throws ArgumentOutOfRangeException.
-			string text = query.Substring(0, 3);
-			string text2 = query.Substring(3, 3);
+			string origin = query.Substring(0, 3);
+			string destination = query.Substring(3, 3);
 			// Priced as a round trip only when a third three-letter code is present and repeats
 			// the origin.
-			bool flag = query.Length >= 9 && text == query.Substring(6, 3);
-			List<PtfFlight> list = new List<PtfFlight>();
-			List<PtfFlight> list2 = new List<PtfFlight>();
-			foreach (PtfFlight ptfFlight in PftManager.Flights)
+			bool isRoundTrip = query.Length >= 9 && origin == query.Substring(6, 3);
+			List<PtfFlight> firstLegs = new List<PtfFlight>();
+			List<PtfFlight> secondLegs = new List<PtfFlight>();
+			foreach (PtfFlight flight in PftManager.Flights)
 			{
-				if (ptfFlight.Origin == text)
+				if (flight.Origin == origin)
 				{
-					list.Add(ptfFlight);
+					firstLegs.Add(flight);
 				}
 			}
-			foreach (PtfFlight ptfFlight2 in PftManager.Flights)
+			foreach (PtfFlight flight in PftManager.Flights)
 			{
-				if (ptfFlight2.Destination == text2)
+				if (flight.Destination == destination)
 				{
-					list2.Add(ptfFlight2);
+					secondLegs.Add(flight);
 				}
 			}
-			foreach (PtfFlight ptfFlight3 in list)
+			foreach (PtfFlight firstLeg in firstLegs)
 			{
 				// A one-way offer needs a non-zero one-way fare on the first leg, and a round trip
 				// a non-zero return fare; the second leg's fare is not checked here.
-				if (flag || ptfFlight3.Fare != 0L)
+				if (isRoundTrip || firstLeg.Fare != 0L)
 				{
-					if (!flag || ptfFlight3.FareReturn != 0L)
+					if (!isRoundTrip || firstLeg.FareReturn != 0L)
 					{
-						foreach (PtfFlight ptfFlight4 in list2)
+						foreach (PtfFlight secondLeg in secondLegs)
 						{
 							// Legs connect when the first lands where the second departs. An empty
 							// allowed-class list on the second leg admits any first-leg class.
-							if (ptfFlight3.Destination == ptfFlight4.Origin && (string.IsNullOrEmpty(ptfFlight4.AllowedClassList) || ptfFlight4.AllowedClassList.Contains(ptfFlight3.Class)))
+							if (firstLeg.Destination == secondLeg.Origin && (string.IsNullOrEmpty(secondLeg.AllowedClassList) || secondLeg.AllowedClassList.Contains(firstLeg.Class)))
 							{
 								DataRow dataRow = dataTable.NewRow();
-								dataRow[StringTable.GetString(12)] = ptfFlight3.Rout;
-								dataRow[StringTable.GetString(17)] = ptfFlight3.Airline;
-								dataRow[StringTable.GetString(24)] = ptfFlight3.Class;
-								dataRow[StringTable.GetString(33)] = ptfFlight4.Rout;
-								dataRow[StringTable.GetString(38)] = ptfFlight4.Airline;
-								dataRow[StringTable.GetString(45)] = ptfFlight4.Class;
-								if (flag)
+								dataRow[StringTable.GetString(12)] = firstLeg.Rout;
+								dataRow[StringTable.GetString(17)] = firstLeg.Airline;
+								dataRow[StringTable.GetString(24)] = firstLeg.Class;
+								dataRow[StringTable.GetString(33)] = secondLeg.Rout;
+								dataRow[StringTable.GetString(38)] = secondLeg.Airline;
+								dataRow[StringTable.GetString(45)] = secondLeg.Class;
+								if (isRoundTrip)
 								{
 									// Round-trip total is the first leg's return fare plus the
 									// connecting leg's one-way fare counted twice. For example,
 									// FareReturn 500 and Fare 200 give 500 + 2 × 200 = 900.
-									dataRow[StringTable.GetString(54)] = ptfFlight3.FareReturn + ptfFlight4.Fare * 2L;
+									dataRow[StringTable.GetString(54)] = firstLeg.FareReturn + secondLeg.Fare * 2L;
 								}
 								else
 								{
 									// One-way total is the sum of both one-way fares, e.g. 300 +
 									// 200 = 500.
-									dataRow[StringTable.GetString(54)] = ptfFlight3.Fare + ptfFlight4.Fare;
+									dataRow[StringTable.GetString(54)] = firstLeg.Fare + secondLeg.Fare;
 								}
-								dataRow[StringTable.GetString(1)] = ptfFlight3.Origin + StringTable.GetString(63) + ptfFlight3.Airline + StringTable.GetString(63) + ptfFlight3.Destination + StringTable.GetString(63) + ptfFlight4.Airline + StringTable.GetString(63) + ptfFlight4.Destination;
+								dataRow[StringTable.GetString(1)] = firstLeg.Origin + StringTable.GetString(63) + firstLeg.Airline + StringTable.GetString(63) + firstLeg.Destination + StringTable.GetString(63) + secondLeg.Airline + StringTable.GetString(63) + secondLeg.Destination;
 								dataTable.Rows.Add(dataRow);
 							}
 						}
@@ -306,94 +302,91 @@ namespace RenvaVel
 			{
 				// Four segments, where the second ends where the third starts, are priced as a
 				// round trip. Only segments 0 and 1 are matched against the fare table.
-				bool flag = flights.Count == 4 && flights[1].To == flights[2].From;
-				List<PtfFlight> list = new List<PtfFlight>();
-				List<PtfFlight> list2 = new List<PtfFlight>();
-				foreach (PtfFlight ptfFlight in PftManager.Flights)
+				bool isRoundTrip = flights.Count == 4 && flights[1].To == flights[2].From;
+				List<PtfFlight> firstLegs = new List<PtfFlight>();
+				List<PtfFlight> secondLegs = new List<PtfFlight>();
+				foreach (PtfFlight flight in PftManager.Flights)
 				{
 					// First-leg candidates match segment 0 by route alone, whatever the airline.
-					if (ptfFlight.Origin == flights[0].From && ptfFlight.Destination == flights[0].To)
+					if (flight.Origin == flights[0].From && flight.Destination == flights[0].To)
 					{
-						list.Add(ptfFlight);
+						firstLegs.Add(flight);
 					}
 				}
-				foreach (PtfFlight ptfFlight2 in PftManager.Flights)
+				foreach (PtfFlight flight in PftManager.Flights)
 				{
 					// Second-leg candidates must also match segment 1's airline.
-					if (ptfFlight2.Origin == flights[1].From && ptfFlight2.Destination == flights[1].To && ptfFlight2.Airline == flights[1].AirLine)
+					if (flight.Origin == flights[1].From && flight.Destination == flights[1].To && flight.Airline == flights[1].AirLine)
 					{
-						list2.Add(ptfFlight2);
+						secondLegs.Add(flight);
 					}
 				}
-				foreach (PtfFlight ptfFlight3 in list)
+				foreach (PtfFlight firstLeg in firstLegs)
 				{
-					if (flag || ptfFlight3.Fare != 0L)
+					if (isRoundTrip || firstLeg.Fare != 0L)
 					{
-						if (!flag || ptfFlight3.FareReturn != 0L)
+						if (!isRoundTrip || firstLeg.FareReturn != 0L)
 						{
 							// With no reserved class, the fare class must be among the segment's
 							// available classes; with one, it must match it exactly.
 							if (string.IsNullOrEmpty(flights[0].ReservedClass))
 							{
-								if (!this.IsClassReserved(ptfFlight3.Class, flights[0].AvailableClasses))
+								if (!this.IsClassReserved(firstLeg.Class, flights[0].AvailableClasses))
 								{
 									continue;
 								}
 							}
-							else if (flights[0].ReservedClass != ptfFlight3.Class)
+							else if (flights[0].ReservedClass != firstLeg.Class)
 							{
 								continue;
 							}
-							foreach (PtfFlight ptfFlight4 in list2)
+							foreach (PtfFlight secondLeg in secondLegs)
 							{
 								if (string.IsNullOrEmpty(flights[1].ReservedClass))
 								{
-									if (!this.IsClassReserved(ptfFlight4.Class, flights[1].AvailableClasses))
+									if (!this.IsClassReserved(secondLeg.Class, flights[1].AvailableClasses))
 									{
 										continue;
 									}
 								}
-								else if (flights[1].ReservedClass != ptfFlight4.Class)
+								else if (flights[1].ReservedClass != secondLeg.Class)
 								{
 									continue;
 								}
 								// A second leg with no seasons always applies; otherwise one
 								// season valid at the first segment's departure is enough.
-								bool flag2 = ptfFlight4.Seasons.Count == 0;
-								using (List<Season>.Enumerator enumerator5 = ptfFlight4.Seasons.GetEnumerator())
+								bool seasonApplies = secondLeg.Seasons.Count == 0;
+								foreach (Season season in secondLeg.Seasons)
 								{
-									while (enumerator5.MoveNext())
+									if (season.IsApplicable(flights[0].LeaveDateTime))
 									{
-										if (enumerator5.Current.IsApplicable(flights[0].LeaveDateTime))
-										{
-											flag2 = true;
-										}
+										seasonApplies = true;
 									}
 								}
-								if (!flag2)
+								if (!seasonApplies)
 								{
 									continue;
 								}
-								if (!string.IsNullOrEmpty(ptfFlight4.AllowedClassList) && !ptfFlight4.AllowedClassList.Contains(ptfFlight3.Class))
+								if (!string.IsNullOrEmpty(secondLeg.AllowedClassList) && !secondLeg.AllowedClassList.Contains(firstLeg.Class))
 								{
 									continue;
 								}
 								DataRow dataRow = dataTable.NewRow();
-								dataRow[StringTable.GetString(12)] = ptfFlight3.Rout;
-								dataRow[StringTable.GetString(17)] = ptfFlight3.Airline;
-								dataRow[StringTable.GetString(24)] = ptfFlight3.Class;
-								dataRow[StringTable.GetString(33)] = ptfFlight4.Rout;
-								dataRow[StringTable.GetString(38)] = ptfFlight4.Airline;
-								dataRow[StringTable.GetString(45)] = ptfFlight4.Class;
-								if (flag)
+								dataRow[StringTable.GetString(12)] = firstLeg.Rout;
+								dataRow[StringTable.GetString(17)] = firstLeg.Airline;
+								dataRow[StringTable.GetString(24)] = firstLeg.Class;
+								dataRow[StringTable.GetString(33)] = secondLeg.Rout;
+								dataRow[StringTable.GetString(38)] = secondLeg.Airline;
+								dataRow[StringTable.GetString(45)] = secondLeg.Class;
+								if (isRoundTrip)
 								{
-									dataRow[StringTable.GetString(54)] = ptfFlight3.FareReturn + ptfFlight4.Fare * 2L;
+									dataRow[StringTable.GetString(54)] = firstLeg.FareReturn + secondLeg.Fare * 2L;
 								}
 								else
 								{
-									dataRow[StringTable.GetString(54)] = ptfFlight3.Fare + ptfFlight4.Fare;
+									dataRow[StringTable.GetString(54)] = firstLeg.Fare + secondLeg.Fare;
 								}
-								dataRow[StringTable.GetString(1)] = ptfFlight3.Origin + StringTable.GetString(63) + ptfFlight3.Airline + StringTable.GetString(63) + ptfFlight3.Destination + StringTable.GetString(63) + ptfFlight4.Airline + StringTable.GetString(63) + ptfFlight4.Destination;
+								dataRow[StringTable.GetString(1)] = firstLeg.Origin + StringTable.GetString(63) + firstLeg.Airline + StringTable.GetString(63) + firstLeg.Destination + StringTable.GetString(63) + secondLeg.Airline + StringTable.GetString(63) + secondLeg.Destination;
 								dataTable.Rows.Add(dataRow);
 							}
 						}
@@ -404,7 +397,7 @@ namespace RenvaVel
 			// below need the columns it creates.
 			this.resultsGrid.DataSource = dataTable;
 			this.resultsGrid.RetrieveStructure();
-			GridEXGroup gridEXGroup = this.resultsGrid.RootTable.Groups.Add(StringTable.GetString(1));
+			this.resultsGrid.RootTable.Groups.Add(StringTable.GetString(1));
 			GridEXFormatStyle gridEXFormatStyle = new GridEXFormatStyle();
 			gridEXFormatStyle.BackColor = Color.FromArgb(255, 220, 220);
 			this.resultsGrid.RootTable.Columns[StringTable.GetString(54)].CellStyle = gridEXFormatStyle;
