@@ -63,7 +63,7 @@ namespace Tests
                 // reads empty here, so the print stops with the error in a message box.
                 string shown = null;
                 Ui.CloseNext("MessageBoxForm", box => shown = Ui.Texts(box));
-                Ui.Field<Button>(form, "addPassengerButton").PerformClick();
+                Ui.Field<Button>(form, "printButton").PerformClick();
 
                 Assert.Contains("String cannot be of zero length", shown);
                 Assert.False(form.IsDisposed);
@@ -115,7 +115,7 @@ namespace Tests
             {
                 var form = new TicketPrinterForm();
                 form.Show();
-                Ui.Field<Button>(form, "exportButton").PerformClick();
+                Ui.Field<Button>(form, "loadLastReservationButton").PerformClick();
 
                 Assert.Equal(3, Ui.Field<FlowLayoutPanel>(form, "passengerPanel").Controls.Count);
                 Assert.Equal("Reza", Row(form, 0).Controls[9].Text);
@@ -209,7 +209,7 @@ namespace Tests
             {
                 var form = new TicketPrinterForm();
                 form.Show();
-                foreach (string button in new[] { "printToolStripButton", "clearToolStripButton", "viewToolStripButton" })
+                foreach (string button in new[] { "addAdultToolStripButton", "addChildToolStripButton", "addTicketRowToolStripButton" })
                     Ui.Field<ToolStripButton>(form, button).PerformClick();
 
                 Ui.Field<ComboBox>(form, "airlineComboBox").SelectedIndex = 1;
@@ -235,7 +235,7 @@ namespace Tests
                 ((ComboBox)Row(form, 0).Controls[8]).SelectedIndex = 2;
                 ((ComboBox)Row(form, 0).Controls[8]).SelectedIndex = 0;
                 Ui.Field<ComboBox>(form, "airlineComboBox").Text = "تهران آسمان";
-                Ui.Field<ToolStripButton>(form, "clearToolStripButton").PerformClick();
+                Ui.Field<ToolStripButton>(form, "addChildToolStripButton").PerformClick();
                 ((ComboBox)Row(form, 1).Controls[8]).SelectedIndex = 2;
                 Assert.True(Row(form, 1).Controls[21].Visible);
                 Assert.Equal("1", Row(form, 1).Controls[21].Text);
@@ -245,8 +245,8 @@ namespace Tests
                 Assert.Single(rows);
                 Assert.Equal(22, Row(form, 0).Controls.Count);
 
-                Ui.Field<ToolStripButton>(form, "printToolStripButton").PerformClick();
-                Ui.Field<ToolStripButton>(form, "printToolStripButton").PerformClick();
+                Ui.Field<ToolStripButton>(form, "addAdultToolStripButton").PerformClick();
+                Ui.Field<ToolStripButton>(form, "addAdultToolStripButton").PerformClick();
                 Ui.Click(Row(form, 1).Controls[0]);
                 Ui.Click(Row(form, 1).Controls[0]);
                 Assert.Single(rows);

@@ -16,24 +16,24 @@ namespace IxvoTro
             this.mainSplitContainer = new System.Windows.Forms.SplitContainer();
             this.autoFillCheckBox = new System.Windows.Forms.CheckBox();
             this.toolStrip = new System.Windows.Forms.ToolStrip();
-            this.printToolStripButton = new System.Windows.Forms.ToolStripButton();
-            this.clearToolStripButton = new System.Windows.Forms.ToolStripButton();
-            this.viewToolStripButton = new System.Windows.Forms.ToolStripButton();
-            this.saveToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.addAdultToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.addChildToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.addTicketRowToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.calendarToolStripButton = new System.Windows.Forms.ToolStripButton();
             this.airlineComboBox = new System.Windows.Forms.ComboBox();
             this.cellPhoneLabel = new System.Windows.Forms.Label();
             this.flightLabel = new System.Windows.Forms.Label();
             this.flightDateLabel = new System.Windows.Forms.Label();
             this.cellPhoneTextBox = new System.Windows.Forms.TextBox();
             this.emailTextBox = new System.Windows.Forms.TextBox();
-            this.removePassengerButton = new System.Windows.Forms.Button();
-            this.dateButton = new System.Windows.Forms.Button();
+            this.addChildButton = new System.Windows.Forms.Button();
+            this.addAdultButton = new System.Windows.Forms.Button();
             this.emailLabel = new System.Windows.Forms.Label();
             this.detailSplitContainer = new System.Windows.Forms.SplitContainer();
             this.dateLabel = new System.Windows.Forms.Label();
             this.dateMaskBox = new System.Windows.Forms.MaskedTextBox();
-            this.exportButton = new System.Windows.Forms.Button();
-            this.addPassengerButton = new System.Windows.Forms.Button();
+            this.loadLastReservationButton = new System.Windows.Forms.Button();
+            this.printButton = new System.Windows.Forms.Button();
             this.mainSplitContainer.Panel1.SuspendLayout();
             this.mainSplitContainer.Panel2.SuspendLayout();
             this.mainSplitContainer.SuspendLayout();
@@ -88,8 +88,8 @@ namespace IxvoTro
             this.mainSplitContainer.Panel1.Controls.Add(this.flightDateLabel);
             this.mainSplitContainer.Panel1.Controls.Add(this.cellPhoneTextBox);
             this.mainSplitContainer.Panel1.Controls.Add(this.emailTextBox);
-            this.mainSplitContainer.Panel1.Controls.Add(this.removePassengerButton);
-            this.mainSplitContainer.Panel1.Controls.Add(this.dateButton);
+            this.mainSplitContainer.Panel1.Controls.Add(this.addChildButton);
+            this.mainSplitContainer.Panel1.Controls.Add(this.addAdultButton);
             this.mainSplitContainer.Panel1.Controls.Add(this.emailLabel);
             // 
             // mainSplitContainer.Panel2
@@ -118,56 +118,56 @@ namespace IxvoTro
             // toolStrip
             // 
             this.toolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.printToolStripButton,
-            this.clearToolStripButton,
-            this.viewToolStripButton,
-            this.saveToolStripButton});
+            this.addAdultToolStripButton,
+            this.addChildToolStripButton,
+            this.addTicketRowToolStripButton,
+            this.calendarToolStripButton});
             this.toolStrip.Location = new System.Drawing.Point(0, 0);
             this.toolStrip.Name = "TS_Main";
             this.toolStrip.Size = new System.Drawing.Size(880, 25);
             this.toolStrip.TabIndex = 8;
             this.toolStrip.Text = "TS_Main";
             // 
-            // printToolStripButton
+            // addAdultToolStripButton
             // 
-            this.printToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-            this.printToolStripButton.Image = ((System.Drawing.Image)(resources.GetObject("Btn_Font.Image")));
-            this.printToolStripButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.printToolStripButton.Name = "Btn_Font";
-            this.printToolStripButton.Size = new System.Drawing.Size(55, 22);
-            this.printToolStripButton.Text = "فونت";
-            this.printToolStripButton.Click += new System.EventHandler(this.OnAddClick);
+            this.addAdultToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.addAdultToolStripButton.Image = ((System.Drawing.Image)(resources.GetObject("Btn_Font.Image")));
+            this.addAdultToolStripButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.addAdultToolStripButton.Name = "Btn_Font";
+            this.addAdultToolStripButton.Size = new System.Drawing.Size(55, 22);
+            this.addAdultToolStripButton.Text = "فونت";
+            this.addAdultToolStripButton.Click += new System.EventHandler(this.OnAddAdultClick);
             // 
-            // clearToolStripButton
+            // addChildToolStripButton
             // 
-            this.clearToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-            this.clearToolStripButton.Image = ((System.Drawing.Image)(resources.GetObject("Btn_Query.Image")));
-            this.clearToolStripButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.clearToolStripButton.Name = "Btn_Query";
-            this.clearToolStripButton.Size = new System.Drawing.Size(61, 22);
-            this.clearToolStripButton.Text = "پرس وجو";
-            this.clearToolStripButton.Click += new System.EventHandler(this.OnAddCopyClick);
+            this.addChildToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.addChildToolStripButton.Image = ((System.Drawing.Image)(resources.GetObject("Btn_Query.Image")));
+            this.addChildToolStripButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.addChildToolStripButton.Name = "Btn_Query";
+            this.addChildToolStripButton.Size = new System.Drawing.Size(61, 22);
+            this.addChildToolStripButton.Text = "پرس وجو";
+            this.addChildToolStripButton.Click += new System.EventHandler(this.OnAddChildClick);
             // 
-            // viewToolStripButton
+            // addTicketRowToolStripButton
             // 
-            this.viewToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-            this.viewToolStripButton.Image = ((System.Drawing.Image)(resources.GetObject("BtUpdate.Image")));
-            this.viewToolStripButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.viewToolStripButton.Name = "BtUpdate";
-            this.viewToolStripButton.Size = new System.Drawing.Size(37, 22);
-            this.viewToolStripButton.Text = "ثبت";
-            this.viewToolStripButton.ToolTipText = "ثبت";
-            this.viewToolStripButton.Click += new System.EventHandler(this.OnAddPassengerRow);
+            this.addTicketRowToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.addTicketRowToolStripButton.Image = ((System.Drawing.Image)(resources.GetObject("BtUpdate.Image")));
+            this.addTicketRowToolStripButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.addTicketRowToolStripButton.Name = "BtUpdate";
+            this.addTicketRowToolStripButton.Size = new System.Drawing.Size(37, 22);
+            this.addTicketRowToolStripButton.Text = "ثبت";
+            this.addTicketRowToolStripButton.ToolTipText = "ثبت";
+            this.addTicketRowToolStripButton.Click += new System.EventHandler(this.OnAddPassengerRow);
             // 
-            // saveToolStripButton
+            // calendarToolStripButton
             // 
-            this.saveToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-            this.saveToolStripButton.Image = ((System.Drawing.Image)(resources.GetObject("Btn_Edit.Image")));
-            this.saveToolStripButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.saveToolStripButton.Name = "Btn_Edit";
-            this.saveToolStripButton.Size = new System.Drawing.Size(39, 22);
-            this.saveToolStripButton.Text = "ویرایش";
-            this.saveToolStripButton.Click += new System.EventHandler(this.OnOpenCalendarButton);
+            this.calendarToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.calendarToolStripButton.Image = ((System.Drawing.Image)(resources.GetObject("Btn_Edit.Image")));
+            this.calendarToolStripButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.calendarToolStripButton.Name = "Btn_Edit";
+            this.calendarToolStripButton.Size = new System.Drawing.Size(39, 22);
+            this.calendarToolStripButton.Text = "ویرایش";
+            this.calendarToolStripButton.Click += new System.EventHandler(this.OnOpenCalendarButton);
             // 
             // airlineComboBox
             // 
@@ -188,7 +188,7 @@ namespace IxvoTro
             this.airlineComboBox.Name = "CmbDrivers";
             this.airlineComboBox.Size = new System.Drawing.Size(148, 23);
             this.airlineComboBox.TabIndex = 5;
-            this.airlineComboBox.SelectedIndexChanged += new System.EventHandler(this.OnPassengerTypeChanged);
+            this.airlineComboBox.SelectedIndexChanged += new System.EventHandler(this.OnAirlineChanged);
             this.airlineComboBox.GotFocus += new System.EventHandler(this.SelectDefaultInput);
             this.airlineComboBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.OnKeyPressToUpper);
             // 
@@ -244,34 +244,34 @@ namespace IxvoTro
             this.emailTextBox.Size = new System.Drawing.Size(278, 24);
             this.emailTextBox.TabIndex = 6;
             this.emailTextBox.GotFocus += new System.EventHandler(this.ApplyInputLanguage);
-            this.emailTextBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.OnKeyUpIgnored);
-            this.emailTextBox.Leave += new System.EventHandler(this.OnSecondaryLeave);
+            this.emailTextBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.OnEmailKeyDown);
+            this.emailTextBox.Leave += new System.EventHandler(this.OnEmailLeave);
             // 
-            // removePassengerButton
+            // addChildButton
             // 
-            this.removePassengerButton.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
-            this.removePassengerButton.Font = new System.Drawing.Font("B Titr", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
-            this.removePassengerButton.Location = new System.Drawing.Point(728, 26);
-            this.removePassengerButton.Name = "BtOutDri";
-            this.removePassengerButton.Size = new System.Drawing.Size(122, 31);
-            this.removePassengerButton.TabIndex = 1;
-            this.removePassengerButton.Text = "پرس وجو";
-            this.removePassengerButton.UseVisualStyleBackColor = false;
-            this.removePassengerButton.Visible = false;
-            this.removePassengerButton.Click += new System.EventHandler(this.AddChildRow);
+            this.addChildButton.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
+            this.addChildButton.Font = new System.Drawing.Font("B Titr", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
+            this.addChildButton.Location = new System.Drawing.Point(728, 26);
+            this.addChildButton.Name = "BtOutDri";
+            this.addChildButton.Size = new System.Drawing.Size(122, 31);
+            this.addChildButton.TabIndex = 1;
+            this.addChildButton.Text = "پرس وجو";
+            this.addChildButton.UseVisualStyleBackColor = false;
+            this.addChildButton.Visible = false;
+            this.addChildButton.Click += new System.EventHandler(this.AddChildRow);
             // 
-            // dateButton
+            // addAdultButton
             // 
-            this.dateButton.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
-            this.dateButton.Font = new System.Drawing.Font("B Titr", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
-            this.dateButton.Location = new System.Drawing.Point(600, 26);
-            this.dateButton.Name = "BtIndri";
-            this.dateButton.Size = new System.Drawing.Size(122, 31);
-            this.dateButton.TabIndex = 0;
-            this.dateButton.Text = "فونت";
-            this.dateButton.UseVisualStyleBackColor = false;
-            this.dateButton.Visible = false;
-            this.dateButton.Click += new System.EventHandler(this.AddAdultRow);
+            this.addAdultButton.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
+            this.addAdultButton.Font = new System.Drawing.Font("B Titr", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
+            this.addAdultButton.Location = new System.Drawing.Point(600, 26);
+            this.addAdultButton.Name = "BtIndri";
+            this.addAdultButton.Size = new System.Drawing.Size(122, 31);
+            this.addAdultButton.TabIndex = 0;
+            this.addAdultButton.Text = "فونت";
+            this.addAdultButton.UseVisualStyleBackColor = false;
+            this.addAdultButton.Visible = false;
+            this.addAdultButton.Click += new System.EventHandler(this.AddAdultRow);
             // 
             // emailLabel
             // 
@@ -300,8 +300,8 @@ namespace IxvoTro
             this.detailSplitContainer.Panel2.BackColor = System.Drawing.Color.Gray;
             this.detailSplitContainer.Panel2.Controls.Add(this.dateLabel);
             this.detailSplitContainer.Panel2.Controls.Add(this.dateMaskBox);
-            this.detailSplitContainer.Panel2.Controls.Add(this.exportButton);
-            this.detailSplitContainer.Panel2.Controls.Add(this.addPassengerButton);
+            this.detailSplitContainer.Panel2.Controls.Add(this.loadLastReservationButton);
+            this.detailSplitContainer.Panel2.Controls.Add(this.printButton);
             this.detailSplitContainer.Size = new System.Drawing.Size(880, 443);
             this.detailSplitContainer.SplitterDistance = 400;
             this.detailSplitContainer.TabIndex = 1;
@@ -329,29 +329,29 @@ namespace IxvoTro
             this.dateMaskBox.TabIndex = 5;
             this.dateMaskBox.Visible = false;
             // 
-            // exportButton
+            // loadLastReservationButton
             // 
-            this.exportButton.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
-            this.exportButton.Font = new System.Drawing.Font("B Titr", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
-            this.exportButton.Location = new System.Drawing.Point(34, 6);
-            this.exportButton.Name = "BtnScale";
-            this.exportButton.Size = new System.Drawing.Size(124, 31);
-            this.exportButton.TabIndex = 4;
-            this.exportButton.Text = "چاپ پرینتر باسکول";
-            this.exportButton.UseVisualStyleBackColor = false;
-            this.exportButton.Click += new System.EventHandler(this.OnFormShown);
+            this.loadLastReservationButton.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
+            this.loadLastReservationButton.Font = new System.Drawing.Font("B Titr", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
+            this.loadLastReservationButton.Location = new System.Drawing.Point(34, 6);
+            this.loadLastReservationButton.Name = "BtnScale";
+            this.loadLastReservationButton.Size = new System.Drawing.Size(124, 31);
+            this.loadLastReservationButton.TabIndex = 4;
+            this.loadLastReservationButton.Text = "چاپ پرینتر باسکول";
+            this.loadLastReservationButton.UseVisualStyleBackColor = false;
+            this.loadLastReservationButton.Click += new System.EventHandler(this.OnLoadLastReservationClick);
             // 
-            // addPassengerButton
+            // printButton
             // 
-            this.addPassengerButton.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
-            this.addPassengerButton.Font = new System.Drawing.Font("B Titr", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
-            this.addPassengerButton.Location = new System.Drawing.Point(352, 6);
-            this.addPassengerButton.Name = "btnPrint";
-            this.addPassengerButton.Size = new System.Drawing.Size(124, 31);
-            this.addPassengerButton.TabIndex = 4;
-            this.addPassengerButton.Text = "چاپ قفسه";
-            this.addPassengerButton.UseVisualStyleBackColor = false;
-            this.addPassengerButton.Click += new System.EventHandler(this.OnPrintClick);
+            this.printButton.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
+            this.printButton.Font = new System.Drawing.Font("B Titr", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
+            this.printButton.Location = new System.Drawing.Point(352, 6);
+            this.printButton.Name = "btnPrint";
+            this.printButton.Size = new System.Drawing.Size(124, 31);
+            this.printButton.TabIndex = 4;
+            this.printButton.Text = "چاپ قفسه";
+            this.printButton.UseVisualStyleBackColor = false;
+            this.printButton.Click += new System.EventHandler(this.OnPrintClick);
             // 
             // TicketPrinterForm
             // 
@@ -368,7 +368,7 @@ namespace IxvoTro
             this.Name = "FrmRT";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "چاپ ریسمان ترازو";
-            this.Shown += new System.EventHandler(this.OnFormLoad2);
+            this.Shown += new System.EventHandler(this.OnFormShown);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.OnKeyDown);
             this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.OnKeyPressBlock);
             this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.OnKeyUpReleaseHandled);

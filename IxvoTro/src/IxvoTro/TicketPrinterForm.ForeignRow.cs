@@ -11,52 +11,52 @@ namespace IxvoTro
     public partial class TicketPrinterForm : Form
     {
         /// <summary>
-        /// Builds one passenger row as a 9-column, 4-row panel. countA is stored on the delete
+        /// Builds one passenger row as a 9-column, 4-row panel. rowNumber is stored on the delete
         /// button and the panel so the row can be found again. Its parity sets the shading, and
-        /// with infantCount it gives the number shown. Only LName, TName, Cap and Year are read
+        /// with infantCount it gives the number shown. Only name, family, title and Year are read
         /// here.
         /// </summary>
-        private TableLayoutPanel BuildTicketRow(int countA ,string LName = "", string TName = "", string Cap = "", string Temp = "", string Month = "", string Day = "", string Year = "")
+        private TableLayoutPanel BuildTicketRow(int rowNumber ,string name = "", string family = "", string title = "", string airline = "", string Month = "", string Day = "", string Year = "")
         {
-            System.Windows.Forms.ComboBox cmbCountry = new ComboBox();
+            System.Windows.Forms.ComboBox cmbIssuerCountry = new ComboBox();
             TableLayoutPanel tbl = new TableLayoutPanel();
             Label lblRow = new Label();
             Label lblLName = new Label();
             Label lblTName = new Label();
             Label lblCapPas = new Label();
-            Label lblTemperature = new Label();
+            Label lblTitle = new Label();
             Label lblBirthday = new Label();
             Label lblNotProposed = new Label();
             Label lblNationality = new Label();
             Label lblFlight = new Label();
             Label lblPasNo = new Label();
             Label lblContryPas = new Label();
-            System.Windows.Forms.ComboBox cmbCapPass = new ComboBox();
-            ComboBox cmbTemp = new ComboBox();
-            TextBox txtNationality = new TextBox();
-            TextBox txtFlight = new TextBox();
-            TextBox txtContryPas = new TextBox();
+            System.Windows.Forms.ComboBox cmbNativeCountry = new ComboBox();
+            ComboBox cmbTitle = new ComboBox();
+            TextBox txtFamily = new TextBox();
+            TextBox txtName = new TextBox();
+            TextBox txtPassportNo = new TextBox();
             MaskedTextBox txtMonth = new MaskedTextBox();
             MaskedTextBox txtDay = new MaskedTextBox();
             ComboBox cmbNationality = new ComboBox();
             PictureBox picbDelete = new PictureBox();
-            TextBox txtError = new TextBox();
-            Label lblerror = new Label();
+            TextBox txtParent = new TextBox();
+            Label lblParent = new Label();
             // Layout is suspended on the panel and the form so the twenty-odd additions below
             // cause no layout passes. Each suspend is matched by a resume at the end of the
             // method.
             tbl.SuspendLayout();
             this.SuspendLayout();
-            lblerror.Text = AA.AddCustomerForm.PassengerErrorMustNumber;
+            lblParent.Text = AA.AddCustomerForm.PassengerErrorMustNumber;
             // The last Font argument is the GDI character set. Every font here uses 178, except
             // the row-number label, which uses 0.
-            lblerror.Font = new System.Drawing.Font("Arial Unicode MS", 10F, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Point, ((byte)(178)));
-            lblerror.Dock = DockStyle.Fill;
-            lblerror.Anchor = System.Windows.Forms.AnchorStyles.None;
-            lblerror.Visible = false;
-            txtError.Dock = DockStyle.Fill;
-            txtError.Font = new System.Drawing.Font("Arial Unicode MS", 11.25F, ((System.Drawing.FontStyle)(System.Drawing.FontStyle.Regular)), System.Drawing.GraphicsUnit.Point, ((byte)(178)));
-            txtError.Visible = false;
+            lblParent.Font = new System.Drawing.Font("Arial Unicode MS", 10F, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Point, ((byte)(178)));
+            lblParent.Dock = DockStyle.Fill;
+            lblParent.Anchor = System.Windows.Forms.AnchorStyles.None;
+            lblParent.Visible = false;
+            txtParent.Dock = DockStyle.Fill;
+            txtParent.Font = new System.Drawing.Font("Arial Unicode MS", 11.25F, ((System.Drawing.FontStyle)(System.Drawing.FontStyle.Regular)), System.Drawing.GraphicsUnit.Point, ((byte)(178)));
+            txtParent.Visible = false;
             // Each row gets its own Bitmap built from the resource, so disposing one row's image
             // leaves the others intact.
             System.Drawing.Bitmap picSel = new System.Drawing.Bitmap(IxvoTro.Properties.Resources.delete);
@@ -67,9 +67,9 @@ namespace IxvoTro
             picbDelete.SizeMode = PictureBoxSizeMode.StretchImage;
             picbDelete.TabIndex = 0;
             picbDelete.TabStop = false;
-            // This Tag holds countA as an int, but the panel's Tag holds it as a string. Code
+            // This Tag holds rowNumber as an int, but the panel's Tag holds it as a string. Code
             // comparing the two must convert one side first.
-            picbDelete.Tag = countA;
+            picbDelete.Tag = rowNumber;
             picbDelete.Click += new EventHandler(RemovePassengerRow);
             txtMonth.Dock = DockStyle.Fill;
             txtMonth.Font = new System.Drawing.Font("Arial Unicode MS", 11.25F, ((System.Drawing.FontStyle)(System.Drawing.FontStyle.Regular)), System.Drawing.GraphicsUnit.Point, ((byte)(178)));
@@ -86,24 +86,24 @@ namespace IxvoTro
             txtDay.Text = DateTime.Now.ToString("dd", CultureInfo.CreateSpecificCulture("fa-IR"));
             txtDay.GotFocus += new EventHandler(SelectAllText);
             txtDay.TabIndex = 21;
-            cmbCountry.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.Append;
-            cmbCountry.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.ListItems;
-            cmbCountry.Dock = DockStyle.Fill;
-            cmbCountry.Font = new System.Drawing.Font("Arial Unicode MS", 11.25F, ((System.Drawing.FontStyle)(System.Drawing.FontStyle.Regular)), System.Drawing.GraphicsUnit.Point, ((byte)(178)));
-            cmbCountry.FormattingEnabled = true;
-            cmbCountry.Location = new System.Drawing.Point(862, 35);
-            cmbCountry.Margin = new System.Windows.Forms.Padding(4);
-            cmbCountry.Name = "cmbNationality";
-            cmbCountry.Size = new System.Drawing.Size(159, 40);
-            cmbCountry.TabIndex = 19;
-            cmbCountry.IntegralHeight = false;
-            cmbCountry.MaxDropDownItems = 10;
+            cmbIssuerCountry.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.Append;
+            cmbIssuerCountry.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.ListItems;
+            cmbIssuerCountry.Dock = DockStyle.Fill;
+            cmbIssuerCountry.Font = new System.Drawing.Font("Arial Unicode MS", 11.25F, ((System.Drawing.FontStyle)(System.Drawing.FontStyle.Regular)), System.Drawing.GraphicsUnit.Point, ((byte)(178)));
+            cmbIssuerCountry.FormattingEnabled = true;
+            cmbIssuerCountry.Location = new System.Drawing.Point(862, 35);
+            cmbIssuerCountry.Margin = new System.Windows.Forms.Padding(4);
+            cmbIssuerCountry.Name = "cmbNationality";
+            cmbIssuerCountry.Size = new System.Drawing.Size(159, 40);
+            cmbIssuerCountry.TabIndex = 19;
+            cmbIssuerCountry.IntegralHeight = false;
+            cmbIssuerCountry.MaxDropDownItems = 10;
             // The country items are added further down, after the shared list has been built.
-            cmbCountry.KeyDown += new KeyEventHandler(this.OpenDropDownOnKeyDown);
+            cmbIssuerCountry.KeyDown += new KeyEventHandler(this.OpenDropDownOnKeyDown);
 
             // Only even row numbers are shaded, giving alternating bands, e.g. rows 2 and 4 grey
             // and rows 1 and 3 default.
-            if (countA % 2 == 0)
+            if (rowNumber % 2 == 0)
             {
                 tbl.BackColor = Color.Gainsboro;
             }
@@ -124,26 +124,26 @@ namespace IxvoTro
             tbl.Controls.Add(picbDelete, 0, 0);
             tbl.Controls.Add(lblLName, 1, 0);
             tbl.Controls.Add(lblCapPas, 3, 0);
-            tbl.Controls.Add(lblTemperature, 2, 0);
+            tbl.Controls.Add(lblTitle, 2, 0);
             tbl.Controls.Add(lblBirthday, 4, 0);
             tbl.Controls.Add(lblNationality, 5, 0);
             tbl.Controls.Add(lblNotProposed, 6, 0);
             tbl.Controls.Add(lblRow, 0, 1);
-            tbl.Controls.Add(cmbTemp, 1, 1);
-            tbl.Controls.Add(txtFlight, 3, 1);
-            tbl.Controls.Add(txtNationality, 2, 1);
-            tbl.Controls.Add(txtContryPas, 4, 1);
+            tbl.Controls.Add(cmbTitle, 1, 1);
+            tbl.Controls.Add(txtName, 3, 1);
+            tbl.Controls.Add(txtFamily, 2, 1);
+            tbl.Controls.Add(txtPassportNo, 4, 1);
             tbl.Controls.Add(cmbNationality, 5, 1);
             tbl.Controls.Add(txtMonth, 6, 1);
             tbl.Controls.Add(lblPasNo, 1, 2);
-            tbl.Controls.Add(cmbCountry, 1, 3);
+            tbl.Controls.Add(cmbIssuerCountry, 1, 3);
             tbl.Controls.Add(lblContryPas, 3, 2);
-            tbl.Controls.Add(cmbCapPass, 3, 3);
+            tbl.Controls.Add(cmbNativeCountry, 3, 3);
             tbl.Controls.Add(lblFlight, 4, 2);
             tbl.Controls.Add(txtDay, 4, 3);
-            tbl.Controls.Add(lblerror, 7, 0);
-            tbl.Controls.Add(txtError, 7, 1);
-            tbl.SetColumnSpan(cmbCountry, 2);
+            tbl.Controls.Add(lblParent, 7, 0);
+            tbl.Controls.Add(txtParent, 7, 1);
+            tbl.SetColumnSpan(cmbIssuerCountry, 2);
             tbl.SetColumnSpan(lblPasNo, 2);
             tbl.Location = new System.Drawing.Point(2, 103);
             tbl.Margin = new System.Windows.Forms.Padding(4);
@@ -158,7 +158,7 @@ namespace IxvoTro
             tbl.Size = new System.Drawing.Size(870, 155);
             tbl.TabIndex = 2;
             // Stored as a string, unlike the delete button's int Tag.
-            tbl.Tag = countA.ToString();
+            tbl.Tag = rowNumber.ToString();
 
             lblTName.Anchor = System.Windows.Forms.AnchorStyles.None;
             lblTName.AutoSize = true;
@@ -190,15 +190,15 @@ namespace IxvoTro
             lblCapPas.TabIndex = 3;
             lblCapPas.Text = "نوع";
 
-            lblTemperature.Anchor = System.Windows.Forms.AnchorStyles.None;
-            lblTemperature.AutoSize = true;
-            lblTemperature.Font = new System.Drawing.Font("Arial Unicode MS", 12F, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Point, ((byte)(178)));
-            lblTemperature.Location = new System.Drawing.Point(379, 0);
-            lblTemperature.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-            lblTemperature.Name = "label3";
-            lblTemperature.Size = new System.Drawing.Size(99, 31);
-            lblTemperature.TabIndex = 4;
-            lblTemperature.Text = "عنوان";
+            lblTitle.Anchor = System.Windows.Forms.AnchorStyles.None;
+            lblTitle.AutoSize = true;
+            lblTitle.Font = new System.Drawing.Font("Arial Unicode MS", 12F, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Point, ((byte)(178)));
+            lblTitle.Location = new System.Drawing.Point(379, 0);
+            lblTitle.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            lblTitle.Name = "label3";
+            lblTitle.Size = new System.Drawing.Size(99, 31);
+            lblTitle.TabIndex = 4;
+            lblTitle.Text = "عنوان";
 
             lblBirthday.Anchor = System.Windows.Forms.AnchorStyles.None;
             lblBirthday.AutoSize = true;
@@ -266,76 +266,76 @@ namespace IxvoTro
             lblRow.Margin = new System.Windows.Forms.Padding(4);
             lblRow.Size = new System.Drawing.Size(137, 39);
             lblRow.TabIndex = 8;
-            // The number shown is countA minus infantCount, so it can differ from the number in
-            // the Tags. For example, countA 5 with infantCount 1 shows 4.
-            lblRow.Text = "مسافر شماره " + (countA - infantCount);
-            // A non-empty LName disables the row label.
-            if (!string.IsNullOrEmpty(LName))
+            // The number shown is rowNumber minus infantCount, so it can differ from the number in
+            // the Tags. For example, rowNumber 5 with infantCount 1 shows 4.
+            lblRow.Text = "مسافر شماره " + (rowNumber - infantCount);
+            // A non-empty name disables the row label.
+            if (!string.IsNullOrEmpty(name))
             {
                 lblRow.Enabled = false;
             }
-            cmbTemp.Dock = DockStyle.Fill;
-            cmbTemp.DropDownWidth = 60;
-            cmbTemp.Font = new System.Drawing.Font("Arial Unicode MS", 11.25F, ((System.Drawing.FontStyle)(System.Drawing.FontStyle.Regular)), System.Drawing.GraphicsUnit.Point, ((byte)(178)));
-            cmbTemp.FormattingEnabled = true;
-            // Item order matters: index 0 is the default title when Cap is empty.
-            cmbTemp.Items.AddRange(new object[] { "آقای", "خانم", "کودک" });
-            cmbTemp.BackColor = Color.LightGoldenrodYellow;
-            cmbTemp.Location = new System.Drawing.Point(121, 35);
-            cmbTemp.Margin = new System.Windows.Forms.Padding(4);
-            cmbTemp.Name = "comboBox3";
-            cmbTemp.RightToLeft = System.Windows.Forms.RightToLeft.No;
-            cmbTemp.Size = new System.Drawing.Size(66, 40);
-            cmbTemp.TabIndex = 10;
+            cmbTitle.Dock = DockStyle.Fill;
+            cmbTitle.DropDownWidth = 60;
+            cmbTitle.Font = new System.Drawing.Font("Arial Unicode MS", 11.25F, ((System.Drawing.FontStyle)(System.Drawing.FontStyle.Regular)), System.Drawing.GraphicsUnit.Point, ((byte)(178)));
+            cmbTitle.FormattingEnabled = true;
+            // Item order matters: index 0 is the default title when title is empty.
+            cmbTitle.Items.AddRange(new object[] { "آقای", "خانم", "کودک" });
+            cmbTitle.BackColor = Color.LightGoldenrodYellow;
+            cmbTitle.Location = new System.Drawing.Point(121, 35);
+            cmbTitle.Margin = new System.Windows.Forms.Padding(4);
+            cmbTitle.Name = "comboBox3";
+            cmbTitle.RightToLeft = System.Windows.Forms.RightToLeft.No;
+            cmbTitle.Size = new System.Drawing.Size(66, 40);
+            cmbTitle.TabIndex = 10;
             // The handler is attached before the default title is set below, so
-            // OnPassengerTypeChanged2 can run while this panel has no parent yet.
-            cmbTemp.SelectedIndexChanged += new EventHandler(this.OnPassengerTypeChanged2);
-            cmbTemp.GotFocus += new EventHandler(this.OpenDropDownOnEnter);
+            // OnPassengerTypeChanged can run while this panel has no parent yet.
+            cmbTitle.SelectedIndexChanged += new EventHandler(this.OnPassengerTypeChanged);
+            cmbTitle.GotFocus += new EventHandler(this.OpenDropDownOnEnter);
 
-            // An empty Cap selects the first item. "Mr" is mapped to the first item's text. Any
+            // An empty title selects the first item. "Mr" is mapped to the first item's text. Any
             // other value is written as text whether or not it matches an item.
-            if (string.IsNullOrEmpty(Cap))
-                cmbTemp.SelectedIndex = 0;
-            else if (Cap == "آقای" || Cap=="Mr")
-                cmbTemp.SelectedText = "آقای";
+            if (string.IsNullOrEmpty(title))
+                cmbTitle.SelectedIndex = 0;
+            else if (title == "آقای" || title=="Mr")
+                cmbTitle.SelectedText = "آقای";
             else
-                cmbTemp.SelectedText = Cap;
+                cmbTitle.SelectedText = title;
             
-            txtFlight.Dock = DockStyle.Fill;
-            txtFlight.Font = new System.Drawing.Font("Arial Unicode MS", 11.25F, ((System.Drawing.FontStyle)(System.Drawing.FontStyle.Regular)), System.Drawing.GraphicsUnit.Point, ((byte)(178)));
-            txtFlight.Location = new System.Drawing.Point(195, 35);
-            txtFlight.Margin = new System.Windows.Forms.Padding(4);
-            txtFlight.Name = "textBox1";
-            txtFlight.Size = new System.Drawing.Size(137, 39);
-            txtFlight.TabIndex = 12;
-            txtFlight.Focus();
-            txtFlight.BackColor = Color.LightGoldenrodYellow;
+            txtName.Dock = DockStyle.Fill;
+            txtName.Font = new System.Drawing.Font("Arial Unicode MS", 11.25F, ((System.Drawing.FontStyle)(System.Drawing.FontStyle.Regular)), System.Drawing.GraphicsUnit.Point, ((byte)(178)));
+            txtName.Location = new System.Drawing.Point(195, 35);
+            txtName.Margin = new System.Windows.Forms.Padding(4);
+            txtName.Name = "textBox1";
+            txtName.Size = new System.Drawing.Size(137, 39);
+            txtName.TabIndex = 12;
+            txtName.Focus();
+            txtName.BackColor = Color.LightGoldenrodYellow;
 
-            // txtFlight and txtNationality share the NameBoxKeyPress filter. Only txtFlight also
+            // txtName and txtFamily share the NameBoxKeyPress filter. Only txtName also
             // gets CapitalizeFirstLetter on every text change.
-            txtFlight.TextChanged +=new EventHandler(this.CapitalizeFirstLetter);
-            txtFlight.KeyPress +=new KeyPressEventHandler(this.NameBoxKeyPress);
-            txtFlight.Text = LName;
+            txtName.TextChanged +=new EventHandler(this.CapitalizeFirstLetter);
+            txtName.KeyPress +=new KeyPressEventHandler(this.NameBoxKeyPress);
+            txtName.Text = name;
 
-            txtNationality.Dock = DockStyle.Fill;
-            txtNationality.Font = new System.Drawing.Font("Arial Unicode MS", 11.25F, ((System.Drawing.FontStyle)(System.Drawing.FontStyle.Regular)), System.Drawing.GraphicsUnit.Point, ((byte)(178)));
-            txtNationality.Location = new System.Drawing.Point(340, 35);
-            txtNationality.Margin = new System.Windows.Forms.Padding(4);
-            txtNationality.Name = "textBox2";
-            txtNationality.Size = new System.Drawing.Size(177, 39);
-            txtNationality.TabIndex = 11;
-            txtNationality.Text = TName;
-            txtNationality.BackColor = Color.LightGoldenrodYellow;
-            txtNationality.KeyPress += new KeyPressEventHandler(this.NameBoxKeyPress);
+            txtFamily.Dock = DockStyle.Fill;
+            txtFamily.Font = new System.Drawing.Font("Arial Unicode MS", 11.25F, ((System.Drawing.FontStyle)(System.Drawing.FontStyle.Regular)), System.Drawing.GraphicsUnit.Point, ((byte)(178)));
+            txtFamily.Location = new System.Drawing.Point(340, 35);
+            txtFamily.Margin = new System.Windows.Forms.Padding(4);
+            txtFamily.Name = "textBox2";
+            txtFamily.Size = new System.Drawing.Size(177, 39);
+            txtFamily.TabIndex = 11;
+            txtFamily.Text = family;
+            txtFamily.BackColor = Color.LightGoldenrodYellow;
+            txtFamily.KeyPress += new KeyPressEventHandler(this.NameBoxKeyPress);
 
-            txtContryPas.Dock = DockStyle.Fill;
-            txtContryPas.Font = new System.Drawing.Font("Arial Unicode MS", 11.25F, ((System.Drawing.FontStyle)(System.Drawing.FontStyle.Regular)), System.Drawing.GraphicsUnit.Point, ((byte)(178)));
-            txtContryPas.Location = new System.Drawing.Point(525, 35);
-            txtContryPas.Margin = new System.Windows.Forms.Padding(4);
-            txtContryPas.Name = "textBox4";
-            txtContryPas.Size = new System.Drawing.Size(119, 39);
-            txtContryPas.TabIndex = 13;
-            txtContryPas.BackColor = System.Drawing.Color.White;
+            txtPassportNo.Dock = DockStyle.Fill;
+            txtPassportNo.Font = new System.Drawing.Font("Arial Unicode MS", 11.25F, ((System.Drawing.FontStyle)(System.Drawing.FontStyle.Regular)), System.Drawing.GraphicsUnit.Point, ((byte)(178)));
+            txtPassportNo.Location = new System.Drawing.Point(525, 35);
+            txtPassportNo.Margin = new System.Windows.Forms.Padding(4);
+            txtPassportNo.Name = "textBox4";
+            txtPassportNo.Size = new System.Drawing.Size(119, 39);
+            txtPassportNo.TabIndex = 13;
+            txtPassportNo.BackColor = System.Drawing.Color.White;
             
             cmbNationality.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.Append;
             cmbNationality.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.ListItems;
@@ -363,45 +363,45 @@ namespace IxvoTro
                 cmbNationality.Text = Year.Trim();
             }
 
-            cmbCapPass.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.Append;
-            cmbCapPass.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.ListItems;
-            cmbCapPass.Dock = DockStyle.Fill;
-            cmbCapPass.Font = new System.Drawing.Font("Arial Unicode MS", 11.25F, ((System.Drawing.FontStyle)(System.Drawing.FontStyle.Regular)), System.Drawing.GraphicsUnit.Point, ((byte)(178)));
-            cmbCapPass.FormattingEnabled = true;
-            cmbCapPass.Location = new System.Drawing.Point(862, 113);
-            cmbCapPass.Margin = new System.Windows.Forms.Padding(4);
-            cmbCapPass.Name = "cmbCapPass";
-            cmbCapPass.Size = new System.Drawing.Size(159, 40);
-            cmbCapPass.TabIndex = 20;
-            cmbCapPass.IntegralHeight = false;
-            cmbCapPass.MaxDropDownItems = 10;
-            List<string> allCountrys = new List<string>();
+            cmbNativeCountry.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.Append;
+            cmbNativeCountry.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.ListItems;
+            cmbNativeCountry.Dock = DockStyle.Fill;
+            cmbNativeCountry.Font = new System.Drawing.Font("Arial Unicode MS", 11.25F, ((System.Drawing.FontStyle)(System.Drawing.FontStyle.Regular)), System.Drawing.GraphicsUnit.Point, ((byte)(178)));
+            cmbNativeCountry.FormattingEnabled = true;
+            cmbNativeCountry.Location = new System.Drawing.Point(862, 113);
+            cmbNativeCountry.Margin = new System.Windows.Forms.Padding(4);
+            cmbNativeCountry.Name = "cmbCapPass";
+            cmbNativeCountry.Size = new System.Drawing.Size(159, 40);
+            cmbNativeCountry.TabIndex = 20;
+            cmbNativeCountry.IntegralHeight = false;
+            cmbNativeCountry.MaxDropDownItems = 10;
+            List<string> allCountries = new List<string>();
 
             // Many specific cultures share one region, so the same entry is produced several times
             // and only the first is kept. Entries have the form "USA.   United States".
-            foreach (CultureInfo ci in CultureInfo.GetCultures(CultureTypes.SpecificCultures))
+            foreach (CultureInfo cultureInfo in CultureInfo.GetCultures(CultureTypes.SpecificCultures))
             {
-                RegionInfo region = new RegionInfo(ci.Name);
-                string ss = region.ThreeLetterISORegionName.ToString() + ".   " + region.EnglishName.ToString();
-                if (!allCountrys.Contains(ss))
+                RegionInfo region = new RegionInfo(cultureInfo.Name);
+                string entry = region.ThreeLetterISORegionName + ".   " + region.EnglishName;
+                if (!allCountries.Contains(entry))
                 {
-                    allCountrys.Add(ss);
+                    allCountries.Add(entry);
                 }
             }
             // Every entry starts with its three-letter code, so sorting orders the list by code,
             // not by English name.
-            allCountrys.Sort();
+            allCountries.Sort();
             // Both lists get the same entries, each from its own array.
-            cmbCountry.Items.AddRange(allCountrys.ToArray());
-            cmbCapPass.Items.AddRange(allCountrys.ToArray());
+            cmbIssuerCountry.Items.AddRange(allCountries.ToArray());
+            cmbNativeCountry.Items.AddRange(allCountries.ToArray());
             // "None" matches none of the built entries, since every entry holds the code and the
             // ".   " separator.
-            cmbCountry.SelectedText = "None";
-            cmbCapPass.SelectedText = "None";
-            cmbCountry.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.Append;
-            cmbCapPass.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.Append;
-            cmbCapPass.KeyDown += new KeyEventHandler(this.OpenDropDownOnKeyDown);
-            cmbCountry.TabIndex = 19;
+            cmbIssuerCountry.SelectedText = "None";
+            cmbNativeCountry.SelectedText = "None";
+            cmbIssuerCountry.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.Append;
+            cmbNativeCountry.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.Append;
+            cmbNativeCountry.KeyDown += new KeyEventHandler(this.OpenDropDownOnKeyDown);
+            cmbIssuerCountry.TabIndex = 19;
             // PerformLayout places the panel's children now, while false on the form leaves the
             // form's own layout for when the caller adds this panel.
             tbl.ResumeLayout(false);

@@ -12,152 +12,139 @@ namespace IxvoTro
         /// <summary>
         /// Builds one passenger row as a two-row TableLayoutPanel: captions on top, inputs below. i
         /// is the row number and goes into the Tag values used to find this row again. Each
-        /// optional argument, when not empty, pre-fills the control noted at its step, so the
-        /// argument names do not match the fields they fill.
+        /// optional argument, when not empty, pre-fills the control of the same name.
         /// </summary>
-        private TableLayoutPanel CreateRow(int i, string num = "", string cartnum = "", string cartbarcode = "", string time = "", string type = "", string fortransinout = "", string date = "")
+        private TableLayoutPanel CreateRow(int i, string name = "", string family = "", string ageType = "", string airline = "", string nationalCode = "", string birthdate = "", string sex = "")
         {
-            TableLayoutPanel tableLayoutPanel1 = new TableLayoutPanel() { };
-            TextBox CartBarcodeT = new TextBox();
-            Label label1 = new Label() { };
-            Label label4 = new Label() { };
-            Label label3 = new Label() { };
-            TextBox CartNum = new TextBox() { };
-            Label label2 = new Label() { };
-            ComboBox comboBox1 = new ComboBox() { };
-            TextBox numT = new TextBox() { };
+            TableLayoutPanel rowPanel = new TableLayoutPanel() { };
+            TextBox familyBox = new TextBox();
+            Label nameLabel = new Label() { };
+            Label familyLabel = new Label() { };
+            Label nationalCodeLabel = new Label() { };
+            TextBox nationalCodeBox = new TextBox() { };
+            Label rowLabel = new Label() { };
+            ComboBox ageTypeBox = new ComboBox() { };
+            TextBox nameBox = new TextBox() { };
             TextBox timeT = new TextBox() { };
-            Label labelnum = new Label() { };
-            Label labeltype = new Label() { };
-            ComboBox typeCB = new ComboBox();
-            Label labelfortransinout = new Label();
-            ComboBox fortransinoutCB = new ComboBox();
-            Label labelnumdesc = new Label() { };
+            Label birthdateLabel = new Label() { };
+            Label airlineLabel = new Label() { };
+            ComboBox airlineBox = new ComboBox();
+            Label sexLabel = new Label();
+            ComboBox sexBox = new ComboBox();
+            Label ageTypeLabel = new Label() { };
             DateTimePicker dateTimePickerT = new DateTimePicker();
-            PictureBox PicBoxMinus = new PictureBox() { };
-            MaskedTextBox timeT2 = new MaskedTextBox() { };
-            TextBox remarks = new TextBox();
-            Label labelremark = new Label();
+            PictureBox deleteIcon = new PictureBox() { };
+            MaskedTextBox birthdateBox = new MaskedTextBox() { };
+            TextBox parentBox = new TextBox();
+            Label parentLabel = new Label();
             // Layout is suspended on both the row panel and the form while the controls are
             // configured, so the grid is not re-laid out after every property change.
-            tableLayoutPanel1.SuspendLayout();
+            rowPanel.SuspendLayout();
             this.SuspendLayout();
             //
-            //tableLayoutPanel1
+            //rowPanel
             //
             if (i % 2 == 0)
             {
                 // Even row numbers get a grey background, so neighbouring rows alternate in
                 // colour.
-                tableLayoutPanel1.BackColor = Color.Gainsboro;
+                rowPanel.BackColor = Color.Gainsboro;
             }
             // The eight absolute widths add up to 858 pixels, which fits inside the 870-pixel
             // panel width set below.
-            tableLayoutPanel1.ColumnCount = 8;
-            tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 45F));
-            tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 65F));
-            tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 245F));
-            tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 230F));
-            tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 100F));
-            tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 53F));
-            tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 90F));
-            tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 30F));
+            rowPanel.ColumnCount = 8;
+            rowPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 45F));
+            rowPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 65F));
+            rowPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 245F));
+            rowPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 230F));
+            rowPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 100F));
+            rowPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 53F));
+            rowPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 90F));
+            rowPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 30F));
             // The order of these Add calls fixes each control's index in Controls, and the
-            // handlers read controls back by that index. Controls[8] is comboBox1, Controls[9] is
-            // numT and Controls[10] is CartBarcodeT. Inserting or reordering an Add shifts those
+            // handlers read controls back by that index. Controls[8] is ageTypeBox, Controls[9] is
+            // nameBox and Controls[10] is familyBox. Inserting or reordering an Add shifts those
             // indices.
-            tableLayoutPanel1.Controls.Add(PicBoxMinus, 0, 0);
-            tableLayoutPanel1.Controls.Add(labelnumdesc, 1, 0);
-            tableLayoutPanel1.Controls.Add(label1, 3, 0);
-            tableLayoutPanel1.Controls.Add(label4, 2, 0);
-            tableLayoutPanel1.Controls.Add(label3, 4, 0);
-            tableLayoutPanel1.Controls.Add(labelfortransinout, 5, 0);
-            tableLayoutPanel1.Controls.Add(labelnum, 6, 0);
-            tableLayoutPanel1.Controls.Add(label2, 0, 1);
-            tableLayoutPanel1.Controls.Add(comboBox1, 1, 1);
-            tableLayoutPanel1.Controls.Add(numT, 3, 1);
-            tableLayoutPanel1.Controls.Add(CartBarcodeT, 2, 1);
-            tableLayoutPanel1.Controls.Add(CartNum, 4, 1);
-            tableLayoutPanel1.Controls.Add(fortransinoutCB, 5, 1);
-            tableLayoutPanel1.Controls.Add(timeT2, 6, 1);
-            tableLayoutPanel1.Controls.Add(labelremark, 7, 0);
-            tableLayoutPanel1.Controls.Add(remarks, 7, 1);
-            tableLayoutPanel1.Location = new System.Drawing.Point(2, 104);
-            tableLayoutPanel1.Margin = new Padding(4);
-            tableLayoutPanel1.Name = "tableLayoutPanel1";
-            tableLayoutPanel1.RowCount = 2;
+            rowPanel.Controls.Add(deleteIcon, 0, 0);
+            rowPanel.Controls.Add(ageTypeLabel, 1, 0);
+            rowPanel.Controls.Add(nameLabel, 3, 0);
+            rowPanel.Controls.Add(familyLabel, 2, 0);
+            rowPanel.Controls.Add(nationalCodeLabel, 4, 0);
+            rowPanel.Controls.Add(sexLabel, 5, 0);
+            rowPanel.Controls.Add(birthdateLabel, 6, 0);
+            rowPanel.Controls.Add(rowLabel, 0, 1);
+            rowPanel.Controls.Add(ageTypeBox, 1, 1);
+            rowPanel.Controls.Add(nameBox, 3, 1);
+            rowPanel.Controls.Add(familyBox, 2, 1);
+            rowPanel.Controls.Add(nationalCodeBox, 4, 1);
+            rowPanel.Controls.Add(sexBox, 5, 1);
+            rowPanel.Controls.Add(birthdateBox, 6, 1);
+            rowPanel.Controls.Add(parentLabel, 7, 0);
+            rowPanel.Controls.Add(parentBox, 7, 1);
+            rowPanel.Location = new System.Drawing.Point(2, 104);
+            rowPanel.Margin = new Padding(4);
+            rowPanel.Name = "tableLayoutPanel1";
+            rowPanel.RowCount = 2;
             // The two percentages add up to 100, so the caption row gets about 45% of the 95-pixel
             // height and the input row gets the rest.
-            tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Percent, 44.87179F));
-            tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Percent, 55.12821F));
-            tableLayoutPanel1.Size = new System.Drawing.Size(870, 95);
-            tableLayoutPanel1.TabIndex = 6;
-            // The panel Tag holds the row number as a string, while PicBoxMinus and label2 hold it
+            rowPanel.RowStyles.Add(new RowStyle(SizeType.Percent, 44.87179F));
+            rowPanel.RowStyles.Add(new RowStyle(SizeType.Percent, 55.12821F));
+            rowPanel.Size = new System.Drawing.Size(870, 95);
+            rowPanel.TabIndex = 6;
+            // The panel Tag holds the row number as a string, while deleteIcon and rowLabel hold it
             // as an int.
-            tableLayoutPanel1.Tag = i.ToString();
+            rowPanel.Tag = i.ToString();
 
-            labelremark.Text = "ملاحظات";
-            labelremark.Size = new Size(32, 36);
-            labelremark.Font = new System.Drawing.Font("b Mitra", 8F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(178)));
-            labelremark.Dock = DockStyle.Fill;
-            labelremark.Anchor = AnchorStyles.None;
-            labelremark.Visible = false;
+            parentLabel.Text = "ملاحظات";
+            parentLabel.Size = new Size(32, 36);
+            parentLabel.Font = new System.Drawing.Font("b Mitra", 8F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(178)));
+            parentLabel.Dock = DockStyle.Fill;
+            parentLabel.Anchor = AnchorStyles.None;
+            parentLabel.Visible = false;
             //
-            //remarks
+            //parentBox
             //
-            remarks.Dock = System.Windows.Forms.DockStyle.Fill;
-            remarks.Font = new System.Drawing.Font("b Mitra", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
-            remarks.Visible = false;
-            // Remarks uses the same digit-only key filter as CartNum.
-            remarks.KeyPress += new KeyPressEventHandler(BlockNonDigitKeys);
+            parentBox.Dock = System.Windows.Forms.DockStyle.Fill;
+            parentBox.Font = new System.Drawing.Font("b Mitra", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
+            parentBox.Visible = false;
+            // parentBox uses the same digit-only key filter as nationalCodeBox.
+            parentBox.KeyPress += new KeyPressEventHandler(BlockNonDigitKeys);
             //
-            //PicBoxMinus
+            //deleteIcon
             //
             Bitmap imgDelete = new Bitmap(IxvoTro.Properties.Resources.delete);
-            PicBoxMinus.Dock = DockStyle.None;
-            PicBoxMinus.Image = imgDelete;
-            PicBoxMinus.Location = new System.Drawing.Point(158, 124);
-            PicBoxMinus.Name = "PicBoxMinus";
-            PicBoxMinus.Size = new System.Drawing.Size(20, 20);
-            PicBoxMinus.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
-            PicBoxMinus.TabIndex = 1;
-            PicBoxMinus.TabStop = false;
-            PicBoxMinus.Tag = i;
-            PicBoxMinus.Click += new EventHandler(RemovePassengerRow);
+            deleteIcon.Dock = DockStyle.None;
+            deleteIcon.Image = imgDelete;
+            deleteIcon.Location = new System.Drawing.Point(158, 124);
+            deleteIcon.Name = "PicBoxMinus";
+            deleteIcon.Size = new System.Drawing.Size(20, 20);
+            deleteIcon.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
+            deleteIcon.TabIndex = 1;
+            deleteIcon.TabStop = false;
+            deleteIcon.Tag = i;
+            deleteIcon.Click += new EventHandler(RemovePassengerRow);
             //
-            //PicBoxMinus
+            //birthdateBox
             //
-            PicBoxMinus.Dock = DockStyle.None;
-            PicBoxMinus.Image = imgDelete;
-            PicBoxMinus.Location = new System.Drawing.Point(158, 124);
-            PicBoxMinus.Name = "PicBoxMinus";
-            PicBoxMinus.Size = new System.Drawing.Size(20, 20);
-            PicBoxMinus.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
-            PicBoxMinus.TabIndex = 1;
-            PicBoxMinus.TabStop = false;
-            PicBoxMinus.Tag = i;
-            //
-            //timeT2
-            //
-            timeT2.Dock = System.Windows.Forms.DockStyle.Fill;
-            timeT2.Font = new System.Drawing.Font("b Mitra", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
+            birthdateBox.Dock = System.Windows.Forms.DockStyle.Fill;
+            birthdateBox.Font = new System.Drawing.Font("b Mitra", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
             // The mask takes four digits around a fixed colon. The default "0000" fills all four
             // slots, which shows as 00:00.
-            timeT2.Mask = "00:00";
-            timeT2.Name = "maskedTextBox1";
-            timeT2.Size = new System.Drawing.Size(55, 20);
-            timeT2.TabIndex = 15;
-            timeT2.Text = "0000";
-            timeT2.Click += new EventHandler(SelectAllText);
-            timeT2.GotFocus += new EventHandler(SelectAllText);
-            timeT2.Leave += new EventHandler(ValidateDateLeave);
-            timeT2.Enabled = true;
+            birthdateBox.Mask = "00:00";
+            birthdateBox.Name = "maskedTextBox1";
+            birthdateBox.Size = new System.Drawing.Size(55, 20);
+            birthdateBox.TabIndex = 15;
+            birthdateBox.Text = "0000";
+            birthdateBox.Click += new EventHandler(SelectAllText);
+            birthdateBox.GotFocus += new EventHandler(SelectAllText);
+            birthdateBox.Leave += new EventHandler(ValidateDateLeave);
+            birthdateBox.Enabled = true;
             // ValidateDateLeave finds the row by this Tag.
-            timeT2.Tag = i;
-            if (!string.IsNullOrEmpty(fortransinout))
+            birthdateBox.Tag = i;
+            if (!string.IsNullOrEmpty(birthdate))
             {
-                // A supplied fortransinout value replaces the 0000 default in the masked box.
-                timeT2.Text = fortransinout;
+                // A supplied birthdate value replaces the 0000 default in the masked box.
+                birthdateBox.Text = birthdate;
             }
             //
             //timeT
@@ -169,190 +156,190 @@ namespace IxvoTro
             timeT.KeyDown += new KeyEventHandler(PickEnglishDate);
             timeT.TabIndex = 15;
             //
-            //numT
+            //nameBox
             //
-            numT.Dock = System.Windows.Forms.DockStyle.Fill;
-            numT.Font = new System.Drawing.Font("b Mitra", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
-            numT.Location = new System.Drawing.Point(195, 46);
-            numT.Margin = new System.Windows.Forms.Padding(4);
-            numT.Name = StringTable.GetString(3137);
-            numT.Size = new System.Drawing.Size(137, 39);
-            numT.TabIndex = 13;
-            numT.Focus();
-            numT.BackColor = Color.LightGoldenrodYellow;
-            numT.KeyPress += new KeyPressEventHandler(NameBoxKeyPress);
-            numT.GotFocus += new EventHandler(OnFormLoad);
+            nameBox.Dock = System.Windows.Forms.DockStyle.Fill;
+            nameBox.Font = new System.Drawing.Font("b Mitra", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
+            nameBox.Location = new System.Drawing.Point(195, 46);
+            nameBox.Margin = new System.Windows.Forms.Padding(4);
+            nameBox.Name = StringTable.GetString(3137);
+            nameBox.Size = new System.Drawing.Size(137, 39);
+            nameBox.TabIndex = 13;
+            nameBox.Focus();
+            nameBox.BackColor = Color.LightGoldenrodYellow;
+            nameBox.KeyPress += new KeyPressEventHandler(NameBoxKeyPress);
+            nameBox.GotFocus += new EventHandler(OnRowBoxGotFocus);
             // When the row is auto-loaded with a value, the field is locked. An empty value keeps
             // it editable even during auto-load.
-            if (!string.IsNullOrEmpty(num) && isAutoLoad)
+            if (!string.IsNullOrEmpty(name) && isAutoLoad)
             {
-                numT.Enabled = false;
+                nameBox.Enabled = false;
             }
-            numT.Text = num;
+            nameBox.Text = name;
             //
-            //comboBox1
+            //ageTypeBox
             //
-            comboBox1.BackColor = Color.LightGoldenrodYellow;
-            comboBox1.Dock = System.Windows.Forms.DockStyle.Fill;
-            comboBox1.Font = new System.Drawing.Font("b Mitra", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
-            comboBox1.FormattingEnabled = true;
-            comboBox1.Items.AddRange(new object[] {
+            ageTypeBox.BackColor = Color.LightGoldenrodYellow;
+            ageTypeBox.Dock = System.Windows.Forms.DockStyle.Fill;
+            ageTypeBox.Font = new System.Drawing.Font("b Mitra", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
+            ageTypeBox.FormattingEnabled = true;
+            ageTypeBox.Items.AddRange(new object[] {
                 "ازهمراه سوار شده",
                 StringTable.GetString(1000),
                 StringTable.GetString(1007)});
-            comboBox1.Location = new System.Drawing.Point(121, 46);
-            comboBox1.Margin = new System.Windows.Forms.Padding(4);
-            comboBox1.Name = "combobox1";
-            comboBox1.Size = new System.Drawing.Size(66, 40);
-            comboBox1.TabIndex = 11;
-            comboBox1.GotFocus += new EventHandler(OnPassengerTypeChanged2);
-            comboBox1.LostFocus += new EventHandler(CloseRowDropDown);
-            comboBox1.SelectedIndexChanged += new EventHandler(OnPassengerTypeChanged2);
-            // With no cartbarcode, the first item is selected. A value starting with "از" is
+            ageTypeBox.Location = new System.Drawing.Point(121, 46);
+            ageTypeBox.Margin = new System.Windows.Forms.Padding(4);
+            ageTypeBox.Name = "combobox1";
+            ageTypeBox.Size = new System.Drawing.Size(66, 40);
+            ageTypeBox.TabIndex = 11;
+            ageTypeBox.GotFocus += new EventHandler(OnPassengerTypeChanged);
+            ageTypeBox.LostFocus += new EventHandler(CloseRowDropDown);
+            ageTypeBox.SelectedIndexChanged += new EventHandler(OnPassengerTypeChanged);
+            // With no ageType, the first item is selected. A value starting with "از" is
             // mapped to that first item's full text; any other value is applied as the selected
             // text.
-            if (string.IsNullOrEmpty(cartbarcode))
+            if (string.IsNullOrEmpty(ageType))
             {
-                comboBox1.SelectedIndex = 0;
+                ageTypeBox.SelectedIndex = 0;
             }
             else
             {
-                if (cartbarcode.StartsWith("از"))
-                    comboBox1.SelectedText = "ازهمراه سوار شده";
+                if (ageType.StartsWith("از"))
+                    ageTypeBox.SelectedText = "ازهمراه سوار شده";
                 else
-                    comboBox1.SelectedText = cartbarcode;
+                    ageTypeBox.SelectedText = ageType;
                 // The type chooser is locked only for auto-loaded rows that arrived with a value.
                 if (isAutoLoad)
-                    comboBox1.Enabled = false;
+                    ageTypeBox.Enabled = false;
             }
             //
-            //CartBarcodeT
+            //familyBox
             //
-            CartBarcodeT.BackColor = Color.LightGoldenrodYellow;
-            CartBarcodeT.Dock = System.Windows.Forms.DockStyle.Fill;
-            CartBarcodeT.Font = new System.Drawing.Font("b Mitra", 11.25F, FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
-            CartBarcodeT.Location = new System.Drawing.Point(340, 46);
-            CartBarcodeT.Margin = new System.Windows.Forms.Padding(4);
-            CartBarcodeT.Name = "Num";
-            CartBarcodeT.Size = new System.Drawing.Size(177, 39);
-            CartBarcodeT.TabIndex = 12;
-            numT.BackColor = Color.LightGoldenrodYellow;
-            CartBarcodeT.KeyPress += new KeyPressEventHandler(NameBoxKeyPress);
-            CartBarcodeT.GotFocus += new EventHandler(OnFormLoad);
-            // Same rule as numT: a pre-filled card field is locked only under auto-load.
-            if (!string.IsNullOrEmpty(cartnum) && isAutoLoad)
+            familyBox.BackColor = Color.LightGoldenrodYellow;
+            familyBox.Dock = System.Windows.Forms.DockStyle.Fill;
+            familyBox.Font = new System.Drawing.Font("b Mitra", 11.25F, FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
+            familyBox.Location = new System.Drawing.Point(340, 46);
+            familyBox.Margin = new System.Windows.Forms.Padding(4);
+            familyBox.Name = "Num";
+            familyBox.Size = new System.Drawing.Size(177, 39);
+            familyBox.TabIndex = 12;
+            nameBox.BackColor = Color.LightGoldenrodYellow;
+            familyBox.KeyPress += new KeyPressEventHandler(NameBoxKeyPress);
+            familyBox.GotFocus += new EventHandler(OnRowBoxGotFocus);
+            // Same rule as nameBox: a pre-filled family field is locked only under auto-load.
+            if (!string.IsNullOrEmpty(family) && isAutoLoad)
             {
-                CartBarcodeT.Enabled = false;
+                familyBox.Enabled = false;
             }
-            CartBarcodeT.Text = cartnum;
+            familyBox.Text = family;
             //
-            //label1
+            //nameLabel
             //
-            label1.Anchor = System.Windows.Forms.AnchorStyles.None;
-            label1.AutoSize = true;
-            label1.Font = new System.Drawing.Font("b Mitra", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
-            label1.Location = new System.Drawing.Point(247, 3);
-            label1.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-            label1.Name = "label8";
-            label1.Size = new System.Drawing.Size(32, 36);
-            label1.TabIndex = 3;
-            label1.Text = "ش.همراه";
+            nameLabel.Anchor = System.Windows.Forms.AnchorStyles.None;
+            nameLabel.AutoSize = true;
+            nameLabel.Font = new System.Drawing.Font("b Mitra", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
+            nameLabel.Location = new System.Drawing.Point(247, 3);
+            nameLabel.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            nameLabel.Name = "label8";
+            nameLabel.Size = new System.Drawing.Size(32, 36);
+            nameLabel.TabIndex = 3;
+            nameLabel.Text = "ش.همراه";
             //
-            //label4
+            //familyLabel
             //
-            label4.Anchor = System.Windows.Forms.AnchorStyles.None;
-            label4.AutoSize = true;
-            label4.Font = new System.Drawing.Font("b Mitra", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
-            label4.Location = new System.Drawing.Point(379, 3);
-            label4.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-            label4.Name = "label7";
-            label4.Size = new System.Drawing.Size(99, 36);
-            label4.TabIndex = 4;
-            label4.Text = "بارکدکارت";
+            familyLabel.Anchor = System.Windows.Forms.AnchorStyles.None;
+            familyLabel.AutoSize = true;
+            familyLabel.Font = new System.Drawing.Font("b Mitra", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
+            familyLabel.Location = new System.Drawing.Point(379, 3);
+            familyLabel.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            familyLabel.Name = "label7";
+            familyLabel.Size = new System.Drawing.Size(99, 36);
+            familyLabel.TabIndex = 4;
+            familyLabel.Text = "بارکدکارت";
             //
-            //label3
+            //nationalCodeLabel
             //
-            label3.Anchor = System.Windows.Forms.AnchorStyles.None;
-            label3.AutoSize = true;
-            label3.Font = new System.Drawing.Font("b Mitra", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
-            label3.Location = new System.Drawing.Point(543, 3);
-            label3.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-            label3.Name = "label6";
-            label3.Size = new System.Drawing.Size(83, 36);
-            label3.TabIndex = 6;
-            label3.Text = "ساعت تردد";
+            nationalCodeLabel.Anchor = System.Windows.Forms.AnchorStyles.None;
+            nationalCodeLabel.AutoSize = true;
+            nationalCodeLabel.Font = new System.Drawing.Font("b Mitra", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
+            nationalCodeLabel.Location = new System.Drawing.Point(543, 3);
+            nationalCodeLabel.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            nationalCodeLabel.Name = "label6";
+            nationalCodeLabel.Size = new System.Drawing.Size(83, 36);
+            nationalCodeLabel.TabIndex = 6;
+            nationalCodeLabel.Text = "ساعت تردد";
             //
-            //CartNum
+            //nationalCodeBox
             //
-            CartNum.Dock = System.Windows.Forms.DockStyle.Fill;
-            CartNum.Font = new System.Drawing.Font("b Mitra", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
-            CartNum.Location = new System.Drawing.Point(525, 46);
-            CartNum.Margin = new System.Windows.Forms.Padding(4);
-            CartNum.Name = "num";
-            CartNum.Size = new System.Drawing.Size(119, 39);
-            CartNum.TabIndex = 14;
+            nationalCodeBox.Dock = System.Windows.Forms.DockStyle.Fill;
+            nationalCodeBox.Font = new System.Drawing.Font("b Mitra", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
+            nationalCodeBox.Location = new System.Drawing.Point(525, 46);
+            nationalCodeBox.Margin = new System.Windows.Forms.Padding(4);
+            nationalCodeBox.Name = "num";
+            nationalCodeBox.Size = new System.Drawing.Size(119, 39);
+            nationalCodeBox.TabIndex = 14;
             // Ten characters at most. The national-code check runs when focus leaves the box, and
             // only digits can be typed.
-            CartNum.MaxLength = 10;
-            CartNum.Leave += new EventHandler(ValidateNationalCode);
+            nationalCodeBox.MaxLength = 10;
+            nationalCodeBox.Leave += new EventHandler(ValidateNationalCode);
             // Focusing this box writes the row's name fields to the status bar.
-            CartNum.GotFocus += new EventHandler(ShowRowStatus);
-            CartNum.Tag = i;
-            CartNum.KeyPress += new KeyPressEventHandler(BlockNonDigitKeys);
-            if (!string.IsNullOrEmpty(type))
+            nationalCodeBox.GotFocus += new EventHandler(ShowRowStatus);
+            nationalCodeBox.Tag = i;
+            nationalCodeBox.KeyPress += new KeyPressEventHandler(BlockNonDigitKeys);
+            if (!string.IsNullOrEmpty(nationalCode))
             {
-                // The type argument fills CartNum, trimmed of surrounding spaces.
-                CartNum.Text = type.Trim();
+                // The nationalCode argument fills nationalCodeBox, trimmed of surrounding spaces.
+                nationalCodeBox.Text = nationalCode.Trim();
             }
             //
-            //label2
+            //rowLabel
             //
-            label2.Dock = System.Windows.Forms.DockStyle.Fill;
-            label2.Font = new System.Drawing.Font("b Mitra", 11.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            label2.Location = new System.Drawing.Point(195, 46);
-            label2.Margin = new System.Windows.Forms.Padding(4);
-            label2.Size = new System.Drawing.Size(137, 39);
-            label2.TabIndex = 9;
+            rowLabel.Dock = System.Windows.Forms.DockStyle.Fill;
+            rowLabel.Font = new System.Drawing.Font("b Mitra", 11.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            rowLabel.Location = new System.Drawing.Point(195, 46);
+            rowLabel.Margin = new System.Windows.Forms.Padding(4);
+            rowLabel.Size = new System.Drawing.Size(137, 39);
+            rowLabel.TabIndex = 9;
             // The shown number subtracts infantCount from the row number. For example, with i = 5
             // and infantCount = 1 the caption reads "تردد 4".
-            label2.Text = "تردد " + (i - infantCount);
-            label2.Tag = i;
-            // A row that arrived with a num value has its caption label disabled.
-            if (!string.IsNullOrEmpty(num))
+            rowLabel.Text = "تردد " + (i - infantCount);
+            rowLabel.Tag = i;
+            // A row that arrived with a name value has its caption label disabled.
+            if (!string.IsNullOrEmpty(name))
             {
-                label2.Enabled = false;
+                rowLabel.Enabled = false;
             }
             //
-            //labelnumdesc
+            //ageTypeLabel
             //
-            labelnumdesc.Anchor = System.Windows.Forms.AnchorStyles.None;
-            labelnumdesc.AutoSize = true;
-            labelnumdesc.Font = new System.Drawing.Font("b Mitra", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
-            labelnumdesc.Location = new System.Drawing.Point(135, 3);
-            labelnumdesc.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-            labelnumdesc.Name = StringTable.GetString(4436);
-            labelnumdesc.Size = new System.Drawing.Size(37, 36);
-            labelnumdesc.TabIndex = 2;
-            labelnumdesc.Text = StringTable.GetString(20562);
+            ageTypeLabel.Anchor = System.Windows.Forms.AnchorStyles.None;
+            ageTypeLabel.AutoSize = true;
+            ageTypeLabel.Font = new System.Drawing.Font("b Mitra", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
+            ageTypeLabel.Location = new System.Drawing.Point(135, 3);
+            ageTypeLabel.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            ageTypeLabel.Name = StringTable.GetString(4436);
+            ageTypeLabel.Size = new System.Drawing.Size(37, 36);
+            ageTypeLabel.TabIndex = 2;
+            ageTypeLabel.Text = StringTable.GetString(20562);
             //
-            //labeltype
+            //airlineLabel
             //
-            labeltype.Anchor = System.Windows.Forms.AnchorStyles.Left;
-            labeltype.AutoSize = true;
-            labeltype.Font = new System.Drawing.Font("b Mitra", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
-            labeltype.Location = new System.Drawing.Point(51, 3);
-            labeltype.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-            labeltype.Name = StringTable.GetString(3885);
-            labeltype.Size = new System.Drawing.Size(58, 36);
-            labeltype.TabIndex = 1;
-            labeltype.Text = StringTable.GetString(20569);
+            airlineLabel.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            airlineLabel.AutoSize = true;
+            airlineLabel.Font = new System.Drawing.Font("b Mitra", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
+            airlineLabel.Location = new System.Drawing.Point(51, 3);
+            airlineLabel.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            airlineLabel.Name = StringTable.GetString(3885);
+            airlineLabel.Size = new System.Drawing.Size(58, 36);
+            airlineLabel.TabIndex = 1;
+            airlineLabel.Text = StringTable.GetString(20569);
             //
-            //typeCB
+            //airlineBox
             //
-            typeCB.Dock = System.Windows.Forms.DockStyle.Left;
-            typeCB.Font = new System.Drawing.Font("b Mitra", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
-            typeCB.FormattingEnabled = true;
-            typeCB.Items.AddRange(new object[] {
+            airlineBox.Dock = System.Windows.Forms.DockStyle.Left;
+            airlineBox.Font = new System.Drawing.Font("b Mitra", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
+            airlineBox.FormattingEnabled = true;
+            airlineBox.Items.AddRange(new object[] {
                 StringTable.GetString(4536),
                 StringTable.GetString(4541),
                 StringTable.GetString(4566),
@@ -360,70 +347,70 @@ namespace IxvoTro
                 StringTable.GetString(4551),
                 StringTable.GetString(4556),
                 StringTable.GetString(4561)});
-            typeCB.Location = new System.Drawing.Point(48, 46);
-            typeCB.Margin = new System.Windows.Forms.Padding(4);
-            typeCB.Name = "type";
-            typeCB.Size = new System.Drawing.Size(40, 40);
-            typeCB.TabIndex = 10;
-            typeCB.SelectedIndexChanged += new EventHandler(OnRegionSelected);
-            if (string.IsNullOrEmpty(time))
+            airlineBox.Location = new System.Drawing.Point(48, 46);
+            airlineBox.Margin = new System.Windows.Forms.Padding(4);
+            airlineBox.Name = "type";
+            airlineBox.Size = new System.Drawing.Size(40, 40);
+            airlineBox.TabIndex = 10;
+            airlineBox.SelectedIndexChanged += new EventHandler(OnAirlineSelected);
+            if (string.IsNullOrEmpty(airline))
             {
-                typeCB.SelectedIndex = 0;
+                airlineBox.SelectedIndex = 0;
             }
             else
             {
-                typeCB.SelectedText = time;
-                if (isAutoLoad) typeCB.Enabled = false;
+                airlineBox.SelectedText = airline;
+                if (isAutoLoad) airlineBox.Enabled = false;
             }
             //
-            //labelfortransinout
+            //sexLabel
             //
-            labelfortransinout.Anchor = System.Windows.Forms.AnchorStyles.None;
-            labelfortransinout.AutoSize = true;
-            labelfortransinout.Font = new System.Drawing.Font("b Mitra", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
-            labelfortransinout.Location = new System.Drawing.Point(656, 3);
-            labelfortransinout.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-            labelfortransinout.Name = "label5";
-            labelfortransinout.Size = new System.Drawing.Size(64, 36);
-            labelfortransinout.TabIndex = 7;
-            labelfortransinout.Text = "ترانسير";
+            sexLabel.Anchor = System.Windows.Forms.AnchorStyles.None;
+            sexLabel.AutoSize = true;
+            sexLabel.Font = new System.Drawing.Font("b Mitra", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
+            sexLabel.Location = new System.Drawing.Point(656, 3);
+            sexLabel.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            sexLabel.Name = "label5";
+            sexLabel.Size = new System.Drawing.Size(64, 36);
+            sexLabel.TabIndex = 7;
+            sexLabel.Text = "ترانسير";
             //
-            //fortransinoutCB
+            //sexBox
             //
-            fortransinoutCB.AutoCompleteMode = AutoCompleteMode.Append;
-            fortransinoutCB.AutoCompleteSource = AutoCompleteSource.ListItems;
-            fortransinoutCB.Font = new System.Drawing.Font("b Mitra", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
-            fortransinoutCB.FormattingEnabled = true;
-            fortransinoutCB.Items.AddRange(new object[] {
+            sexBox.AutoCompleteMode = AutoCompleteMode.Append;
+            sexBox.AutoCompleteSource = AutoCompleteSource.ListItems;
+            sexBox.Font = new System.Drawing.Font("b Mitra", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
+            sexBox.FormattingEnabled = true;
+            sexBox.Items.AddRange(new object[] {
                 StringTable.GetString(20614),
                 StringTable.GetString(20617),
                 StringTable.GetString(20620),
                 StringTable.GetString(20625)});
-            fortransinoutCB.Location = new System.Drawing.Point(652, 46);
-            fortransinoutCB.Margin = new System.Windows.Forms.Padding(4);
-            fortransinoutCB.Name = "fortransinout";
-            fortransinoutCB.Size = new System.Drawing.Size(72, 40);
-            fortransinoutCB.TabIndex = 14;
-            // The first item is the default. A non-empty date argument then overrides it with its
+            sexBox.Location = new System.Drawing.Point(652, 46);
+            sexBox.Margin = new System.Windows.Forms.Padding(4);
+            sexBox.Name = "fortransinout";
+            sexBox.Size = new System.Drawing.Size(72, 40);
+            sexBox.TabIndex = 14;
+            // The first item is the default. A non-empty sex argument then overrides it with its
             // trimmed text.
-            fortransinoutCB.SelectedIndex = 0;
-            if (!string.IsNullOrEmpty(date))
+            sexBox.SelectedIndex = 0;
+            if (!string.IsNullOrEmpty(sex))
             {
-                fortransinoutCB.Text = date.Trim();
+                sexBox.Text = sex.Trim();
             }
             //
-            //labelnum
+            //birthdateLabel
             //
-            labelnum.Anchor = System.Windows.Forms.AnchorStyles.None;
-            labelnum.AutoSize = true;
-            labelnum.Font = new System.Drawing.Font("b Mitra", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
-            labelnum.Location = new System.Drawing.Point(752, 3);
-            labelnum.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-            labelnum.Name = "label4";
-            labelnum.Size = new System.Drawing.Size(83, 36);
-            labelnum.TabIndex = 8;
-            labelnum.Text = "شماره تردد";
-            labelnum.Enabled = true;
+            birthdateLabel.Anchor = System.Windows.Forms.AnchorStyles.None;
+            birthdateLabel.AutoSize = true;
+            birthdateLabel.Font = new System.Drawing.Font("b Mitra", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
+            birthdateLabel.Location = new System.Drawing.Point(752, 3);
+            birthdateLabel.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            birthdateLabel.Name = "label4";
+            birthdateLabel.Size = new System.Drawing.Size(83, 36);
+            birthdateLabel.TabIndex = 8;
+            birthdateLabel.Text = "شماره تردد";
+            birthdateLabel.Enabled = true;
             //
             //dateTimePickerT
             //
@@ -436,10 +423,10 @@ namespace IxvoTro
             dateTimePickerT.TabIndex = 3;
             // ResumeLayout(false) does not force a layout of the form here. Only the row panel is
             // laid out explicitly, just before it is returned.
-            tableLayoutPanel1.ResumeLayout(false);
-            tableLayoutPanel1.PerformLayout();
+            rowPanel.ResumeLayout(false);
+            rowPanel.PerformLayout();
             this.ResumeLayout(false);
-            return tableLayoutPanel1;
+            return rowPanel;
 
         }
 
@@ -454,7 +441,7 @@ namespace IxvoTro
             int months = 0;
             MaskedTextBox dateBox = (MaskedTextBox)sender;
             // The box's Tag is the 1-based row number, so the row sits at Tag - 1 in
-            // passengerPanel. Controls[8] within the row is comboBox1, the passenger type.
+            // passengerPanel. Controls[8] within the row is ageTypeBox, the passenger type.
             ComboBox passengerType = (ComboBox)passengerPanel.Controls[int.Parse(dateBox.Tag.ToString()) - 1].Controls[8];
             if (airlineComboBox.Text.StartsWith(StringTable.GetString(4536)) && dateMaskBox.Text.Trim().Replace("_", "").Length == 8 && dateMaskBox.Visible)
             {
@@ -486,7 +473,7 @@ namespace IxvoTro
         }
 
         /// <summary>
-        /// Puts "CartBarcodeT_numT" for the focused row into the status bar, with both values
+        /// Puts "family_name" for the focused row into the status bar, with both values
         /// passed through ToValidName.
         /// </summary>
         private void ShowRowStatus(object sender, EventArgs e)
@@ -495,14 +482,14 @@ namespace IxvoTro
             // swallowed, and the status bar keeps its previous text.
             try
             {
-                TextBox maskedTextBoxT = (TextBox)sender;
+                TextBox codeBox = (TextBox)sender;
                 // Same lookup as the date check: the 1-based row number in the sender's Tag gives
                 // the position Tag - 1 in passengerPanel.
-                TableLayoutPanel layOutTableT = (TableLayoutPanel)passengerPanel.Controls[int.Parse(maskedTextBoxT.Tag.ToString()) - 1];
+                TableLayoutPanel row = (TableLayoutPanel)passengerPanel.Controls[int.Parse(codeBox.Tag.ToString()) - 1];
 
-                // Controls[10] is CartBarcodeT and Controls[9] is numT, following the order in
+                // Controls[10] is familyBox and Controls[9] is nameBox, following the order in
                 // which CreateRow added them.
-                statusBar.Text = ToValidName(layOutTableT.Controls[10].Text.Trim()) + "_" + ToValidName(((TextBox)layOutTableT.Controls[9]).Text.Trim());
+                statusBar.Text = ToValidName(row.Controls[10].Text.Trim()) + "_" + ToValidName(((TextBox)row.Controls[9]).Text.Trim());
             }
             catch { }
         }

@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using System.Text.RegularExpressions;
-using System.Threading;
 using System.Windows.Forms;
 using JalbevikTicketParsing;
 using FPSLibrary;
@@ -31,8 +30,6 @@ namespace IxvoTro
         private void CapitalizeFirstLetter(object sender, EventArgs e)
         {
             TextBox txt = (TextBox)sender;
-            var cultureInfo = Thread.CurrentThread.CurrentCulture;
-            var textInfo = cultureInfo.TextInfo;
             if (txt.Text.Length == 0)
                 return;
             string NewStr = txt.Text.Replace(txt.Text.Substring(0, 1), txt.Text.Substring(0, 1).ToUpper());
@@ -40,8 +37,8 @@ namespace IxvoTro
 
         private void OpenDropDownOnEnter(object sender, EventArgs e)
         {
-            ComboBox _ageType = (ComboBox)sender;
-            _ageType.DroppedDown = true;
+            ComboBox comboBox = (ComboBox)sender;
+            comboBox.DroppedDown = true;
         }
 
         private void SetDateMaskVisible(bool visible)
@@ -57,8 +54,8 @@ namespace IxvoTro
                 // 20728 rows are skipped; a qualifying row breaks out and returns true.
                 if (passenger.Controls[8].Text == StringTable.GetString(20728))
                     continue;
-                ComboBox _ageType = (ComboBox)passenger.Controls[8];
-                if (!_ageType.Text.Trim().StartsWith(StringTable.GetString(21265)) && airlineComboBox.Text.Trim().StartsWith(StringTable.GetString(4536)))
+                ComboBox ageTypeBox = (ComboBox)passenger.Controls[8];
+                if (!ageTypeBox.Text.Trim().StartsWith(StringTable.GetString(21265)) && airlineComboBox.Text.Trim().StartsWith(StringTable.GetString(4536)))
                 {
                     hasDomesticPassenger = true;
                     break;
@@ -71,65 +68,65 @@ namespace IxvoTro
             return hasDomesticPassenger;
         }
 
-        private void OnPassengerTypeChanged2(object sender, EventArgs e)
+        private void OnPassengerTypeChanged(object sender, EventArgs e)
         {
-            ComboBox _ageType = (ComboBox)sender;
-            if (!_ageType.SelectedIndex.Equals(0) && airlineComboBox.Text.StartsWith(StringTable.GetString(4536)))
+            ComboBox ageTypeBox = (ComboBox)sender;
+            if (!ageTypeBox.SelectedIndex.Equals(0) && airlineComboBox.Text.StartsWith(StringTable.GetString(4536)))
             {
                 hasDomesticPassenger = true;
                 SetDateMaskVisible(true);
             }
             else if (!HasDomesticPassenger())
                 SetDateMaskVisible(false);
-            if (_ageType.Tag == null)
+            if (ageTypeBox.Tag == null)
                 return;
             // Tag holds the 1-based row number, so subtracting one gives the row's position in
             // passengerPanel.Controls. This holds only while tags stay contiguous.
-            TableLayoutPanel _addedPro = (TableLayoutPanel)passengerPanel.Controls[int.Parse(_ageType.Tag.ToString()) - 1];
-            ComboBox _Sex = (ComboBox)_addedPro.Controls[12];
-            MaskedTextBox _DoB = (MaskedTextBox)_addedPro.Controls[13];
-            _Sex.Items.Clear();
+            TableLayoutPanel row = (TableLayoutPanel)passengerPanel.Controls[int.Parse(ageTypeBox.Tag.ToString()) - 1];
+            ComboBox sexBox = (ComboBox)row.Controls[12];
+            MaskedTextBox birthdateBox = (MaskedTextBox)row.Controls[13];
+            sexBox.Items.Clear();
             // Index 2 swaps in the 20620/20625 options; every other index uses the 20614/20617
             // options. The first option is preselected in both cases.
-            if (_ageType.SelectedIndex == 2)
+            if (ageTypeBox.SelectedIndex == 2)
             {
-                _Sex.Items.AddRange(new object[] { StringTable.GetString(20620), StringTable.GetString(20625) });
-                _Sex.Text = StringTable.GetString(20620);
+                sexBox.Items.AddRange(new object[] { StringTable.GetString(20620), StringTable.GetString(20625) });
+                sexBox.Text = StringTable.GetString(20620);
             }
             else
             {
-                _Sex.Items.AddRange(new object[] { StringTable.GetString(20614), StringTable.GetString(20617) });
-                _Sex.Text = StringTable.GetString(20614);
+                sexBox.Items.AddRange(new object[] { StringTable.GetString(20614), StringTable.GetString(20617) });
+                sexBox.Text = StringTable.GetString(20614);
             }
 
             // The birth date is disabled only for index 0 when the airline text lacks 4536. Any
             // other index enables it again, and index 0 with a 4536 airline leaves it as it was.
-            if (_ageType.SelectedIndex.Equals(0) && !airlineComboBox.Text.Contains(StringTable.GetString(4536)))
+            if (ageTypeBox.SelectedIndex.Equals(0) && !airlineComboBox.Text.Contains(StringTable.GetString(4536)))
             {
-                _DoB.Enabled = false;
+                birthdateBox.Enabled = false;
             }
 
-            if (!_ageType.SelectedIndex.Equals(0))
-                _DoB.Enabled = true;
+            if (!ageTypeBox.SelectedIndex.Equals(0))
+                birthdateBox.Enabled = true;
             UpdateRowLabels();
         }
 
         private void OpenDropDownOnKeyDown(object sender, KeyEventArgs e)
         {
-            ComboBox _ageType = (ComboBox)sender;
+            ComboBox comboBox = (ComboBox)sender;
             // Any key except Enter opens the list, so Enter can still move on without opening it.
             if (!e.KeyCode.Equals(Keys.Return))
             {
-                _ageType.DroppedDown = true;
+                comboBox.DroppedDown = true;
             }
         }
 
         private void RemovePassengerRow(object sender, EventArgs e)
         {
-            string _pas = sender.GetType().GetProperty("Tag").GetValue(sender, null).ToString();
+            string rowNumber = sender.GetType().GetProperty("Tag").GetValue(sender, null).ToString();
             foreach (TableLayoutPanel passenger in passengerPanel.Controls)
             {
-                if (passenger.Controls[0].Tag.ToString() == _pas)
+                if (passenger.Controls[0].Tag.ToString() == rowNumber)
                 {
                     // Only 20728 rows lower infantCount when removed.
                     if (passenger.Controls[8].Text == StringTable.GetString(20728))
@@ -146,13 +143,13 @@ namespace IxvoTro
 
             foreach (TableLayoutPanel passenger in passengerPanel.Controls)
             {
-                if (int.Parse(passenger.Tag.ToString()) < int.Parse(_pas))
+                if (int.Parse(passenger.Tag.ToString()) < int.Parse(rowNumber))
                     continue;
                 // After row N is removed, every row tagged N or higher moves down by one. For
                 // example, rows 1,2,3,4 with 2 removed become 1,2,3, so Tag minus one stays a
                 // valid index into passengerPanel.Controls.
-                TableLayoutPanel _newPas = RetagPanel(passenger, (int.Parse(passenger.Tag.ToString()) - 1).ToString());
-                passenger.Tag = _newPas.Tag;
+                TableLayoutPanel retagged = RetagPanel(passenger, (int.Parse(passenger.Tag.ToString()) - 1).ToString());
+                passenger.Tag = retagged.Tag;
                 // Rows of type 20728 keep their label; all other rows are relabelled with their
                 // new number.
                 if (!passenger.Controls[8].Text.Equals(StringTable.GetString(20728)))
@@ -170,60 +167,59 @@ namespace IxvoTro
             }
         }
 
-        private TableLayoutPanel RetagPanel(TableLayoutPanel input, string _no)
+        private TableLayoutPanel RetagPanel(TableLayoutPanel input, string rowNumber)
         {
-            TableLayoutPanel _newPassenger = new TableLayoutPanel();
-            for (int _i = 0; _i < input.Controls.Count; _i++)
-                input.Controls[_i].Tag = _no;
+            for (int i = 0; i < input.Controls.Count; i++)
+                input.Controls[i].Tag = rowNumber;
             // Every child gets the row number, so handlers that read sender.Tag can find their
             // row.
-            input.Tag = _no;
+            input.Tag = rowNumber;
             return input;
         }
 
         private void PickEnglishDate(object sender, EventArgs e)
         {
-            string _oldDate = sender.GetType().GetProperty("Text").GetValue(sender, null).ToString();
-            FrmDateBox Dob = new FrmDateBox(_oldDate);
-            DialogResult _result = Dob.ShowDialog();
-            string _enDate = "";
-            if (Dob.DialogResult == DialogResult.OK)
+            string oldDate = sender.GetType().GetProperty("Text").GetValue(sender, null).ToString();
+            FrmDateBox dateDialog = new FrmDateBox(oldDate);
+            dateDialog.ShowDialog();
+            string englishDate = "";
+            if (dateDialog.DialogResult == DialogResult.OK)
             {
-                _enDate = Dob.SelectedEnglishDate;
+                englishDate = dateDialog.SelectedEnglishDate;
             }
             else
             {
                 // If the picker is cancelled, the field keeps its text, as with the Persian picker
                 // below.
-                _enDate = _oldDate;
+                englishDate = oldDate;
             }
-            Dob.Dispose();
+            dateDialog.Dispose();
 
-            sender.GetType().GetProperty("Text").SetValue(sender, _enDate, null);
-            dateButton.Focus();
+            sender.GetType().GetProperty("Text").SetValue(sender, englishDate, null);
+            addAdultButton.Focus();
         }
 
         private void SelectAllText(object sender, EventArgs e)
         {
             // Reflection lets this handler serve any control with Text and selection properties. A
             // control without them makes GetProperty return null and the call throw.
-            int _length = sender.GetType().GetProperty("Text").GetValue(sender, null).ToString().Length;
+            int length = sender.GetType().GetProperty("Text").GetValue(sender, null).ToString().Length;
             sender.GetType().GetProperty("SelectionStart").SetValue(sender, 0, null);
-            sender.GetType().GetProperty("SelectionLength").SetValue(sender, _length, null);
+            sender.GetType().GetProperty("SelectionLength").SetValue(sender, length, null);
         }
 
         private void PickPersianDate(object sender, EventArgs e)
         {
-            string _oldDate = sender.GetType().GetProperty("Text").GetValue(sender, null).ToString();
-            FrmDateBox Dob = new FrmDateBox(_oldDate);
-            DialogResult _result = Dob.ShowDialog();
-            string _persDate = "";
-            if (Dob.DialogResult == DialogResult.OK)
+            string oldDate = sender.GetType().GetProperty("Text").GetValue(sender, null).ToString();
+            FrmDateBox dateDialog = new FrmDateBox(oldDate);
+            dateDialog.ShowDialog();
+            string persianDate = "";
+            if (dateDialog.DialogResult == DialogResult.OK)
             {
-                _persDate = Dob.SelectedPersianDate;
-                sender.GetType().GetProperty("Text").SetValue(sender, _persDate, null);
+                persianDate = dateDialog.SelectedPersianDate;
+                sender.GetType().GetProperty("Text").SetValue(sender, persianDate, null);
             }
-            Dob.Dispose();
+            dateDialog.Dispose();
         }
 
         private void AddAdultRow(object sender, EventArgs e)
@@ -241,10 +237,9 @@ namespace IxvoTro
             }
 
             passengerPanel.Controls.Add(CreateRow(rowCounter, "", "", "", AL, "", "", ""));
-            TableLayoutPanel _newPanel = (TableLayoutPanel)passengerPanel.Controls[passengerPanel.Controls.Count - 1];
-            _newPanel = RetagPanel(_newPanel, rowCounter.ToString());
-            var _with3 = _newPanel.Controls[10];
-            _with3.Focus();
+            TableLayoutPanel newRow = (TableLayoutPanel)passengerPanel.Controls[passengerPanel.Controls.Count - 1];
+            newRow = RetagPanel(newRow, rowCounter.ToString());
+            newRow.Controls[10].Focus();
             ReviewRows();
         }
 
@@ -261,158 +256,157 @@ namespace IxvoTro
             }
 
             passengerPanel.Controls.Add(BuildTicketRow(rowCounter, "", "", "", AL, "", "", ""));
-            TableLayoutPanel _newPanel = (TableLayoutPanel)passengerPanel.Controls[passengerPanel.Controls.Count - 1];
-            _newPanel = RetagPanel(_newPanel, rowCounter.ToString());
-            var _with5 = _newPanel.Controls[10];
-            _with5.Focus();
+            TableLayoutPanel newRow = (TableLayoutPanel)passengerPanel.Controls[passengerPanel.Controls.Count - 1];
+            newRow = RetagPanel(newRow, rowCounter.ToString());
+            newRow.Controls[10].Focus();
             ReviewRows();
         }
 
-        private Passenger ReadPassenger(TableLayoutPanel _addedPro)
+        private Passenger ReadPassenger(TableLayoutPanel row)
         {
-            Passenger passanger = new Passenger();
-            passanger.Name = ToValidName(_addedPro.Controls[9].Text.Trim());
-            passanger.Family = ToValidName(_addedPro.Controls[10].Text.Trim());
-            if (string.IsNullOrEmpty(passanger.Name) || string.IsNullOrEmpty(passanger.Family))
+            Passenger passenger = new Passenger();
+            passenger.Name = ToValidName(row.Controls[9].Text.Trim());
+            passenger.Family = ToValidName(row.Controls[10].Text.Trim());
+            if (string.IsNullOrEmpty(passenger.Name) || string.IsNullOrEmpty(passenger.Family))
             {
-                errorMessages = errorMessages + StringTable.GetString(21337) + _addedPro.Controls[7].Text + StringTable.GetString(21364);
+                errorMessages = errorMessages + StringTable.GetString(21337) + row.Controls[7].Text + StringTable.GetString(21364);
                 errorMessages += StringTable.GetString(14408);
             }
 
-            ComboBox _ageTypes = (ComboBox)_addedPro.Controls[8];
-            ComboBox _sex = (ComboBox)_addedPro.Controls[12];
-            TextBox _parrent;
+            ComboBox ageTypeBox = (ComboBox)row.Controls[8];
+            ComboBox sexBox = (ComboBox)row.Controls[12];
+            TextBox parentBox;
             // A row with fewer than 17 controls is the domestic layout and keeps its parent box at
             // index 15. The foreign layout keeps it at index 21.
-            if (_addedPro.Controls.Count < 17)
+            if (row.Controls.Count < 17)
             {
-                _parrent = (TextBox)_addedPro.Controls[15];
+                parentBox = (TextBox)row.Controls[15];
             }
             else
             {
-                _parrent = (TextBox)_addedPro.Controls[21];
+                parentBox = (TextBox)row.Controls[21];
             }
 
-            if (_ageTypes.Text.StartsWith(StringTable.GetString(21417)))
+            if (ageTypeBox.Text.StartsWith(StringTable.GetString(21417)))
             {
                 // The comparison is made on upper-cased text, so the stored option must be upper
                 // case to match. Any other value, including empty, falls through to the female
                 // branch.
-                if (_sex.Text.Trim().ToUpper() == StringTable.GetString(20614))
+                if (sexBox.Text.Trim().ToUpper() == StringTable.GetString(20614))
                 {
-                    passanger.AgeType = Passenger.AgeTypeEnum.Mr;
-                    passanger.Sex = Passenger.SexEnum.Male;
+                    passenger.AgeType = Passenger.AgeTypeEnum.Mr;
+                    passenger.Sex = Passenger.SexEnum.Male;
                 }
                 else
                 {
-                    passanger.AgeType = Passenger.AgeTypeEnum.Mrs;
-                    passanger.Sex = Passenger.SexEnum.Female;
+                    passenger.AgeType = Passenger.AgeTypeEnum.Mrs;
+                    passenger.Sex = Passenger.SexEnum.Female;
                 }
             }
-            else if (_ageTypes.Text.StartsWith(StringTable.GetString(21420)))
+            else if (ageTypeBox.Text.StartsWith(StringTable.GetString(21420)))
             {
-                passanger.AgeType = Passenger.AgeTypeEnum.Child;
-                if (_sex.Text.Trim().ToUpper() == StringTable.GetString(20614))
+                passenger.AgeType = Passenger.AgeTypeEnum.Child;
+                if (sexBox.Text.Trim().ToUpper() == StringTable.GetString(20614))
                 {
-                    passanger.Sex = Passenger.SexEnum.Male;
+                    passenger.Sex = Passenger.SexEnum.Male;
                 }
                 else
                 {
-                    passanger.Sex = Passenger.SexEnum.Female;
+                    passenger.Sex = Passenger.SexEnum.Female;
                 }
             }
             else
             {
-                if (_sex.Text.Trim().ToUpper() == StringTable.GetString(20620))
+                if (sexBox.Text.Trim().ToUpper() == StringTable.GetString(20620))
                 {
-                    passanger.Sex = Passenger.SexEnum.MaleInfant;
+                    passenger.Sex = Passenger.SexEnum.MaleInfant;
                 }
                 else
                 {
-                    passanger.Sex = Passenger.SexEnum.FemaleInfant;
+                    passenger.Sex = Passenger.SexEnum.FemaleInfant;
                 }
 
-                passanger.AgeType = Passenger.AgeTypeEnum.Infant;
+                passenger.AgeType = Passenger.AgeTypeEnum.Infant;
                 if (autoFillCheckBox.Visible && autoFillCheckBox.Enabled)
                 {
-                    int _parrentValue = 0;
+                    int parent = 0;
                     // If the text is empty or not a number, TryParse leaves 0, so Parrent becomes
                     // 0.
-                    int.TryParse(_parrent.Text.Trim(), out _parrentValue);
-                    passanger.Parrent = _parrentValue;
+                    int.TryParse(parentBox.Text.Trim(), out parent);
+                    passenger.Parrent = parent;
                 }
             }
 
-            if (_addedPro.Controls.Count < 17)
+            if (row.Controls.Count < 17)
             {
-                passanger.IsForeign = false;
+                passenger.IsForeign = false;
             }
             else
             {
-                passanger.IsForeign = true;
+                passenger.IsForeign = true;
             }
 
             // Index 11 is the passport code on foreign rows and the national code on domestic
             // rows. Indexes 15, 17 and 19 exist only in the foreign layout.
-            if (passanger.IsForeign)
+            if (passenger.IsForeign)
             {
-                passanger.PassportCode = _addedPro.Controls[11].Text.Trim();
-                passanger.issuerCountry = _addedPro.Controls[15].Text.Trim();
-                passanger.NativeCountry = _addedPro.Controls[17].Text.Trim();
-                passanger.validatePassport = _addedPro.Controls[19].Text.Trim();
+                passenger.PassportCode = row.Controls[11].Text.Trim();
+                passenger.issuerCountry = row.Controls[15].Text.Trim();
+                passenger.NativeCountry = row.Controls[17].Text.Trim();
+                passenger.validatePassport = row.Controls[19].Text.Trim();
             }
             else
             {
-                passanger.NationalCode = _addedPro.Controls[11].Text.Trim();
+                passenger.NationalCode = row.Controls[11].Text.Trim();
             }
 
-            passanger.Birthdate = _addedPro.Controls[13].Text.Trim();
-            return passanger;
+            passenger.Birthdate = row.Controls[13].Text.Trim();
+            return passenger;
         }
 
-        private string ToValidName(string _name)
+        private string ToValidName(string name)
         {
-            Regex _regex = new Regex(StringTable.GetString(21423));
+            Regex regex = new Regex(StringTable.GetString(21423));
             // Names that match the pattern are kept as typed; all others go through
             // TextNormalizer.
-            if (_regex.IsMatch(_name))
+            if (regex.IsMatch(name))
             {
-                return _name;
+                return name;
             }
             else
             {
-                return TextNormalizer.Normalize(_name);
+                return TextNormalizer.Normalize(name);
             }
         }
 
         private TicketRecord BuildReservation()
         {
-            TicketRecord _retRow = new TicketRecord();
-            int _psangerID = 0;
-            int _nonpassInf = 0;
+            TicketRecord reservation = new TicketRecord();
+            int lastPassengerId = 0;
+            int infantNumber = 0;
             // Substring throws ArgumentOutOfRangeException if the airline text is shorter than two
             // characters.
-            _retRow.AirlineCode = airlineComboBox.Text.Substring(0, 2);
+            reservation.AirlineCode = airlineComboBox.Text.Substring(0, 2);
             if (!string.IsNullOrEmpty(emailTextBox.Text))
             {
-                ValidateSecondary();
-                if (isPrinting && airlineComboBox.Text.StartsWith(StringTable.GetString(4536)))
+                ValidateEmail();
+                if (invalidEmail && airlineComboBox.Text.StartsWith(StringTable.GetString(4536)))
                 {
                     errorMessages += StringTable.GetString(21446);
                 }
 
-                _retRow.Email = emailTextBox.Text.Trim();
+                reservation.Email = emailTextBox.Text.Trim();
             }
 
             if (!string.IsNullOrEmpty(cellPhoneTextBox.Text))
             {
                 ValidateMobile();
-                if (isDirty && airlineComboBox.Text.StartsWith(StringTable.GetString(4536)))
+                if (invalidMobile && airlineComboBox.Text.StartsWith(StringTable.GetString(4536)))
                 {
                     errorMessages += StringTable.GetString(21493);
                 }
 
-                _retRow.CellPhone = cellPhoneTextBox.Text.Trim();
+                reservation.CellPhone = cellPhoneTextBox.Text.Trim();
             }
 
             // The mask separator is stripped before counting, so fewer than 8 digits means an
@@ -423,7 +417,7 @@ namespace IxvoTro
                 errorMessages += StringTable.GetString(21544);
             }
 
-            int _counter = 0;
+            int counter = 0;
             foreach (TableLayoutPanel passenger in passengerPanel.Controls)
             {
                 // Rows of type 20728 never become Passenger objects; they only add a line to
@@ -434,51 +428,50 @@ namespace IxvoTro
                     continue;
                 }
 
-                Passenger pass = new Passenger();
-                pass = ReadPassenger(passenger);
+                Passenger pass = ReadPassenger(passenger);
                 // The counter skips 20728 rows, so the row number in the error message can differ
                 // from the row's label.
-                _counter += 1;
+                counter += 1;
                 if (!(pass.IsForeign) && !NationalCodeCheck(pass.NationalCode) && airlineComboBox.Text.StartsWith(StringTable.GetString(4536)))
                 {
-                    errorMessages = errorMessages + StringTable.GetString(21037) + _counter + StringTable.GetString(21068);
+                    errorMessages = errorMessages + StringTable.GetString(21037) + counter + StringTable.GetString(21068);
                 }
 
                 if (!(pass.AgeType == Passenger.AgeTypeEnum.Infant))
                 {
-                    _retRow.Passengers.Add(pass);
+                    reservation.Passengers.Add(pass);
                 }
                 else
                 {
-                    _retRow.Infants.Add(pass);
+                    reservation.Infants.Add(pass);
                 }
             }
 
-            // Passenger IDs run 1..n in panel order. _psangerID ends equal to the passenger count.
-            foreach (Passenger _passenger in _retRow.Passengers)
+            // Passenger IDs run 1..n in panel order. lastPassengerId ends equal to the passenger count.
+            foreach (Passenger passenger in reservation.Passengers)
             {
-                _psangerID += 1;
-                _passenger.ID = _psangerID;
+                lastPassengerId += 1;
+                passenger.ID = lastPassengerId;
             }
 
             // Infants are paired with passengers in order. With 2 passengers and 3 infants, the
             // third infant gets the 21597 error and keeps its ID from ReadPassenger.
-            foreach (Passenger _passenger in _retRow.Infants)
+            foreach (Passenger infant in reservation.Infants)
             {
-                _nonpassInf += 1;
-                if (_nonpassInf <= _psangerID)
+                infantNumber += 1;
+                if (infantNumber <= lastPassengerId)
                 {
-                    _passenger.ID = _retRow.Passengers.Count + _nonpassInf;
+                    infant.ID = reservation.Passengers.Count + infantNumber;
                     // With auto-fill on, every matched infant gets ID Passengers.Count + 1.
                     // Otherwise infant k gets Parrent k and ID k.
                     if (autoFillCheckBox.Visible && autoFillCheckBox.Enabled && autoFillCheckBox.Checked)
                     {
-                        _passenger.ID = _retRow.Passengers.Count + 1;
+                        infant.ID = reservation.Passengers.Count + 1;
                     }
                     else
                     {
-                        _passenger.Parrent = _nonpassInf;
-                        _passenger.ID = _passenger.Parrent;
+                        infant.Parrent = infantNumber;
+                        infant.ID = infant.Parrent;
                     }
                 }
                 else
@@ -487,13 +480,13 @@ namespace IxvoTro
                 }
             }
 
-            return _retRow;
+            return reservation;
         }
 
-        private void AppendRowSummary(TableLayoutPanel _addpro)
+        private void AppendRowSummary(TableLayoutPanel row)
         {
             // Substring(0, 3) needs a row label of at least three characters, or it throws.
-            extraText = extraText + StringTable.GetString(21674) + airlineComboBox.Text.Substring(0, 2) + StringTable.GetString(21693) + _addpro.Controls[9].Text.Trim() + StringTable.GetString(21704) + _addpro.Controls[11].Text.Trim() + StringTable.GetString(1022) + _addpro.Controls[10].Text.Trim() + StringTable.GetString(1022) + Date.DateFormater(_addpro.Controls[13].Text.Trim(), Date.DateFormat.MaskText, Date.DateFormat.Persian).Replace(StringTable.GetString(1022), "") + StringTable.GetString(1022) + _addpro.Controls[7].Text.Substring(0, 3) + StringTable.GetString(21711) + _addpro.Controls[12].Text + StringTable.GetString(14408);
+            extraText = extraText + StringTable.GetString(21674) + airlineComboBox.Text.Substring(0, 2) + StringTable.GetString(21693) + row.Controls[9].Text.Trim() + StringTable.GetString(21704) + row.Controls[11].Text.Trim() + StringTable.GetString(1022) + row.Controls[10].Text.Trim() + StringTable.GetString(1022) + Date.DateFormater(row.Controls[13].Text.Trim(), Date.DateFormat.MaskText, Date.DateFormat.Persian).Replace(StringTable.GetString(1022), "") + StringTable.GetString(1022) + row.Controls[7].Text.Substring(0, 3) + StringTable.GetString(21711) + row.Controls[12].Text + StringTable.GetString(14408);
         }
     }
 }

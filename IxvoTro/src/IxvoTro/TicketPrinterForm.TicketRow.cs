@@ -11,7 +11,7 @@ namespace IxvoTro
 {
 	public partial class TicketPrinterForm : Form
 	{
-		private void OnFormLoad(object sender, EventArgs e)
+		private void OnRowBoxGotFocus(object sender, EventArgs e)
 		{
 		}
 
@@ -226,8 +226,8 @@ namespace IxvoTro
 			// The Tag is a 1-based passenger number, so the row's index in passengerPanel.Controls
 			// is Tag - 1. Controls[12] picks a child by the order it was added. int.Parse throws
 			// if the Tag is not numeric.
-			ComboBox comboBox2 = (ComboBox)((TableLayoutPanel)passengerPanel.Controls[int.Parse(comboBox.Tag.ToString()) - 1]).Controls[12];
-			comboBox2.DroppedDown = false;
+			ComboBox sexBox = (ComboBox)((TableLayoutPanel)passengerPanel.Controls[int.Parse(comboBox.Tag.ToString()) - 1]).Controls[12];
+			sexBox.DroppedDown = false;
 		}
 
 		private void ValidateNationalCode(object sender, EventArgs e)
@@ -245,7 +245,7 @@ namespace IxvoTro
 			textBox.BackColor = Color.FromArgb(255, 192, 192);
 		}
 
-		private void OnRegionSelected(object sender, EventArgs e)
+		private void OnAirlineSelected(object sender, EventArgs e)
 		{
 			ComboBox comboBox = (ComboBox)sender;
 			// Stores the display text, e.g. "IRN - Iran", not the bare code.

@@ -10,67 +10,66 @@ namespace IxvoTro
 {
     public partial class TicketPrinterForm : Form
     {
-        private string BuildChildLine(Passenger child, string AL, string Flight_Date)
+        private string BuildChildLine(Passenger child, string airline, string flightDate)
         {
             string result = string.Empty;
-            int age = 0;
+            int months = 0;
             if (child.IsForeign)
-                age = MonthsBetween(child.Birthdate, Flight_Date);
+                months = MonthsBetween(child.Birthdate, flightDate);
             else
-                age = MonthsBetween(Date.DateFormater(child.Birthdate, Date.DateFormat.Persian, Date.DateFormat.PersianWithoutSlash), Flight_Date);
+                months = MonthsBetween(Date.DateFormater(child.Birthdate, Date.DateFormat.Persian, Date.DateFormat.PersianWithoutSlash), flightDate);
             // Valid child age is 24 to 143 months. Errors are collected, not thrown, so every bad
             // passenger is reported together when printing.
-            if (age < 24 || age > 143)
+            if (months < 24 || months > 143)
             {
                 errorMessages += "تاریخ تولد مسافر زیر اشتباه میباشد .\r\n";
             }
-            result += "کودک   " + AL + "-ID\r\n" + Date.DateFormater(child.Birthdate.Substring(2), Date.DateFormat.MD, Date.DateFormat.MDY) + "-" + child.ID.ToString() + "\r\n";
+            result += "کودک   " + airline + "-ID\r\n" + Date.DateFormater(child.Birthdate.Substring(2), Date.DateFormat.MD, Date.DateFormat.MDY) + "-" + child.ID.ToString() + "\r\n";
             return result;
         }
 
-        private string BuildInfantLine(Passenger infant, string AL, string Flight_Date)
+        private string BuildInfantLine(Passenger infant, string airline, string flightDate)
         {
-            int age = 0;
+            int months = 0;
             if (infant.IsForeign)
-                age = MonthsBetween(infant.Birthdate, Flight_Date);
+                months = MonthsBetween(infant.Birthdate, flightDate);
             else
-                age = MonthsBetween(Date.DateFormater(infant.Birthdate, Date.DateFormat.Persian, Date.DateFormat.PersianWithoutSlash), Flight_Date);
+                months = MonthsBetween(Date.DateFormater(infant.Birthdate, Date.DateFormat.Persian, Date.DateFormat.PersianWithoutSlash), flightDate);
             // An infant must be under 24 months.
-            if (age > 23)
+            if (months > 23)
             {
                 errorMessages += "تاریخ تولد مسافر زیر اشتباه میباشد .\r\n";
             }
-            string result = string.Empty;
-            result = "نوزاد " + AL + "-ID" + "\r\n" + infant.Family + "-" + infant.Name + StringTable.GetString(1019) + Date.DateFormater(infant.Birthdate.Substring(2), Date.DateFormat.MD, Date.DateFormat.MDY) + "-" + infant.Parrent + "\r\n";
+            string result = "نوزاد " + airline + "-ID" + "\r\n" + infant.Family + "-" + infant.Name + StringTable.GetString(1019) + Date.DateFormater(infant.Birthdate.Substring(2), Date.DateFormat.MD, Date.DateFormat.MDY) + "-" + infant.Parrent + "\r\n";
             return result;
         }
 
-        private string BuildPassengerLine(Passenger adult, string AL)
+        private string BuildPassengerLine(Passenger adult, string airline)
         {
             string result = "";
-            string bd = "";
+            string birthdate = "";
             string sex = "";
 
             if (!adult.IsForeign)
             {
-                bd = string.Empty;
+                birthdate = string.Empty;
                 sex = string.Empty;
 
                 // Birth date is sent only for MZ and 1G, and only for a 10-character date other
                 // than "1300/01/01". Otherwise the field stays empty but its dashes remain, so
                 // field positions do not move.
-                if ((AL == "MZ" || AL == "1G") && adult.Birthdate.Length == 10 && adult.Birthdate != "1300/01/01")
-                    bd = Date.DateFormater(adult.Birthdate.Replace("-", "").Substring(2), Date.DateFormat.MD, Date.DateFormat.MDY);
-                if (AL == "MZ" || AL == "1A")
+                if ((airline == "MZ" || airline == "1G") && adult.Birthdate.Length == 10 && adult.Birthdate != "1300/01/01")
+                    birthdate = Date.DateFormater(adult.Birthdate.Replace("-", "").Substring(2), Date.DateFormat.MD, Date.DateFormat.MDY);
+                if (airline == "MZ" || airline == "1A")
                     sex = adult.Sex.ToString();
-                result += "بزرگسال   " + AL + "\r\nNI-" + adult.NationalCode + "-" + bd + "-" + sex + "-" + adult.Family + "-" + adult.Name + "-" + adult.ID + "\r\n";
+                result += "بزرگسال   " + airline + "\r\nNI-" + adult.NationalCode + "-" + birthdate + "-" + sex + "-" + adult.Family + "-" + adult.Name + "-" + adult.ID + "\r\n";
             }
             else
             {
                 // Country fields need at least three characters, or Substring throws. Dates must
                 // match "yyyy/MM/dd", or ParseExact throws. Both errors reach the message box in
                 // OnPrintClick. Example: "1990/05/17" becomes "900517".
-                result += "بزرگسال   " + AL + "\r\nDB-" + adult.issuerCountry.Substring(0, 3) + "-" + adult.PassportCode + "-" + adult.NativeCountry.Substring(0, 3) + "-" + DateTime.ParseExact(adult.Birthdate, "yyyy/MM/dd", culture).ToString("yyMMdd", culture) + "-" + adult.Sex + "-" + DateTime.ParseExact(adult.validatePassport, "yyyy/MM/dd", culture).ToString("yyMMdd", culture) + "-" + adult.Family + "-" + adult.Name + "-" + adult.ID + "\r\n";
+                result += "بزرگسال   " + airline + "\r\nDB-" + adult.issuerCountry.Substring(0, 3) + "-" + adult.PassportCode + "-" + adult.NativeCountry.Substring(0, 3) + "-" + DateTime.ParseExact(adult.Birthdate, "yyyy/MM/dd", culture).ToString("yyMMdd", culture) + "-" + adult.Sex + "-" + DateTime.ParseExact(adult.validatePassport, "yyyy/MM/dd", culture).ToString("yyMMdd", culture) + "-" + adult.Family + "-" + adult.Name + "-" + adult.ID + "\r\n";
             }
 
             return WrapLines(result);
@@ -115,10 +114,10 @@ namespace IxvoTro
                     {
                         try
                         {
-                            int l = blocks[j - 1].Length;
-                            string k = blocks[j - 1][l - 1].ToString();
-                            blocks[j - 1] = blocks[j - 1].Substring(0, l - 1);
-                            blocks[j] = k + blocks[j];
+                            int length = blocks[j - 1].Length;
+                            string lastChar = blocks[j - 1][length - 1].ToString();
+                            blocks[j - 1] = blocks[j - 1].Substring(0, length - 1);
+                            blocks[j] = lastChar + blocks[j];
                         }
                         catch (Exception)
                         { }
@@ -132,13 +131,13 @@ namespace IxvoTro
                 if (i < blocks.Count - 1)
                 {
                     // Blocks are joined with "\r\n\r".
-                    result += '\r'.ToString() + '\n'.ToString() + '\r'.ToString();
+                    result += "\r\n\r";
                 }
             }
             return result;
         }
 
-        private string BuildIdLine(Passenger adult, string AL)
+        private string BuildIdLine(Passenger adult, string airline)
         {
             string result = "";
             if (!adult.IsForeign)
@@ -166,7 +165,7 @@ namespace IxvoTro
             FrmMain.rt = rt;
             if (!string.IsNullOrEmpty(emailTextBox.Text))
             {
-                ValidateSecondary();
+                ValidateEmail();
                 result += "F-" + rt.Email +"\r\n";
             }
             else if (rt.AirlineCode == "MZ")
@@ -249,31 +248,31 @@ namespace IxvoTro
                 // shows that error.
                 if (airlineComboBox.Text.Substring(0, 2) == "MI" && autoFillCheckBox.Checked)
                 {
-                    string dd = BuildClipboardText();
-                    if (dd.EndsWith("-"))
+                    string text = BuildClipboardText();
+                    if (text.EndsWith("-"))
                     { 
-                        dd = dd.Remove(dd.Length - 1, 1);
+                        text = text.Remove(text.Length - 1, 1);
                     }
                     
                     if (!string.IsNullOrEmpty(errorMessages))
                     {
                         throw new Exception(errorMessages);
                     }
-                    dd += "\r\nنحوه کپی: ✓";
+                    text += "\r\nنحوه کپی: ✓";
                     // The text is on the clipboard before typing starts.
-                    Clipboard.SetText(dd);
-                    TypeIntoFormFields(dd);
+                    Clipboard.SetText(text);
+                    TypeIntoFormFields(text);
                     
                 }
                 else
                 {
-                    string wrk = BuildTicketText();
+                    string text = BuildTicketText();
                     if (!string.IsNullOrEmpty(errorMessages))
                     {
                         throw new Exception(errorMessages);
                     }
-                    Clipboard.SetText(wrk);
-                    TypeTicketText(wrk);
+                    Clipboard.SetText(text);
+                    TypeTicketText(text);
                     
                 }
                 // The form closes only when no error was thrown.
@@ -281,17 +280,17 @@ namespace IxvoTro
             }
             catch (Exception ex)
             {
-                DialogResult dres = MessageBox.Show(ex.Message);
+                MessageBox.Show(ex.Message);
                 // Errors are cleared so the next click starts with an empty list.
                 errorMessages = string.Empty;
             }
         }
 
-        private static void TypeTicketText(string str)
+        private static void TypeTicketText(string text)
         {
             AutoItX3Class ax = new AutoItX3Class();
             // Mode 4 is AutoIt's advanced window title matching.
-            int i = ax.AutoItSetOption("WinTitleMatchMode", 4);
+            ax.AutoItSetOption("WinTitleMatchMode", 4);
             if (ax.WinExists("Copy & Paste.exe", "") != 0)
             {
                 ax.WinActivate("Copy & Paste.exe", "");
@@ -300,13 +299,13 @@ namespace IxvoTro
                 // Waits after HOME before ENTER is sent.
                 Thread.Sleep(500);
                 ax.Send("{ENTER}", 0);
-                string[] ss = str.Split(new string[] { "\r\n" }, StringSplitOptions.None);
-                foreach (string s in ss)
+                string[] lines = text.Split(new string[] { "\r\n" }, StringSplitOptions.None);
+                foreach (string line in lines)
                 {
                     // Empty lines from the split are not sent.
-                    if (!string.IsNullOrEmpty(s))
+                    if (!string.IsNullOrEmpty(line))
                     {
-                        ax.Send(s, 0);
+                        ax.Send(line, 0);
                         // Braces make AutoIt send a literal '-'.
                         ax.Send("{-}", 0);
                         ax.Send("{ENTER}", 0);
@@ -314,16 +313,16 @@ namespace IxvoTro
                 }
             }
         }
-        private static void TypeIntoFormFields(string str)
+        private static void TypeIntoFormFields(string text)
         {
             AutoItX3Class ax = new AutoItX3Class();
-            int i = ax.AutoItSetOption("WinTitleMatchMode", 4);
+            ax.AutoItSetOption("WinTitleMatchMode", 4);
             if (ax.WinExists("Copy & Paste.exe", "") != 0)
             {
                 ax.WinActivate("Copy & Paste.exe", "");
-                int clr = ax.ControlClick("Copy & Paste.exe", "",
+                ax.ControlClick("Copy & Paste.exe", "",
              "ListBox1", "left", 1, -2147483647, -2147483647);
-                int cfr = ax.ControlClick("Copy & Paste.exe", "",
+                ax.ControlClick("Copy & Paste.exe", "",
              "ListBox2", "left", 1, -2147483647, -2147483647);
                 ax.Send("{RIGHT}", 0);
                 ax.Send("1", 0);

@@ -11,82 +11,82 @@ namespace IxvoTro
     {
         private string BuildPassengersText(TicketRecord rt)
         {
-            string str = "";
+            string text = "";
 
-            foreach (Passenger p in rt.Passengers)
+            foreach (Passenger passenger in rt.Passengers)
             {
                 // Each entry starts with "%" and ends with "#", so an empty list gives an empty
                 // string.
-                str += "%" + p.Family + "/" + p.Name;
+                text += "%" + passenger.Family + "/" + passenger.Name;
 
-                if (p.AgeType == Passenger.AgeTypeEnum.Child)
+                if (passenger.AgeType == Passenger.AgeTypeEnum.Child)
                 {
-                    switch (p.Sex)
+                    switch (passenger.Sex)
                     {
                         case Passenger.SexEnum.Male:
-                            str += "(CHD)";
+                            text += "(CHD)";
                             break;
                         default:
-                            str += "(CNN)";
+                            text += "(CNN)";
                             break;
                     }
-                    int mAge = 0;
+                    int months = 0;
                     // Foreign birthdates are parsed as they are. Domestic ones go through
                     // DateFormater first, because MonthsBetween always parses dd/MM/yyyy.
-                    if (p.IsForeign) mAge = MonthsBetween(p.Birthdate);
-                    else mAge = MonthsBetween(FPSLibrary.Date.DateFormater(p.Birthdate, FPSLibrary.Date.DateFormat.SlashPersianDDMMYYYY, FPSLibrary.Date.DateFormat.SlashPersianYYYYMMDD));
+                    if (passenger.IsForeign) months = MonthsBetween(passenger.Birthdate);
+                    else months = MonthsBetween(FPSLibrary.Date.DateFormater(passenger.Birthdate, FPSLibrary.Date.DateFormat.SlashPersianDDMMYYYY, FPSLibrary.Date.DateFormat.SlashPersianYYYYMMDD));
                     // A child is accepted only from 24 through 143 months, so 143 still passes and
                     // becomes age 11. A mismatch only adds to errorMessages; the text is still
                     // built.
-                    if (mAge < 24 || mAge > 143)
+                    if (months < 24 || months > 143)
                     {
                         errorMessages += "سن کودکی که کاربر اعلام کرده است مغایرت دارد.";
                     }
 
                     // Integer division truncates, so 143 months gives 11 and 24 months gives 2.
-                    int age = mAge / 12;
+                    int age = months / 12;
 
                     // Pads the age to two digits, so 5 becomes "05". Three-digit values are not
                     // trimmed.
-                    str += "-" + (age.ToString().Length < 2 ? "0" + age.ToString() : age.ToString());
+                    text += "-" + (age.ToString().Length < 2 ? "0" + age.ToString() : age.ToString());
                 }
                 else
                 {
                     // For non-child passengers this appends the enum member name.
-                    str += p.AgeType;
+                    text += passenger.AgeType;
                 }
-                str += "#";
+                text += "#";
             }
 
             // Infants are always written after every entry in Passengers.
-            foreach (Passenger p in rt.Infants)
+            foreach (Passenger passenger in rt.Infants)
             {
-                str += "%" + p.Family + "/" + p.Name;
-                if (p.Sex == Passenger.SexEnum.MaleInfant)
+                text += "%" + passenger.Family + "/" + passenger.Name;
+                if (passenger.Sex == Passenger.SexEnum.MaleInfant)
                 {
-                    str += "(CHD)";
+                    text += "(CHD)";
                 }
                 else
                 {
-                    str += "(CNN)";
+                    text += "(CNN)";
                 }
 
-                int iAge = 0;
-                if (p.IsForeign) iAge = MonthsBetween(p.Birthdate);
-                else iAge = MonthsBetween(FPSLibrary.Date.DateFormater(p.Birthdate, FPSLibrary.Date.DateFormat.SlashPersianDDMMYYYY, FPSLibrary.Date.DateFormat.SlashPersianYYYYMMDD));
+                int months = 0;
+                if (passenger.IsForeign) months = MonthsBetween(passenger.Birthdate);
+                else months = MonthsBetween(FPSLibrary.Date.DateFormater(passenger.Birthdate, FPSLibrary.Date.DateFormat.SlashPersianDDMMYYYY, FPSLibrary.Date.DateFormat.SlashPersianYYYYMMDD));
                 // An infant is flagged above 23 months, the point where the child range begins.
                 // The row is still written.
-                if (iAge > 23)
+                if (months > 23)
                 {
                     errorMessages += "سن نوزادی که کاربر اعلام کرده است مغایرت دارد.";
                 }
 
                 // The infant age is in months and padded to two digits. "/" plus the parent number
                 // is added only when Parrent is nonzero.
-                str += "-" + (iAge.ToString().Length < 2 ? "0" + iAge.ToString() : iAge.ToString()) + (p.Parrent != 0 ? "/" + p.Parrent : "") + "#";
+                text += "-" + (months.ToString().Length < 2 ? "0" + months.ToString() : months.ToString()) + (passenger.Parrent != 0 ? "/" + passenger.Parrent : "") + "#";
             }
 
-            return str;
+            return text;
         }
 
         /// <summary>
@@ -119,12 +119,12 @@ namespace IxvoTro
                 endDate = DateTime.ParseExact(d2, "MM/dd", culture);
             }
 
-            int c1 = ((endDate.Year - startDate.Year) * 12) + endDate.Month - startDate.Month;
+            int months = ((endDate.Year - startDate.Year) * 12) + endDate.Month - startDate.Month;
             // An end day before the start day leaves the last month unfinished. From 20/01/2020 to
             // 10/03/2020 the result is 1.
-            c1 += (endDate.Day - startDate.Day) >= 0 ? 0 : -1;
+            months += (endDate.Day - startDate.Day) >= 0 ? 0 : -1;
 
-            return c1;
+            return months;
         }
 
         private string SplitLongLines(string str)
@@ -161,42 +161,42 @@ namespace IxvoTro
         private string JoinChunks(string str)
         {
             int charCount = 160;
-            List<string> mysplit = new List<string>();
-            string sp;
+            List<string> chunks = new List<string>();
+            string result;
             for (int i = 0; i < 10; i++)
             {
                 if (str.Length > i * charCount)
                 {
                     if (!(str.Length < (i * charCount) + charCount))
                     {
-                        mysplit.Add(str.Substring(i * charCount, charCount));
+                        chunks.Add(str.Substring(i * charCount, charCount));
                     }
                     else
                     {
-                        mysplit.Add(str.Substring(i * charCount));
+                        chunks.Add(str.Substring(i * charCount));
                         break;
                     }
                 }
             }
 
-            sp = string.Empty;
-            for (int j = 0; j < mysplit.Count; j++)
+            result = string.Empty;
+            for (int j = 0; j < chunks.Count; j++)
             {
-                sp += mysplit[j];
-                if (j < mysplit.Count - 1)
+                result += chunks[j];
+                if (j < chunks.Count - 1)
                 {
-                    sp += " " + Converter.StringToHex("+", System.Text.Encoding.ASCII);
+                    result += " " + Converter.StringToHex("+", System.Text.Encoding.ASCII);
                 }
             }
 
-            return sp;
+            return result;
         }
 
         public bool NationalCodeCheck(string nationalCode)
         {
-            string str = "";
-            bool flag = false;
-            bool flag2 = false;
+            string firstDigit = "";
+            bool hasOtherDigit = false;
+            bool checkDigitMatches = false;
             if (nationalCode.Length == 10)
             {
                 nationalCode = nationalCode.Substring(0, 10);
@@ -205,54 +205,53 @@ namespace IxvoTro
                     nationalCode = "0" + nationalCode;
                 }
 
-                int num2 = 0;
+                int sum = 0;
                 for (int j = 0; j < 9; j++)
                 {
-                    int num;
+                    int digit;
                     // A non-digit makes the code invalid.
-                    bool v = int.TryParse(nationalCode.Substring(j, 1), out num);
-                    if (!v)
+                    if (!int.TryParse(nationalCode.Substring(j, 1), out digit))
                         return false;
-                    num2 += num * (10 - j);
+                    sum += digit * (10 - j);
                 }
 
                 // The weighted sum uses weights 10 down to 2 on the first nine digits. A remainder
                 // below 2 is used as is, otherwise 11 minus the remainder. Remainder 7 needs check
                 // digit 4, remainder 1 needs 1.
-                int num3 = num2 % 11;
-                if (!(num3 < 2))
+                int checkDigit = sum % 11;
+                if (!(checkDigit < 2))
                 {
-                    num3 = 11 - num3;
+                    checkDigit = 11 - checkDigit;
                 }
 
-                str = nationalCode.Substring(0, 1);
+                firstDigit = nationalCode.Substring(0, 1);
                 for (int k = 1; k < 10; k++)
                 {
-                    if (nationalCode.Substring(k, 1) != str)
+                    if (nationalCode.Substring(k, 1) != firstDigit)
                     {
-                        flag = true;
+                        hasOtherDigit = true;
                     }
                 }
 
                 // A code made of one repeated digit is rejected even when its check digit matches.
-                if (flag)
+                if (hasOtherDigit)
                 {
-                    flag2 = num3.ToString() == nationalCode.Substring(9, 1);
+                    checkDigitMatches = checkDigit.ToString() == nationalCode.Substring(9, 1);
                 }
 
-                return flag2;
+                return checkDigitMatches;
             }
 
             return false;
         }
 
 
-        private void OnFormLoad2(object sender, EventArgs e)
+        private void OnFormShown(object sender, EventArgs e)
         {
             this.Activate();
             // KeyPreview lets the form's key handlers see keys before the focused control.
             this.KeyPreview = true;
-            bool t = this.airlineComboBox.Focus();
+            this.airlineComboBox.Focus();
         }
 
         private void OnKeyDown(object sender, KeyEventArgs e)
@@ -281,8 +280,8 @@ namespace IxvoTro
                 passengerPanel.Controls.Remove(passengerPanel.Controls[passengerPanel.Controls.Count - 1]);
                 if (passengerPanel.Controls.Count > 0)
                 {
-                    TableLayoutPanel t = (TableLayoutPanel)passengerPanel.Controls[passengerPanel.Controls.Count - 1];
-                    bool r = t.Controls[11].Focus();
+                    TableLayoutPanel lastRow = (TableLayoutPanel)passengerPanel.Controls[passengerPanel.Controls.Count - 1];
+                    lastRow.Controls[11].Focus();
                 }
                 else
                 {
@@ -318,8 +317,8 @@ namespace IxvoTro
 
         private void OnOpenCalendar(object sender, EventArgs e)
         {
-            FrmDateBox f = new FrmDateBox(DateTime.Now);
-            f.Show();
+            FrmDateBox calendar = new FrmDateBox(DateTime.Now);
+            calendar.Show();
         }
 
         private void OnKeyUpReleaseHandled(object sender, KeyEventArgs e)
@@ -342,8 +341,8 @@ namespace IxvoTro
 
         private void OnOpenCalendarMenu(object sender, EventArgs e)
         {
-            FrmDateBox f = new FrmDateBox(DateTime.Now);
-            f.Show();
+            FrmDateBox calendar = new FrmDateBox(DateTime.Now);
+            calendar.Show();
         }
 
         private void OnKeyPressToUpper(object sender, KeyPressEventArgs e)
@@ -358,40 +357,40 @@ namespace IxvoTro
 
         private void ValidateMobile()
         {
-            // Accepted only when the text starts with "6" and is exactly 11 characters. isDirty is
+            // Accepted only when the text starts with "6" and is exactly 11 characters. invalidMobile is
             // set only for airlines starting with "IRAN AIR", and a valid number clears it for any
             // airline.
             if (!cellPhoneTextBox.Text.StartsWith("6") || !(cellPhoneTextBox.Text.Length == 11))
             {
                 if (airlineComboBox.Text.Trim().StartsWith("IRAN AIR"))
                 {
-                    isDirty = true;
+                    invalidMobile = true;
                 }
                 cellPhoneTextBox.BackColor = Color.FromArgb(255, 192, 192);
             }
             else
             {
-                isDirty = false;
+                invalidMobile = false;
                 cellPhoneTextBox.BackColor = Color.White;
             }
         }
 
-        private void OnAddClick(object sender, EventArgs e)
+        private void OnAddAdultClick(object sender, EventArgs e)
         {
             AddAdultRow(sender, e);
         }
 
-        private void OnAddCopyClick(object sender, EventArgs e)
+        private void OnAddChildClick(object sender, EventArgs e)
         {
             AddChildRow(sender, e);
         }
 
-        private void OnSecondaryLeave(object sender, EventArgs e)
+        private void OnEmailLeave(object sender, EventArgs e)
         {
-            ValidateSecondary();
+            ValidateEmail();
         }
 
-        private void ValidateSecondary()
+        private void ValidateEmail()
         {
             // Accepts only ASCII letters and spaces after trimming. An empty box fails.
             Regex rx = new Regex(@"^[qwertyuiopasdfghjklzxcvbnmQWERTYUIOPASDFGHJKLZXCVBNM ]+$");
@@ -399,24 +398,24 @@ namespace IxvoTro
             {
                 if (airlineComboBox.Text.Trim().StartsWith("IRAN AIR"))
                 {
-                    isPrinting = true;
+                    invalidEmail = true;
                 }
                 emailTextBox.BackColor = Color.FromArgb(255, 192, 192);
             }
             else
             {
-                isPrinting = false;
+                invalidEmail = false;
                 emailTextBox.BackColor = Color.White;
             }
         }
 
         private void OnOpenCalendarButton(object sender, EventArgs e)
         {
-            FrmDateBox f = new FrmDateBox(DateTime.Now);
-            f.Show();
+            FrmDateBox calendar = new FrmDateBox(DateTime.Now);
+            calendar.Show();
         }
 
-        private void OnPassengerTypeChanged(object sender, EventArgs e)
+        private void OnAirlineChanged(object sender, EventArgs e)
         {
             ReviewRows();
             if (airlineComboBox.Text.Contains("تهران آسمان"))
@@ -425,17 +424,17 @@ namespace IxvoTro
             }
             else { autoFillCheckBox.Visible = false; }
 
-            foreach (TableLayoutPanel f in passengerPanel.Controls)
+            foreach (TableLayoutPanel row in passengerPanel.Controls)
             {
                 // Controls[13] stays enabled for the other two airline names. For IRAN AIR it is
                 // enabled unless Controls[9] reads "N".
-                if ((!airlineComboBox.Text.Contains("IRAN AIR") || f.Controls[9].Text == "N") && !airlineComboBox.Text.Contains("تهران آسمان") && !airlineComboBox.Text.Contains("فناپ ايران"))
+                if ((!airlineComboBox.Text.Contains("IRAN AIR") || row.Controls[9].Text == "N") && !airlineComboBox.Text.Contains("تهران آسمان") && !airlineComboBox.Text.Contains("فناپ ايران"))
                 {
-                    f.Controls[13].Enabled = false;
+                    row.Controls[13].Enabled = false;
                 }
                 else
                 {
-                    f.Controls[13].Enabled = true;
+                    row.Controls[13].Enabled = true;
                 }
             }
 
@@ -453,53 +452,53 @@ namespace IxvoTro
         private void UpdateRowLabels()
         {
             int counter = 0;
-            int childrenCounter = 0;
-            string familyCHDnumber = string.Empty;
-            foreach (TableLayoutPanel l1 in passengerPanel.Controls)
+            int parentRow = 0;
+            string parentNumber = string.Empty;
+            foreach (TableLayoutPanel row in passengerPanel.Controls)
             {
                 counter++;
-                var lst = (ComboBox)l1.Controls[8];
+                var ageTypeBox = (ComboBox)row.Controls[8];
 
-                if (lst.SelectedIndex == 0)
+                if (ageTypeBox.SelectedIndex == 0)
                 {
                     // Remembers the 1-based position of the latest row whose type index is 0.
                     // Later rows with index 2 show it in Controls[15], or [21] on larger rows.
-                    childrenCounter = counter;
+                    parentRow = counter;
                 }
 
-                if ((lst.SelectedIndex == 2 && airlineComboBox.Text.StartsWith("تهران")) ? autoFillCheckBox.Checked : false)
+                if (ageTypeBox.SelectedIndex == 2 && airlineComboBox.Text.StartsWith("تهران") && autoFillCheckBox.Checked)
                 {
-                    if (childrenCounter != 0)
+                    if (parentRow != 0)
                     {
-                        familyCHDnumber = childrenCounter.ToString();
+                        parentNumber = parentRow.ToString();
                     }
 
                     // Rows with fewer than 17 controls use slots 14 and 15, larger rows use 20 and
                     // 21.
-                    if (l1.Controls.Count < 17)
+                    if (row.Controls.Count < 17)
                     {
-                        l1.Controls[14].Visible = true;
-                        l1.Controls[15].Visible = true;
-                        l1.Controls[15].Text = familyCHDnumber;
+                        row.Controls[14].Visible = true;
+                        row.Controls[15].Visible = true;
+                        row.Controls[15].Text = parentNumber;
                     }
                     else
                     {
-                        l1.Controls[20].Visible = true;
-                        l1.Controls[21].Visible = true;
-                        l1.Controls[21].Text = familyCHDnumber;
+                        row.Controls[20].Visible = true;
+                        row.Controls[21].Visible = true;
+                        row.Controls[21].Text = parentNumber;
                     }
                 }
                 else
                 {
-                    if (l1.Controls.Count < 17)
+                    if (row.Controls.Count < 17)
                     {
-                        l1.Controls[14].Visible = false;
-                        l1.Controls[15].Visible = false;
+                        row.Controls[14].Visible = false;
+                        row.Controls[15].Visible = false;
                     }
                     else
                     {
-                        l1.Controls[20].Visible = false;
-                        l1.Controls[21].Visible = false;
+                        row.Controls[20].Visible = false;
+                        row.Controls[21].Visible = false;
                     }
                 }
             }
@@ -507,7 +506,7 @@ namespace IxvoTro
 
         private void ReviewRows()
         {
-            foreach (TableLayoutPanel l1 in passengerPanel.Controls)
+            foreach (TableLayoutPanel row in passengerPanel.Controls)
             {
             }
         }
@@ -536,13 +535,13 @@ namespace IxvoTro
 
             newElement = RetagPanel(newElement, rowCounter.ToString());
 
-            bool t = newElement.Controls[10].Focus();
+            newElement.Controls[10].Focus();
 
             ReviewRows();
             infantCount++;
         }
 
-        private void OnFormShown(object sender, EventArgs e)
+        private void OnLoadLastReservationClick(object sender, EventArgs e)
         {
             // The date mask is shown only when a loaded passenger is domestic.
             LoadLastReserve(FrmMain.rt);
@@ -553,7 +552,7 @@ namespace IxvoTro
             }
         }
 
-        private void OnKeyUpIgnored(object sender, KeyEventArgs e)
+        private void OnEmailKeyDown(object sender, KeyEventArgs e)
         {
 
         }

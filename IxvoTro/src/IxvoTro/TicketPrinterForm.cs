@@ -7,9 +7,7 @@ using System.Data;
 using System.Windows.Forms;
 using System.Threading;
 using System.Globalization;
-using IxvoTro;
 using JalbevikTicketParsing;
-using System.Security.Cryptography;
 
 
 namespace IxvoTro
@@ -28,19 +26,19 @@ namespace IxvoTro
         private ComboBox airlineComboBox;
         private Label flightLabel;
         private ToolStrip toolStrip;
-        private ToolStripButton printToolStripButton;
-        private ToolStripButton clearToolStripButton;
-        private Button addPassengerButton;
-        private Button removePassengerButton;
-        private Button dateButton;
+        private ToolStripButton addAdultToolStripButton;
+        private ToolStripButton addChildToolStripButton;
+        private Button printButton;
+        private Button addChildButton;
+        private Button addAdultButton;
         private IComponent designerComponent;
         private SplitContainer detailSplitContainer;
-        private ToolStripButton saveToolStripButton;
+        private ToolStripButton calendarToolStripButton;
         private CheckBox autoFillCheckBox;
-        private ToolStripButton viewToolStripButton;
+        private ToolStripButton addTicketRowToolStripButton;
         private Label dateLabel;
         private MaskedTextBox dateMaskBox;
-        private Button exportButton;
+        private Button loadLastReservationButton;
         public string AL = "";
         CultureInfo culture = CultureInfo.CreateSpecificCulture("fa-Ir");
         
@@ -49,8 +47,8 @@ namespace IxvoTro
         bool isAutoLoad = false;
         bool allowEditing = true;
         bool hasDomesticPassenger = false;
-        bool isPrinting = false;
-        bool isDirty = false;
+        bool invalidEmail = false;
+        bool invalidMobile = false;
         bool isValid = false;
         private string invalidNationalCodes = string.Empty;
         private string extraText = string.Empty;
@@ -66,7 +64,7 @@ namespace IxvoTro
             this.Controls.Add(statusBar);
             AL = FrmMain.GetALFromProductname();
             // These four codes replace the airline list with four fixed options; EP also hides
-            // export and view.
+            // the last-reservation and ticket-row buttons.
             if (AL == "W5" || AL == "IV" || AL == "W2" || AL == "EP")
             {
                 airlineComboBox.Items.Clear();
@@ -74,8 +72,8 @@ namespace IxvoTro
                 
                 if (AL == "EP")
                 {
-                    exportButton.Visible = false;
-                    viewToolStripButton.Visible = false;
+                    loadLastReservationButton.Visible = false;
+                    addTicketRowToolStripButton.Visible = false;
                 }
             }
 
@@ -243,7 +241,7 @@ namespace IxvoTro
             {
                 // Rows added before a failure stay on the form, so a failed load can leave a
                 // partial booking.
-                DialogResult ad = MessageBox.Show(ex.Message);
+                MessageBox.Show(ex.Message);
             }
            
         }
@@ -295,7 +293,7 @@ namespace IxvoTro
             }
             catch (Exception ex)
             {
-                DialogResult ad = MessageBox.Show(ex.Message);
+                MessageBox.Show(ex.Message);
             }
         }
     }
