@@ -313,16 +313,16 @@ namespace Tests
                     var printer = new FrmPrinterSettings();
                     printer.Show();
                     Ui.Field<TextBox>(printer, "printerText").Text = "Ticket-Printer";
-                    Ui.Field<RadioButton>(printer, "rad_custompe").Checked = true;
-                    Ui.Field<Button>(printer, "btnsavefingolden").PerformClick();
+                    Ui.Field<RadioButton>(printer, "rad_custom").Checked = true;
+                    Ui.Field<Button>(printer, "btnSave").PerformClick();
                     Assert.Equal("Ticket-Printer", FrmMain.Printer);
 
                     // The special device, picked instead of that printer, is saved too.
                     var device = new FrmPrinterSettings();
                     device.Show();
                     Ui.Field<RadioButton>(device, "rad_salaam").Checked = true;
-                    Assert.True(Ui.Field<Button>(device, "btnsavefingolden").Visible);
-                    Ui.Field<Button>(device, "btnsavefingolden").PerformClick();
+                    Assert.True(Ui.Field<Button>(device, "btnSave").Visible);
+                    Ui.Field<Button>(device, "btnSave").PerformClick();
 
                     // The confirm image turns down a number that is no mobile, then keeps a valid one.
                     var messenger = new telegramTell();

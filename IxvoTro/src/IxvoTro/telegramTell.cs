@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
 using System.IO;
-using IxvoTro;
 
 namespace IxvoTro
 {
@@ -24,8 +23,7 @@ namespace IxvoTro
             // KeyPress keeps typed input to digits.
             if (!txtCell.Text.StartsWith("09") || (txtCell.Text.Length != 11))
             {
-                DialogResult r;
-                r = MessageBox.Show("لطفا موبایل معتبر وارد فرمایید", "توجه : خطا");
+                MessageBox.Show("لطفا موبایل معتبر وارد فرمایید", "توجه : خطا");
             }
             else
             {
@@ -44,8 +42,7 @@ namespace IxvoTro
                 xml.XmlResolver = null;
 
 
-                string cellPhone = "";
-                cellPhone = txtCell.Text.Trim();
+                string cellPhone = txtCell.Text.Trim();
                 try
                 {
                     // If the file is missing, nothing is stored and FrmMain.CellPhone keeps its
@@ -69,8 +66,7 @@ namespace IxvoTro
                 }
                 catch (Exception ex)
                 {
-                    DialogResult r;
-                    r = MessageBox.Show(ex.Message);
+                    MessageBox.Show(ex.Message);
                 }
                 // Runs after both success and a caught error.
                 FrmMain.runTelegramPrint();
@@ -115,8 +111,7 @@ namespace IxvoTro
             xml.XmlResolver = null;
 
 
-            string cellPhone = "";
-            cellPhone = txtCell.Text.Trim();
+            string cellPhone = txtCell.Text.Trim();
             try
             {
                 if (File.Exists(path + "Telegram.xml"))
@@ -134,8 +129,7 @@ namespace IxvoTro
             }
             catch (Exception ex)
             {
-                DialogResult r;
-                r = MessageBox.Show(ex.Message);
+                MessageBox.Show(ex.Message);
             }
             FrmMain.runTelegramPrint();
         }

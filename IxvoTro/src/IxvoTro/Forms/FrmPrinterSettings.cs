@@ -13,9 +13,9 @@ namespace IxvoTro.Forms
     {
         private RadioButton rad_pos80;
         private RadioButton rad_salaam;
-        private RadioButton rad_custompe;
-        private Button btnsavefingolden;
-        private Button btnClearPrinter;
+        private RadioButton rad_custom;
+        private Button btnSave;
+        private Button btnChoosePrinter;
         private TextBox printerText;
         private IContainer components = null;
 
@@ -24,7 +24,7 @@ namespace IxvoTro.Forms
             InitializeComponent();
         }
 
-        private void btnClearPrinter_Click(object sender, EventArgs e)
+        private void btnChoosePrinter_Click(object sender, EventArgs e)
         {
             PrintDialog dlg = new PrintDialog();
             if (dlg.ShowDialog() == DialogResult.OK)
@@ -33,13 +33,13 @@ namespace IxvoTro.Forms
             }
         }
 
-        private void rad_custompe_CheckedChanged(object sender, EventArgs e)
+        private void rad_custom_CheckedChanged(object sender, EventArgs e)
         {
-            if (rad_custompe.Checked)
+            if (rad_custom.Checked)
             {
                 printerText.Visible = true;
-                btnClearPrinter.Visible = true;
-                btnsavefingolden.Visible = true;
+                btnChoosePrinter.Visible = true;
+                btnSave.Visible = true;
                 // Prompt only when no printer name is set yet.
                 if (printerText.Text == "")
                 {
@@ -53,9 +53,9 @@ namespace IxvoTro.Forms
             else
             {
                 printerText.Visible = false;
-                btnClearPrinter.Visible = false;
+                btnChoosePrinter.Visible = false;
                 // The other choices are saved with the same button.
-                btnsavefingolden.Visible = true;
+                btnSave.Visible = true;
             }
 
         }
@@ -65,13 +65,13 @@ namespace IxvoTro.Forms
             // The stored printer value works like this: an empty string means the default receipt
             // printer, "SLK" means the special device, and any other value is an installed
             // printer's name.
-            string printerintistr = FrmMain.Printer;
+            string printer = FrmMain.Printer;
 
-            if (printerintistr == "")
+            if (printer == "")
             {
                 rad_pos80.Checked = true;
             }
-            else if (printerintistr == "SLK")
+            else if (printer == "SLK")
             {
                 rad_salaam.Checked = true;
             }
@@ -79,12 +79,12 @@ namespace IxvoTro.Forms
             {
                 // Set the text before checking the radio button, so the CheckedChanged handler
                 // sees a name and does not open the print dialog.
-                printerText.Text = printerintistr;
-                rad_custompe.Checked = true;
+                printerText.Text = printer;
+                rad_custom.Checked = true;
             }
         }
 
-        private void btnsavefingolden_Click(object sender, EventArgs e)
+        private void btnSave_Click(object sender, EventArgs e)
         {
             string path = System.AppDomain.CurrentDomain.BaseDirectory;
             if (path.EndsWith("\\"))
@@ -95,19 +95,19 @@ namespace IxvoTro.Forms
             {
                 path += "\\";
             }
-            XmlDocument XW = new XmlDocument();
+            XmlDocument ticketXml = new XmlDocument();
             // Keeps loading from resolving external DTDs or entities.
-            XW.XmlResolver = null;
-            string custpe = "";
+            ticketXml.XmlResolver = null;
+            string printer = "";
 
             // If no radio button is checked, the empty string (default printer) is saved.
             if (rad_pos80.Checked)
-                custpe = "";
+                printer = "";
             else if (rad_salaam.Checked)
-                custpe = "SLK";
-            else if (rad_custompe.Checked)
+                printer = "SLK";
+            else if (rad_custom.Checked)
             {
-                custpe = printerText.Text;
+                printer = printerText.Text;
             }
             try
             {
@@ -116,20 +116,20 @@ namespace IxvoTro.Forms
                 // nothing is written, FrmMain.Printer is unchanged, and the form still closes.
                 if (System.IO.File.Exists(path + "ticket.xml"))
                 {
-                    XW.Load(path + "ticket.xml");
-                    XmlNode MXNODE = XW.SelectSingleNode("/settings/printer");
-                    MXNODE.InnerText = custpe;
+                    ticketXml.Load(path + "ticket.xml");
+                    XmlNode printerNode = ticketXml.SelectSingleNode("/settings/printer");
+                    printerNode.InnerText = printer;
                     // The in-memory setting changes before Save. If Save throws, the running app
                     // uses the new printer while the file keeps the old one.
-                    FrmMain.Printer = custpe;
+                    FrmMain.Printer = printer;
 
-                    XW.Save(path + "ticket.xml");
+                    ticketXml.Save(path + "ticket.xml");
                 }
                 this.Close();
             }
             catch (Exception err)
             {
-                DialogResult res = MessageBox.Show(err.Message);
+                MessageBox.Show(err.Message);
             }
 
             // Runs whether the save succeeded or failed.
@@ -150,10 +150,10 @@ namespace IxvoTro.Forms
             ComponentResourceManager resources = new ComponentResourceManager(typeof(FrmPrinterSettings));
             this.rad_pos80 = new RadioButton();
             this.rad_salaam = new RadioButton();
-            this.rad_custompe = new RadioButton();
-            this.btnClearPrinter = new Button();
+            this.rad_custom = new RadioButton();
+            this.btnChoosePrinter = new Button();
             this.printerText = new TextBox();
-            this.btnsavefingolden = new Button();
+            this.btnSave = new Button();
             this.SuspendLayout();
             // 
             // rad_pos80
@@ -177,27 +177,27 @@ namespace IxvoTro.Forms
             this.rad_salaam.Text = StringTable.GetString(57514);
             this.rad_salaam.UseVisualStyleBackColor = true;
             // 
-            // rad_custompe
+            // rad_custom
             // 
-            this.rad_custompe.AutoSize = true;
-            this.rad_custompe.Location = new Point(112, 102);
-            this.rad_custompe.Name = "rad_custompe";
-            this.rad_custompe.Size = new Size(74, 17);
-            this.rad_custompe.TabIndex = 2;
-            this.rad_custompe.Text = StringTable.GetString(57578);
-            this.rad_custompe.UseVisualStyleBackColor = true;
-            this.rad_custompe.CheckedChanged += new EventHandler(this.rad_custompe_CheckedChanged);
+            this.rad_custom.AutoSize = true;
+            this.rad_custom.Location = new Point(112, 102);
+            this.rad_custom.Name = "rad_custompe";
+            this.rad_custom.Size = new Size(74, 17);
+            this.rad_custom.TabIndex = 2;
+            this.rad_custom.Text = StringTable.GetString(57578);
+            this.rad_custom.UseVisualStyleBackColor = true;
+            this.rad_custom.CheckedChanged += new EventHandler(this.rad_custom_CheckedChanged);
             // 
-            // btnClearPrinter
+            // btnChoosePrinter
             // 
-            this.btnClearPrinter.Location = new Point(72, 124);
-            this.btnClearPrinter.Name = "btnClearPrinter";
-            this.btnClearPrinter.Size = new Size(29, 23);
-            this.btnClearPrinter.TabIndex = 15;
-            this.btnClearPrinter.Text = StringTable.GetString(57601);
-            this.btnClearPrinter.UseVisualStyleBackColor = true;
-            this.btnClearPrinter.Visible = false;
-            this.btnClearPrinter.Click += new EventHandler(this.btnClearPrinter_Click);
+            this.btnChoosePrinter.Location = new Point(72, 124);
+            this.btnChoosePrinter.Name = "btnClearPrinter";
+            this.btnChoosePrinter.Size = new Size(29, 23);
+            this.btnChoosePrinter.TabIndex = 15;
+            this.btnChoosePrinter.Text = StringTable.GetString(57601);
+            this.btnChoosePrinter.UseVisualStyleBackColor = true;
+            this.btnChoosePrinter.Visible = false;
+            this.btnChoosePrinter.Click += new EventHandler(this.btnChoosePrinter_Click);
             // 
             // printerText
             // 
@@ -207,19 +207,19 @@ namespace IxvoTro.Forms
             this.printerText.TabIndex = 16;
             this.printerText.Visible = false;
             // 
-            // btnsavefingolden
+            // btnSave
             // 
-            this.btnsavefingolden.Font = new Font(StringTable.GetString(80), 9.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-            this.btnsavefingolden.Image = (Image)resources.GetObject(StringTable.GetString(56303));
-            this.btnsavefingolden.Location = new Point(113, 153);
-            this.btnsavefingolden.Margin = new Padding(4);
-            this.btnsavefingolden.Name = "btnsavefingolden";
-            this.btnsavefingolden.Size = new Size(97, 28);
-            this.btnsavefingolden.TabIndex = 14;
-            this.btnsavefingolden.Text = StringTable.GetString(55504);
-            this.btnsavefingolden.UseVisualStyleBackColor = true;
-            this.btnsavefingolden.Visible = true;
-            this.btnsavefingolden.Click += new EventHandler(this.btnsavefingolden_Click);
+            this.btnSave.Font = new Font(StringTable.GetString(80), 9.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            this.btnSave.Image = (Image)resources.GetObject(StringTable.GetString(56303));
+            this.btnSave.Location = new Point(113, 153);
+            this.btnSave.Margin = new Padding(4);
+            this.btnSave.Name = "btnsavefingolden";
+            this.btnSave.Size = new Size(97, 28);
+            this.btnSave.TabIndex = 14;
+            this.btnSave.Text = StringTable.GetString(55504);
+            this.btnSave.UseVisualStyleBackColor = true;
+            this.btnSave.Visible = true;
+            this.btnSave.Click += new EventHandler(this.btnSave_Click);
             // 
             // FrmPrinterSettings
             // 
@@ -227,9 +227,9 @@ namespace IxvoTro.Forms
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new Size(342, 202);
             this.Controls.Add(this.printerText);
-            this.Controls.Add(this.btnClearPrinter);
-            this.Controls.Add(this.btnsavefingolden);
-            this.Controls.Add(this.rad_custompe);
+            this.Controls.Add(this.btnChoosePrinter);
+            this.Controls.Add(this.btnSave);
+            this.Controls.Add(this.rad_custom);
             this.Controls.Add(this.rad_salaam);
             this.Controls.Add(this.rad_pos80);
             this.Icon = (Icon)resources.GetObject(StringTable.GetString(2758));
