@@ -16,7 +16,7 @@ namespace Jalbevik.Library
         private SqlCeConnection _cnn;
         private SqlCeCommand _cmm;
         private SqlCeDataAdapter _da;
-        private SqlCeCommandBuilder _cmd;
+        private SqlCeCommandBuilder _builder;
         private DataSet _ds;
         private static string _connectionString;
 
@@ -29,12 +29,12 @@ namespace Jalbevik.Library
             // The builder derives the insert, delete and update commands from the select. It can
             // do this only when the select reads one table with a primary key or unique column;
             // otherwise these calls throw and the object is never created.
-            this._cmd = new SqlCeCommandBuilder(this._da);
+            this._builder = new SqlCeCommandBuilder(this._da);
             if (useCommandBuilder)
             {
-                this._da.InsertCommand = this._cmd.GetInsertCommand();
-                this._da.DeleteCommand = this._cmd.GetDeleteCommand();
-                this._da.UpdateCommand = this._cmd.GetUpdateCommand();
+                this._da.InsertCommand = this._builder.GetInsertCommand();
+                this._da.DeleteCommand = this._builder.GetDeleteCommand();
+                this._da.UpdateCommand = this._builder.GetUpdateCommand();
             }
             this._ds = new DataSet();
             // Fill opens the closed connection itself and closes it again, so the connection stays
@@ -50,15 +50,15 @@ namespace Jalbevik.Library
             // The parameter name must match the placeholder used in selectCmd.
             this._cmm.Parameters.AddWithValue(paramName, value);
             this._da = new SqlCeDataAdapter(this._cmm);
-            this._cmd = new SqlCeCommandBuilder(this._da);
+            this._builder = new SqlCeCommandBuilder(this._da);
             if (useCommandBuilder)
             {
-                this._da.InsertCommand = this._cmd.GetInsertCommand();
-                this._da.DeleteCommand = this._cmd.GetDeleteCommand();
-                this._da.UpdateCommand = this._cmd.GetUpdateCommand();
+                this._da.InsertCommand = this._builder.GetInsertCommand();
+                this._da.DeleteCommand = this._builder.GetDeleteCommand();
+                this._da.UpdateCommand = this._builder.GetUpdateCommand();
             }
             this._ds = new DataSet();
-            int num = this._da.Fill(this._ds);
+            this._da.Fill(this._ds);
         }
 
         public DataAccessCe(string spName, string paramName1, string paramName2, object value1, object value2, CommandType commandType)
@@ -67,12 +67,12 @@ namespace Jalbevik.Library
             this._cmm = new SqlCeCommand(spName, this._cnn);
             this._cmm.CommandType = commandType;
             // Parameters are added in argument order: paramName1, then paramName2.
-            SqlCeParameter parameter = this._cmm.Parameters.AddWithValue(paramName1, value1);
-            SqlCeParameter parameter2 = this._cmm.Parameters.AddWithValue(paramName2, value2);
+            this._cmm.Parameters.AddWithValue(paramName1, value1);
+            this._cmm.Parameters.AddWithValue(paramName2, value2);
             this._da = new SqlCeDataAdapter(this._cmm);
-            this._cmd = new SqlCeCommandBuilder(this._da);
+            this._builder = new SqlCeCommandBuilder(this._da);
             this._ds = new DataSet();
-            int num = this._da.Fill(this._ds);
+            this._da.Fill(this._ds);
         }
 
         public DataAccessCe(string selectCmd, Dictionary<string, object> values, CommandType commandType)
@@ -82,14 +82,14 @@ namespace Jalbevik.Library
             this._cmm.CommandType = commandType;
             // Parameters are added in the dictionary's enumeration order, and each key must match
             // a placeholder in selectCmd.
-            foreach (string str in values.Keys)
+            foreach (string key in values.Keys)
             {
-                SqlCeParameter parameter = this._cmm.Parameters.AddWithValue(str, values[str]);
+                this._cmm.Parameters.AddWithValue(key, values[key]);
             }
             this._da = new SqlCeDataAdapter(this._cmm);
-            this._cmd = new SqlCeCommandBuilder(this._da);
+            this._builder = new SqlCeCommandBuilder(this._da);
             this._ds = new DataSet();
-            int num = this._da.Fill(this._ds);
+            this._da.Fill(this._ds);
         }
 
         /// <summary>
@@ -108,8 +108,7 @@ namespace Jalbevik.Library
         /// </summary>
         public int update()
         {
-            int num = 0;
-            return (num + this._da.Update(this._ds));
+            return this._da.Update(this._ds);
         }
 
         /// <summary>
@@ -121,17 +120,16 @@ namespace Jalbevik.Library
         {
             returnedID = -1;
             SqlCeDataAdapter adapter = new SqlCeDataAdapter();
-            SqlCeCommand command = new SqlCeCommand();
             // The builder keeps the commands it made, so an earlier call's changes are dropped.
-            this._cmd.RefreshSchema();
-            command = this._cmd.GetInsertCommand();
+            this._builder.RefreshSchema();
+            SqlCeCommand command = this._builder.GetInsertCommand();
             SqlCeParameter parameter = command.Parameters.Add(JalbevikTicketParsing.StringTable.GetString(0x12b), SqlDbType.Int, 0, ID);
             parameter.Direction = ParameterDirection.Output;
             command.CommandText += JalbevikTicketParsing.StringTable.GetString(0x13e);
             adapter.InsertCommand = command;
-            adapter.UpdateCommand = this._cmd.GetUpdateCommand();
-            adapter.DeleteCommand = this._cmd.GetDeleteCommand();
-            int num = adapter.Update(this._ds);
+            adapter.UpdateCommand = this._builder.GetUpdateCommand();
+            adapter.DeleteCommand = this._builder.GetDeleteCommand();
+            adapter.Update(this._ds);
             int.TryParse(adapter.InsertCommand.Parameters[JalbevikTicketParsing.StringTable.GetString(0x12b)].Value.ToString(), out returnedID);
         }
 
@@ -149,12 +147,12 @@ namespace Jalbevik.Library
             {
                 command.CommandType = CommandType.Text;
                 connection.Open();
-                object obj2 = command.ExecuteScalar();
+                object value = command.ExecuteScalar();
                 // A DBNull result turns into an empty string, which fails TryParse and leaves 0. A
                 // null result also leaves 0.
-                if (obj2 != null)
+                if (value != null)
                 {
-                    int.TryParse(obj2.ToString(), out result);
+                    int.TryParse(value.ToString(), out result);
                 }
             }
             catch
@@ -336,11 +334,11 @@ namespace Jalbevik.Library
         /// </summary>
         public static int RunFunctionInt(string FuncName, string param, bool isString = false)
         {
-            object obj2 = RunFunction(FuncName, param, isString);
+            object value = RunFunction(FuncName, param, isString);
             int result = 0;
-            if (obj2 != null)
+            if (value != null)
             {
-                int.TryParse(obj2.ToString(), out result);
+                int.TryParse(value.ToString(), out result);
             }
             return result;
         }
@@ -351,11 +349,11 @@ namespace Jalbevik.Library
                 param1,
                 param2
             };
-            object obj2 = RunFunction(FuncName, parameters, false);
+            object value = RunFunction(FuncName, parameters, false);
             int result = 0;
-            if (obj2 != null)
+            if (value != null)
             {
-                int.TryParse(obj2.ToString(), out result);
+                int.TryParse(value.ToString(), out result);
             }
             return result;
         }
@@ -384,13 +382,9 @@ namespace Jalbevik.Library
                 };
                 if (Parameters != null)
                 {
-                    using (Dictionary<string, object>.Enumerator enumerator = Parameters.GetEnumerator())
+                    foreach (KeyValuePair<string, object> pair in Parameters)
                     {
-                        while (enumerator.MoveNext())
-                        {
-                            KeyValuePair<string, object> current = enumerator.Current;
-                            SqlCeParameter parameter = command.Parameters.AddWithValue(current.Key, current.Value);
-                        }
+                        command.Parameters.AddWithValue(pair.Key, pair.Value);
                     }
                 }
                 connection.Open();
@@ -449,7 +443,7 @@ namespace Jalbevik.Library
                 {
                     foreach (KeyValuePair<string, object> pair in Parameters)
                     {
-                        SqlCeParameter parameter = command.Parameters.AddWithValue(pair.Key, pair.Value);
+                        command.Parameters.AddWithValue(pair.Key, pair.Value);
                     }
                 }
                 connection.Open();
@@ -473,7 +467,6 @@ namespace Jalbevik.Library
         /// </summary>
         public static bool TestConnection()
         {
-            bool flag = false;
             try
             {
                 SqlCeConnection connection = new SqlCeConnection(ConnectionString);
@@ -483,27 +476,27 @@ namespace Jalbevik.Library
             }
             catch
             {
-                return flag;
+                return false;
             }
         }
 
-        public static string GetPrimaryKey(string tName)
+        public static string GetPrimaryKey(string tableName)
         {
-            string str = "";
+            string primaryKey = "";
             SqlCeConnection connection = new SqlCeConnection(ConnectionString);
             SqlCeCommand command = new SqlCeCommand(JalbevikTicketParsing.StringTable.GetString(0x1f1), connection) {
                 CommandType = CommandType.StoredProcedure
             };
-            command.Parameters.Add(JalbevikTicketParsing.StringTable.GetString(0x202), SqlDbType.NVarChar).Value = tName;
+            command.Parameters.Add(JalbevikTicketParsing.StringTable.GetString(0x202), SqlDbType.NVarChar).Value = tableName;
             connection.Open();
             // Keeps the fourth column of the last row read. With no rows the result is an empty
             // string.
             foreach (IDataRecord record in command.ExecuteReader())
             {
-                str = record[3].ToString();
+                primaryKey = record[3].ToString();
             }
             connection.Close();
-            return str;
+            return primaryKey;
         }
 
         public DataSet DataSource
@@ -555,9 +548,9 @@ namespace Jalbevik.Library
             {
                 this._ds.Dispose();
             }
-            if (this._cmd != null)
+            if (this._builder != null)
             {
-                this._cmd.Dispose();
+                this._builder.Dispose();
             }
             if (this._da != null)
             {
