@@ -39,22 +39,22 @@ namespace JalbevikTicketParsing
             bool isCorrectPatteren;
 
             string afterNextChar;
-            var dtErrors = new DataTable();
+            var dtParts = new DataTable();
 
-            dtErrors.Columns.Add(new DataColumn(StringTable.GetString(1025),
+            dtParts.Columns.Add(new DataColumn(StringTable.GetString(1025),
                                                 System.Type.GetType(StringTable.GetString(1030))));
-            dtErrors.Columns.Add(new DataColumn(StringTable.GetString(979)));
+            dtParts.Columns.Add(new DataColumn(StringTable.GetString(979)));
             // Empty parts are kept, so "a//b" gives three rows.
             var parts = text.Split('/');
             for (int i = 0; i < parts.Length; i++)
             {
-                var dr = dtErrors.NewRow();
+                var dr = dtParts.NewRow();
                 dr[StringTable.GetString(1025)] = i + 1;
                 dr[StringTable.GetString(979)] = parts[i];
-                dtErrors.Rows.Add(dr);
+                dtParts.Rows.Add(dr);
             }
 
-            for (int i = 0; i < dtErrors.Rows.Count; i++)
+            for (int i = 0; i < dtParts.Rows.Count; i++)
             {
                 isCorrectPatteren = false;
                 var remaining = string.Empty;
@@ -63,7 +63,7 @@ namespace JalbevikTicketParsing
                 nextChar = string.Empty;
                 wasJoin = false;
 
-                text = dtErrors.Rows[i][StringTable.GetString(979)].ToString();
+                text = dtParts.Rows[i][StringTable.GetString(979)].ToString();
                 // String 1019 is also the separator placed between output parts, so it is removed
                 // from the part's own text before lookup.
                 text = text.Replace(StringTable.GetString(1019), "");

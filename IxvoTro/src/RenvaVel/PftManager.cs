@@ -38,8 +38,8 @@ namespace RenvaVel
                 {
                     Flights = new List<PtfFlight>();
                 }
-                var lstF = Deserialize<List<PtfFlight>>(File.ReadAllText(@"C:\PEGEND\Flights.xml"));
-                foreach (var item in lstF)
+                var flights = Deserialize<List<PtfFlight>>(File.ReadAllText(@"C:\PEGEND\Flights.xml"));
+                foreach (var item in flights)
                 {
                     Flights.Add(item);
                 }
@@ -53,8 +53,8 @@ namespace RenvaVel
                 // Duplicate currency names throw from Dictionary.Add. This must run before
                 // InitPTF, because fare conversion there reads Rates.
                 Rates = new Dictionary<string, long>();
-                var lstC = Deserialize<List<Currency>>(File.ReadAllText(@"C:\PEGEND\Currency.xml"));
-                foreach (var item in lstC)
+                var currencies = Deserialize<List<Currency>>(File.ReadAllText(@"C:\PEGEND\Currency.xml"));
+                foreach (var item in currencies)
                 {
                     Rates.Add(item.Name, item.Rate);
                 }
@@ -65,15 +65,15 @@ namespace RenvaVel
         {
             if (File.Exists(@"C:\PEGEND\PTF.xml"))
             {
-                var PTFs = Deserialize<List<Ptf>>(File.ReadAllText(@"C:\PEGEND\PTF.xml"));
+                var ptfs = Deserialize<List<Ptf>>(File.ReadAllText(@"C:\PEGEND\PTF.xml"));
                 // The list is replaced only when the file exists; otherwise the previous list
                 // stays.
                 Flights = new List<PtfFlight>();
-                foreach (var ptf in PTFs)
+                foreach (var ptf in ptfs)
                 {
-                    foreach (var fl in ptf.GetFlights())
+                    foreach (var flight in ptf.GetFlights())
                     {
-                        Flights.Add(fl);
+                        Flights.Add(flight);
                     }
                 }
             }
@@ -88,8 +88,7 @@ namespace RenvaVel
             using (var xmlReader = XmlReader.Create(strReader, new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore, XmlResolver = null }))
             {
                 var serializer = new XmlSerializer(typeof(T));
-                var si = (T)serializer.Deserialize(xmlReader);
-                return si;
+                return (T)serializer.Deserialize(xmlReader);
             }
         }
     }

@@ -34,19 +34,19 @@ namespace RenvaVel
                         // Produces origins × destinations × rates flights, e.g. 2×3×4 = 24.
                         foreach (var rate in Rates)
                         {
-                            PtfFlight fl = new PtfFlight();
-                            fl.Airline = this.Airline;
-                            fl.Origin = origin;
-                            fl.Destination = destination;
-                            fl.Class = rate.Class;
+                            PtfFlight flight = new PtfFlight();
+                            flight.Airline = this.Airline;
+                            flight.Origin = origin;
+                            flight.Destination = destination;
+                            flight.Class = rate.Class;
                             // A fare of "120" at rate 500 gives 60000. An unknown currency throws
                             // KeyNotFoundException.
-                            fl.Fare = long.Parse(rate.Fare) * PftManager.Rates[this.Currency];
-                            fl.Seasons = new List<Season>();
+                            flight.Fare = long.Parse(rate.Fare) * PftManager.Rates[this.Currency];
+                            flight.Seasons = new List<Season>();
                             // Season objects are shared with this table, not cloned.
                             foreach (var season in Seasons)
                             {
-                                fl.Seasons.Add(season);
+                                flight.Seasons.Add(season);
                             }
                             foreach (var mixRbd in MixRBDs)
                             {
@@ -54,10 +54,10 @@ namespace RenvaVel
                                 // last one wins. If none match, AllowedClassList stays null.
                                 if (mixRbd.AirlineClassList.Contains(rate.Class))
                                 {
-                                    fl.AllowedClassList = mixRbd.IRClassList;
+                                    flight.AllowedClassList = mixRbd.IRClassList;
                                 }
                             }
-                            res.Add(fl);
+                            res.Add(flight);
                         }
                     }
                 }
@@ -81,10 +81,10 @@ namespace RenvaVel
         {
             if (!string.IsNullOrEmpty(From) && !string.IsNullOrEmpty(To))
             {
-                Season s = new Season();
-                s.From = From;
-                s.To = To;
-                Seasons.Add(s);
+                Season season = new Season();
+                season.From = From;
+                season.To = To;
+                Seasons.Add(season);
             }
         }
 
@@ -92,23 +92,23 @@ namespace RenvaVel
         {
             if (!string.IsNullOrEmpty(value))
             {
-                ClassFare s = new ClassFare();
+                ClassFare rate = new ClassFare();
                 // Expects "Class;Fare", e.g. "Y;120". A value without a separator throws
                 // IndexOutOfRangeException.
-                s.Class = value.Split(new char[] { ';', ',' })[0];
-                s.Fare = value.Split(new char[] { ';', ',' })[1];
-                Rates.Add(s);
+                rate.Class = value.Split(new char[] { ';', ',' })[0];
+                rate.Fare = value.Split(new char[] { ';', ',' })[1];
+                Rates.Add(rate);
             }
         }
 
-        public void AddMixRBD(string list1, string list2)
+        public void AddMixRBD(string irClassList, string airlineClassList)
         {
-            if (!string.IsNullOrEmpty(list1) && !string.IsNullOrEmpty(list2))
+            if (!string.IsNullOrEmpty(irClassList) && !string.IsNullOrEmpty(airlineClassList))
             {
-                MixRBD s = new MixRBD();
-                s.IRClassList = list1;
-                s.AirlineClassList = list2;
-                MixRBDs.Add(s);
+                MixRBD mixRbd = new MixRBD();
+                mixRbd.IRClassList = irClassList;
+                mixRbd.AirlineClassList = airlineClassList;
+                MixRBDs.Add(mixRbd);
             }
         }
     }

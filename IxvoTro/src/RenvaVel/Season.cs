@@ -20,12 +20,12 @@ namespace RenvaVel
             {
                 // A To before From means the season crosses year end, so 01Dec–15Feb ends on 15
                 // Feb next year.
-                DateTime fd = DateTime.ParseExact(To + DateTime.Today.Year, "ddMMMyyyy", CultureInfo.InvariantCulture);
-                if (fd < FromDateTime)
+                DateTime to = DateTime.ParseExact(To + DateTime.Today.Year, "ddMMMyyyy", CultureInfo.InvariantCulture);
+                if (to < FromDateTime)
                 {
-                    fd = fd.AddYears(1);
+                    to = to.AddYears(1);
                 }
-                return fd;
+                return to;
             }
         }
         /// <summary>

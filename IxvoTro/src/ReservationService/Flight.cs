@@ -292,43 +292,33 @@ namespace ReservationService
 			}
 			// This splits on the same separator RawData strips from the front. Entry 0 is the
 			// segment line itself.
-			string[] array = rawData.Split(new string[1] { StringTable.GetString(14408) }, StringSplitOptions.RemoveEmptyEntries);
+			string[] lines = rawData.Split(new string[1] { StringTable.GetString(14408) }, StringSplitOptions.RemoveEmptyEntries);
 			// Classes on the segment line occupy columns 12 to 20.
 			ClassLine classLine = new ClassLine(rawData.Substring(12, 9));
-			using (List<Class>.Enumerator enumerator = classLine.Classes.GetEnumerator())
+			foreach (Class availableClass in classLine.Classes)
 			{
-				Class current;
-				while (enumerator.MoveNext())
+				// A class is kept when its status equals the table entry or begins with a
+				// digit. An empty status throws here.
+				if (availableClass.Status == StringTable.GetString(21417) || char.IsDigit(availableClass.Status[0]))
 				{
-					current = enumerator.Current;
-					// A class is kept when its status equals the table entry or begins with a
-					// digit. An empty status throws here.
-					if (current.Status == StringTable.GetString(21417) || char.IsDigit(current.Status[0]))
-					{
-						AvailableClasses.Add(current);
-					}
+					AvailableClasses.Add(availableClass);
 				}
 			}
 			// The loop starts at 1 because the segment line's classes were already read above.
-			for (int i = 1; i < array.Length; i++)
+			for (int i = 1; i < lines.Length; i++)
 			{
 				// Only lines longer than 12 characters whose first 12 columns are blank are read
 				// as extra classes, from column 12 on. All other lines are skipped.
-				if (array[i].Length <= 12 || !(array[i].Substring(0, 12).Trim() == string.Empty))
+				if (lines[i].Length <= 12 || !(lines[i].Substring(0, 12).Trim() == string.Empty))
 				{
 					continue;
 				}
-				ClassLine classLine2 = new ClassLine(array[i].Substring(12));
-				using (List<Class>.Enumerator enumerator = classLine2.Classes.GetEnumerator())
+				ClassLine continuationLine = new ClassLine(lines[i].Substring(12));
+				foreach (Class availableClass in continuationLine.Classes)
 				{
-					Class current;
-					while (enumerator.MoveNext())
+					if (availableClass.Status == StringTable.GetString(21417) || char.IsDigit(availableClass.Status[0]))
 					{
-						current = enumerator.Current;
-						if (current.Status == StringTable.GetString(21417) || char.IsDigit(current.Status[0]))
-						{
-							AvailableClasses.Add(current);
-						}
+						AvailableClasses.Add(availableClass);
 					}
 				}
 			}
