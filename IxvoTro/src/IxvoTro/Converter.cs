@@ -31,8 +31,7 @@ namespace IxvoTro
             {
                 data[i / 2] = Convert.ToByte(hexInput.Substring(i, 2), 16);
             }
-            string theString = encoding.GetString(data);
-            return theString;
+            return encoding.GetString(data);
         }
 
         /// <summary> convert string to hex </summary>

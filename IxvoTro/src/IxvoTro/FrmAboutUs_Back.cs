@@ -4,10 +4,8 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
-using IxvoTro;
 using System.Data.SqlClient;
 using System.Security.Authentication;
-using IxvoTro;
 using System.Windows;
 using System.Data.SqlServerCe;
 using System.IO.Ports;
@@ -56,7 +54,7 @@ namespace IxvoTro
             Process[] Mandani = Process.GetProcessesByName("IxvoTro.V2");
             if (Mandani.Length > 1)
             {
-                DialogResult dialogResult = MessageBox.Show("CheckApp is started, DO NOT OPEN ANOTHER CHECKAPP!!!", "FrmMain-Load-CheckApp", MessageBoxButtons.OK);
+                MessageBox.Show("CheckApp is started, DO NOT OPEN ANOTHER CHECKAPP!!!", "FrmMain-Load-CheckApp", MessageBoxButtons.OK);
                 // Runs only after the modal message box is dismissed. Closing from Load stops the
                 // form from staying open.
                 this.Close();

@@ -27,7 +27,7 @@ namespace IxvoTro
                 IxvoTro.Forms.Report osReport = new IxvoTro.Forms.Report();
                 osReport.SetReport(stiReport);
                 // This call blocks until the preview window closes.
-                DialogResult In = osReport.ShowDialog();
+                osReport.ShowDialog();
                 osReport.Dispose();
                 stiReport.CompiledReport.BusinessObjectsStore.Clear();
             }

@@ -25,7 +25,6 @@ namespace IxvoTro
             CellPhone = string.Empty;
             WorkPhone = string.Empty;
             Address = string.Empty;
-            AirlineCode = string.Empty;
             Coupons = new List<global::Print.Coupon>();
         }
 

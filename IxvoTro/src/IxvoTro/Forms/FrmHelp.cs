@@ -22,7 +22,7 @@ namespace IxvoTro.Forms
                 // A missing resource name leaves the image null. A resource that is not a Bitmap
                 // throws, and the error is swallowed. Either way the form opens with an empty
                 // picture.
-                this.pictureBox1.Image = (Image)(Bitmap)Properties.Resources.ResourceManager.GetObject(imagename);
+                this.pictureBox1.Image = (Image)Properties.Resources.ResourceManager.GetObject(imagename);
             }
             catch { }
         }

@@ -56,7 +56,7 @@ namespace IxvoTro.Forms
                 }
                 catch (Exception ex)
                 {
-                    DialogResult res = MessageBox.Show(ex.Message);
+                    MessageBox.Show(ex.Message);
                 }
 
                 
