@@ -1,6 +1,7 @@
 using Core.Model;
 using System;
 using System.Diagnostics;
+using System.Drawing.Printing;
 using Tools.Logger;
 
 namespace Core.Domain
@@ -15,6 +16,9 @@ namespace Core.Domain
         {
             try
             {
+                var prtSetting = new PrinterSettings();
+                prtSetting.PrinterName = ConfigModel.PrinterName;
+
                 // Disposing here releases only the process handle; the print process keeps
                 // running.
                 using (var printjob = new Process())
@@ -22,7 +26,7 @@ namespace Core.Domain
                     printjob.StartInfo.FileName = fileLocalAddress;
                     printjob.StartInfo.UseShellExecute = true;
                     printjob.StartInfo.CreateNoWindow = true;
-                    printjob.StartInfo.Arguments = "\"" + ConfigModel.PrinterName + "\"";
+                    printjob.StartInfo.Arguments = "\"" + prtSetting.PrinterName + "\"";
                     printjob.StartInfo.Verb = "PrintTo";
                     // Start returns without waiting for printing to finish; failures inside the
                     // printing application are not reported back here.
